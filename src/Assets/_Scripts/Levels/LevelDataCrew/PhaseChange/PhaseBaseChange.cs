@@ -1,0 +1,7 @@
+using ZenveZa;
+using TCore;
+using UnityEngine;
+
+public class PhaseBaseChange : MonoBehaviour
+{
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BuyItemByResources : MonoBehaviour {
+
+    [SerializeField]
+    private ResourceType resourceType;
+
+    void OnClickBtnBuy()
+    {
+
+    }
+}

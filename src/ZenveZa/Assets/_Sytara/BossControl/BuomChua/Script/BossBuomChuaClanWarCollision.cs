@@ -1,0 +1,102 @@
+using PathologicalGames;
+using ZenveZa;
+using UnityEngine;
+
+public class BossBuomChuaClanWarCollision : EnemyCollisionBase
+{
+    private BossBuomChuaClanWarAction bossActionObj;
+    private CheckEnemyInScene checkEnemyInScene;
+    public SpriteRenderer spr;
+    private Transform transCache;
+    private Transform transParent;
+
+    private void Awake()
+    {
+        transCache = transform;
+        transParent = transCache.parent;
+        bossActionObj = GetComponent<BossBuomChuaClanWarAction>();
+        checkEnemyInScene = GetComponent<CheckEnemyInScene>();
+    }
+
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        base.OnTriggerEnter2D(col);
+        if (col.tag == "DeadZone")
+        {
+            bossActionObj.Die(EnemyKilledBy.DeadZone);
+        }
+    }
+
+    public override void TakeDamage(int damage, bool fromServer = false)
+    {
+        if (bossActionObj == null)
+        {
+            bossActionObj = GetComponent<BossBuomChuaClanWarAction>();
+        }
+
+        bossActionObj.currentHP -= damage;
+        Singleton<PanelBossHealbar>.Instance.ChangeBossHealbar(bossActionObj.currentHP, bossActionObj.maxHP);
+        if (bossActionObj.currentHP <= 0)
+        {
+            if (!bossActionObj.bossFx)
+            {
+                bossActionObj.bossFx = true;
+                Singleton<PanelBossHealbar>.Instance.HideBossHealbar();
+                bossActionObj.GetComponent<CircleCollider2D>().enabled = false;
+                bossActionObj.M_SplineMove.Stop();
+                Pool_EffectDie();
+                if (GameContext.modeGamePlay == GameContext.ModeGamePlay.Normal ||
+                    GameContext.modeGamePlay == GameContext.ModeGamePlay.TryPlane)
+                {
+                    Singleton<MainScene>.Instance.bossDead = true;
+                }
+
+                bossActionObj.bossLaserGunLeft.StopShootLaserWhenDie();
+                bossActionObj.bossLaserGunRight.StopShootLaserWhenDie();
+
+                this.Delay(1.8f, (() =>
+                {
+                    bossActionObj.GetComponent<CircleCollider2D>().enabled = true;
+                    if (!fromServer)
+                    {
+                        bossActionObj.Die(EnemyKilledBy.Player);
+                    }
+                    else
+                    {
+                        bossActionObj.Die(EnemyKilledBy.Server);
+                    }
+                }));
+            }
+        }
+        else
+        {
+            PoolExplosiveSmall(spr);
+            TCore.SoundManager.SoundBullet_Enemy();
+        }
+
+        base.TakeDamage(damage, fromServer);
+    }
+
+    public override void LaserOnOnLaserHitTriggeredEnemy(int laserPower = 150)
+    {
+        if (!Singleton<MainScene>.Instance.gameFinished && !Singleton<MainScene>.Instance.gameStopping &&
+            SgkSingleton<LevelManagerCore>.Instance.GameState == LevelManagerCore.EGameState.Playing)
+        {
+            if (checkEnemyInScene.enemyInScreen)
+            {
+                TakeDamage(laserPower);
+            }
+        }
+    }
+
+    public override void Pool_EffectDie()
+    {
+        base.Pool_EffectDie();
+        if (Singleton<EffectList>.Instance.bossDie != null)
+        {
+            var effectIns = PoolManager.Pools["ExplosionPool"]
+                .Spawn(Singleton<EffectList>.Instance.bossDie, transform.position, Quaternion.identity);
+            effectIns.GetComponent<ParticleSystem>().Play();
+        }
+    }
+}
