@@ -1,0 +1,31 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        float seconds = args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : float.PositiveInfinity;
+        bool stopped = false;
+        Console.CancelKeyPress += (sender, e) =>
+        {
+            e.Cancel = true;
+            stopped = true;
+        };
+        Stopwatch clock = Stopwatch.StartNew();
+        Scenes.Open("Home");
+        while (!stopped && Time.realtimeSinceStartup < seconds)
+        {
+            EngineLoop.Tick(EngineLoop.FrameTime);
+            int ahead = (int)(Time.realtimeSinceStartup * 1000 - clock.ElapsedMilliseconds);
+            if (ahead > 0)
+            {
+                Thread.Sleep(ahead);
+            }
+        }
+        Scenes.Print();
+    }
+}

@@ -1,0 +1,60 @@
+namespace I2.Loc
+{
+    public static class ScriptLocalization
+    {
+        public static string tooltip_loading_scene_1
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_1"); }
+        }
+
+        public static string tooltip_loading_scene_2
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_2"); }
+        }
+
+        public static string tooltip_loading_scene_3
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_3"); }
+        }
+
+        public static string tooltip_loading_scene_4
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_4"); }
+        }
+
+        public static string tooltip_loading_scene_5
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_5"); }
+        }
+
+        public static string tooltip_loading_scene_6
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_6"); }
+        }
+
+        public static string tooltip_loading_scene_7
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_7"); }
+        }
+
+        public static string tooltip_loading_scene_8
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_8"); }
+        }
+
+        public static string tooltip_loading_scene_9
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_9"); }
+        }
+
+        public static string tooltip_loading_scene_10
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_10"); }
+        }
+
+        public static string tooltip_loading_scene_11
+        {
+            get { return LocalizationManager.GetTranslation("tooltip_loading_scene_11"); }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+namespace DorleNoGame.Tools
+{
+    public class PersistentSingleton<T> : MonoBehaviour where T : Component
+    {
+        protected static T _instance;
+
+        public static T Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = FindObjectOfType<T>();
+                    if (_instance == null)
+                    {
+                        GameObject obj = new GameObject(typeof(T).Name);
+                        _instance = obj.AddComponent<T>();
+                    }
+                }
+
+                return _instance;
+            }
+        }
+
+        protected virtual void Awake()
+        {
+            if (_instance == null)
+            {
+                _instance = this as T;
+                DontDestroyOnLoad(gameObject);
+            }
+            else if (this != _instance)
+            {
+                Destroy(gameObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for NGUI's UILabel: a label that keeps its text for a run to read.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour
+{
+    string mText = "";
+
+    public string text
+    {
+        get { return mText; }
+        set { mText = value; }
+    }
+}

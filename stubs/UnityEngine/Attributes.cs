@@ -1,0 +1,15 @@
+// Stand-in for Unity's inspector attributes: SerializeField marks a private field as a scene value, HideInInspector hides a public one.
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class HideInInspector : Attribute
+    {
+    }
+}

@@ -1,0 +1,373 @@
+// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down and sets scene values.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public static class EngineLoop
+    {
+        public const float FrameTime = 1f / 60f;
+        const float LoadStep = 0.1f;
+        const string DontDestroyOnLoadScene = "DontDestroyOnLoad";
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        static readonly List<GameObject> objects = new List<GameObject>();
+        static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        static readonly List<Object> toDestroy = new List<Object>();
+        static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
+        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        internal static string activeScene = "";
+
+        public static void Tick(float dt)
+        {
+            Time.frameCount++;
+            Time.unscaledDeltaTime = dt;
+            Time.deltaTime = dt * Time.timeScale;
+            Time.time += Time.deltaTime;
+            Time.realtimeSinceStartup += dt;
+            AdvanceLoads();
+            foreach (MonoBehaviour behaviour in behaviours.ToArray())
+            {
+                if (IsLive(behaviour) && !behaviour.started)
+                {
+                    behaviour.started = true;
+                    IEnumerator routine = Call(behaviour, "Start") as IEnumerator;
+                    if (routine != null)
+                    {
+                        behaviour.StartCoroutine(routine);
+                    }
+                }
+            }
+            ForEachStarted("Update");
+            foreach (MonoBehaviour behaviour in behaviours.ToArray())
+            {
+                foreach (Coroutine coroutine in behaviour.coroutines.ToArray())
+                {
+                    if (IsLive(behaviour) && behaviour.coroutines.Contains(coroutine))
+                    {
+                        Step(behaviour, coroutine);
+                    }
+                }
+            }
+            ForEachStarted("LateUpdate");
+            while (toDestroy.Count > 0)
+            {
+                Object obj = toDestroy[0];
+                toDestroy.RemoveAt(0);
+                DestroyNow(obj);
+            }
+        }
+
+        public static void Run(float seconds)
+        {
+            for (int frame = (int)Math.Round(seconds / FrameTime); frame > 0; frame--)
+            {
+                Tick(FrameTime);
+            }
+        }
+
+        public static void Reset()
+        {
+            foreach (GameObject root in objects.ToArray())
+            {
+                if (root.transform.parent == null)
+                {
+                    DestroyNow(root);
+                }
+            }
+            objects.Clear();
+            behaviours.Clear();
+            toDestroy.Clear();
+            loads.Clear();
+            activeScene = "";
+            SceneManager.ClearListeners();
+            Time.time = 0f;
+            Time.deltaTime = 0f;
+            Time.unscaledDeltaTime = 0f;
+            Time.realtimeSinceStartup = 0f;
+            Time.frameCount = 0;
+            Time.timeScale = 1f;
+        }
+
+        public static void SetField(object target, string name, object value)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, Members);
+                if (field != null)
+                {
+                    field.SetValue(target, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        internal static void Register(GameObject gameObject)
+        {
+            gameObject.scene = activeScene;
+            objects.Add(gameObject);
+        }
+
+        internal static void Added(Component component)
+        {
+            MonoBehaviour behaviour = component as MonoBehaviour;
+            if (behaviour != null)
+            {
+                behaviours.Add(behaviour);
+                if (behaviour.gameObject.activeInHierarchy)
+                {
+                    Enable(behaviour);
+                }
+            }
+        }
+
+        internal static void ActivationChanged(GameObject gameObject, bool active)
+        {
+            foreach (Component component in gameObject.components.ToArray())
+            {
+                MonoBehaviour behaviour = component as MonoBehaviour;
+                if (behaviour == null || gameObject.activeInHierarchy != active)
+                {
+                    continue;
+                }
+                if (active)
+                {
+                    Enable(behaviour);
+                }
+                else
+                {
+                    Disable(behaviour);
+                }
+            }
+            foreach (Transform child in gameObject.transform.children.ToArray())
+            {
+                if (child.gameObject.activeSelf)
+                {
+                    ActivationChanged(child.gameObject, active);
+                }
+            }
+        }
+
+        internal static void Step(MonoBehaviour behaviour, Coroutine coroutine)
+        {
+            try
+            {
+                if (!coroutine.routine.MoveNext())
+                {
+                    behaviour.coroutines.Remove(coroutine);
+                }
+            }
+            catch (Exception exception)
+            {
+                behaviour.coroutines.Remove(coroutine);
+                Debug.LogException(exception);
+            }
+        }
+
+        internal static void Destroy(Object obj)
+        {
+            if (obj != null && !toDestroy.Contains(obj))
+            {
+                toDestroy.Add(obj);
+            }
+        }
+
+        internal static void DontDestroyOnLoad(Object target)
+        {
+            GameObject gameObject = target as GameObject ?? ((Component)target).gameObject;
+            Root(gameObject).scene = DontDestroyOnLoadScene;
+        }
+
+        internal static T Find<T>() where T : Object
+        {
+            foreach (GameObject gameObject in objects)
+            {
+                if (!gameObject.activeInHierarchy)
+                {
+                    continue;
+                }
+                T found = gameObject.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        internal static GameObject[] Roots(string scene)
+        {
+            return objects.FindAll(gameObject => gameObject.transform.parent == null && gameObject.scene == scene).ToArray();
+        }
+
+        internal static AsyncOperation Load(string sceneName)
+        {
+            AsyncOperation operation = new AsyncOperation(sceneName);
+            loads.Add(operation);
+            return operation;
+        }
+
+        static void AdvanceLoads()
+        {
+            foreach (AsyncOperation operation in loads.ToArray())
+            {
+                operation.progress = Math.Min(0.9f, operation.progress + LoadStep);
+                if (operation.progress >= 0.9f && operation.allowSceneActivation)
+                {
+                    loads.Remove(operation);
+                    operation.progress = 1f;
+                    foreach (GameObject root in objects.ToArray())
+                    {
+                        if (root.transform.parent == null && root.scene != DontDestroyOnLoadScene)
+                        {
+                            DestroyNow(root);
+                        }
+                    }
+                    activeScene = operation.sceneName;
+                    SceneManager.RaiseLoaded(operation.sceneName);
+                }
+            }
+        }
+
+        static void ForEachStarted(string method)
+        {
+            foreach (MonoBehaviour behaviour in behaviours.ToArray())
+            {
+                if (IsLive(behaviour) && behaviour.started)
+                {
+                    Call(behaviour, method);
+                }
+            }
+        }
+
+        static bool IsLive(MonoBehaviour behaviour)
+        {
+            return !behaviour.destroyed && behaviour.awoken && behaviour.gameObject.activeInHierarchy;
+        }
+
+        static void Enable(MonoBehaviour behaviour)
+        {
+            if (!behaviour.awoken)
+            {
+                behaviour.awoken = true;
+                Call(behaviour, "Awake");
+            }
+            if (!behaviour.destroyed && !behaviour.enabledCalled && behaviour.gameObject.activeInHierarchy)
+            {
+                behaviour.enabledCalled = true;
+                Call(behaviour, "OnEnable");
+            }
+        }
+
+        static void Disable(MonoBehaviour behaviour)
+        {
+            behaviour.coroutines.Clear();
+            if (behaviour.enabledCalled)
+            {
+                behaviour.enabledCalled = false;
+                Call(behaviour, "OnDisable");
+            }
+        }
+
+        static void DestroyNow(Object obj)
+        {
+            if (obj.destroyed)
+            {
+                return;
+            }
+            GameObject gameObject = obj as GameObject;
+            if (gameObject == null)
+            {
+                Component component = (Component)obj;
+                DestroyComponent(component);
+                component.gameObject.components.Remove(component);
+                return;
+            }
+            Transform parent = gameObject.transform.parent;
+            if (parent != null)
+            {
+                parent.children.Remove(gameObject.transform);
+            }
+            DestroyTree(gameObject);
+        }
+
+        static void DestroyTree(GameObject gameObject)
+        {
+            foreach (Component component in gameObject.components.ToArray())
+            {
+                DestroyComponent(component);
+            }
+            foreach (Transform child in gameObject.transform.children.ToArray())
+            {
+                DestroyTree(child.gameObject);
+            }
+            gameObject.destroyed = true;
+            objects.Remove(gameObject);
+        }
+
+        static void DestroyComponent(Component component)
+        {
+            if (component.destroyed)
+            {
+                return;
+            }
+            MonoBehaviour behaviour = component as MonoBehaviour;
+            if (behaviour != null)
+            {
+                Disable(behaviour);
+                if (behaviour.awoken)
+                {
+                    Call(behaviour, "OnDestroy");
+                }
+                behaviours.Remove(behaviour);
+            }
+            component.destroyed = true;
+        }
+
+        static GameObject Root(GameObject gameObject)
+        {
+            while (gameObject.transform.parent != null)
+            {
+                gameObject = gameObject.transform.parent.gameObject;
+            }
+            return gameObject;
+        }
+
+        static object Call(MonoBehaviour behaviour, string name)
+        {
+            MethodInfo method = Method(behaviour.GetType(), name);
+            if (method == null)
+            {
+                return null;
+            }
+            try
+            {
+                return method.Invoke(behaviour, null);
+            }
+            catch (TargetInvocationException exception)
+            {
+                Debug.LogException(exception.InnerException);
+                return null;
+            }
+        }
+
+        static MethodInfo Method(Type type, string name)
+        {
+            string key = type.FullName + "." + name;
+            MethodInfo method;
+            if (!methods.TryGetValue(key, out method))
+            {
+                for (Type declaring = type; method == null && declaring != typeof(MonoBehaviour); declaring = declaring.BaseType)
+                {
+                    method = declaring.GetMethod(name, Members, null, Type.EmptyTypes, null);
+                }
+                methods[key] = method;
+            }
+            return method;
+        }
+    }
+}

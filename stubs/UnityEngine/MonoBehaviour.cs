@@ -1,0 +1,37 @@
+// Stand-in for UnityEngine.MonoBehaviour and Coroutine: a script whose lifecycle methods EngineLoop finds by name, and its coroutines.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Component
+    {
+        internal bool awoken;
+        internal bool started;
+        internal bool enabledCalled;
+        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            Coroutine coroutine = new Coroutine(routine);
+            coroutines.Add(coroutine);
+            EngineLoop.Step(this, coroutine);
+            return coroutine;
+        }
+
+        public void StopAllCoroutines()
+        {
+            coroutines.Clear();
+        }
+    }
+
+    public sealed class Coroutine
+    {
+        internal readonly IEnumerator routine;
+
+        internal Coroutine(IEnumerator routine)
+        {
+            this.routine = routine;
+        }
+    }
+}
