@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Globalization;
 using System.Threading;
 using UnityEngine;
@@ -16,7 +17,8 @@ public static class Program
             stopped = true;
         };
         Stopwatch clock = Stopwatch.StartNew();
-        Scenes.Open("Home");
+        EngineLoop.SetDataPath(Path.Combine(AppContext.BaseDirectory, "PlayerData"));
+        Scenes.Open(args.Length > 1 ? args[1] : "Home");
         while (!stopped && Time.realtimeSinceStartup < seconds)
         {
             EngineLoop.Tick(EngineLoop.FrameTime);

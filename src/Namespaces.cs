@@ -14,10 +14,26 @@ namespace DPUtils
 {
 }
 
-namespace TCore
+namespace UnityEngine.UIElements
 {
 }
 
-namespace UnityEngine.UIElements
+namespace PokerVang
+{
+}
+
+namespace SgkCore
+{
+}
+
+namespace WingmanConstant
+{
+}
+
+namespace BriveTro.LobbySystem
+{
+}
+
+namespace UnityEngine.UI
 {
 }

@@ -20,27 +20,6 @@ public class LoadingScreenTests : IDisposable
         EngineLoop.Reset();
     }
 
-    static GameObject Find(string name)
-    {
-        List<Transform> open = new List<Transform>();
-        foreach (GameObject root in SceneManager.GetActiveScene().GetRootGameObjects())
-        {
-            open.Add(root.transform);
-        }
-        for (int i = 0; i < open.Count; i++)
-        {
-            if (open[i].gameObject.name == name)
-            {
-                return open[i].gameObject;
-            }
-            for (int c = 0; c < open[i].childCount; c++)
-            {
-                open.Add(open[i].GetChild(c));
-            }
-        }
-        return null;
-    }
-
     [Fact]
     public void LoadSceneHomeUICountsToHundredThenOpensTheScene()
     {
@@ -49,12 +28,12 @@ public class LoadingScreenTests : IDisposable
         popups.SetActive(false);
         EngineLoop.SetField(popups.AddComponent<PopupManager>(), "chatWorldPopup", chat);
         popups.SetActive(true);
-        UILabel percent = Find("Percent").GetComponent<UILabel>();
+        UILabel percent = SceneObjects.Find("Percent").GetComponent<UILabel>();
 
         LoadingSceneManager.Instance.LoadSceneHomeUI("PVPMain");
 
-        Assert.True(Find("HomeUI").activeSelf);
-        Assert.False(Find("MainUI").activeSelf);
+        Assert.True(SceneObjects.Find("HomeUI").activeSelf);
+        Assert.False(SceneObjects.Find("MainUI").activeSelf);
         Assert.False(chat.activeSelf);
         List<int> shown = new List<int>();
         for (int frame = 0; frame < 30 && SceneManager.GetActiveScene().name == "Home"; frame++)
@@ -88,8 +67,8 @@ public class LoadingScreenTests : IDisposable
         };
         Assert.Equal(11, new HashSet<string>(tips).Count);
         Assert.All(tips, tip => Assert.False(string.IsNullOrEmpty(tip)));
-        GameObject screen = Find("LoadingScreen");
-        UILabel tooltip = Find("Tooltip").GetComponent<UILabel>();
+        GameObject screen = SceneObjects.Find("LoadingScreen");
+        UILabel tooltip = SceneObjects.Find("Tooltip").GetComponent<UILabel>();
         Assert.Contains(tooltip.text, tips);
 
         UnityEngine.Random.InitState(7);

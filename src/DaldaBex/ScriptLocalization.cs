@@ -56,5 +56,15 @@ namespace I2.Loc
         {
             get { return LocalizationManager.GetTranslation("tooltip_loading_scene_11"); }
         }
+
+        public static string notifi_unlock_aircraft_first
+        {
+            get { return LocalizationManager.GetTranslation("notifi_unlock_aircraft_first"); }
+        }
+
+        public static string msg_use_another_aircraft
+        {
+            get { return LocalizationManager.GetTranslation("msg_use_another_aircraft"); }
+        }
     }
 }

@@ -3,6 +3,7 @@ using UnityEngine;
 
 public class UILabel : MonoBehaviour
 {
+    [SerializeField]
     string mText = "";
 
     public string text

@@ -4,5 +4,15 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+
+        public Transform transform
+        {
+            get { return gameObject.transform; }
+        }
+
+        public T GetComponent<T>() where T : class
+        {
+            return gameObject.GetComponent<T>();
+        }
     }
 }

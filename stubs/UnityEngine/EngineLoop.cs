@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down and sets scene values.
+// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down, sets scene values, makes prefabs and sets the data folder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +20,10 @@ namespace UnityEngine
         static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static string activeScene = "";
+
+        internal static event Action Frame;
+
+        internal static event Action Resetting;
 
         public static void Tick(float dt)
         {
@@ -46,13 +50,17 @@ namespace UnityEngine
             {
                 foreach (Coroutine coroutine in behaviour.coroutines.ToArray())
                 {
-                    if (IsLive(behaviour) && behaviour.coroutines.Contains(coroutine))
+                    if (IsLive(behaviour) && behaviour.coroutines.Contains(coroutine) && coroutine.steppedFrame != Time.frameCount)
                     {
                         Step(behaviour, coroutine);
                     }
                 }
             }
             ForEachStarted("LateUpdate");
+            if (Frame != null)
+            {
+                Frame();
+            }
             while (toDestroy.Count > 0)
             {
                 Object obj = toDestroy[0];
@@ -84,6 +92,10 @@ namespace UnityEngine
             loads.Clear();
             activeScene = "";
             SceneManager.ClearListeners();
+            if (Resetting != null)
+            {
+                Resetting();
+            }
             Time.time = 0f;
             Time.deltaTime = 0f;
             Time.unscaledDeltaTime = 0f;
@@ -104,6 +116,19 @@ namespace UnityEngine
                 }
             }
             throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        public static void MakePrefab(GameObject gameObject)
+        {
+            gameObject.SetActive(false);
+            gameObject.isPrefab = true;
+            gameObject.scene = null;
+        }
+
+        public static void SetDataPath(string folder)
+        {
+            Application.persistentDataPath = folder;
+            PlayerPrefs.Load();
         }
 
         internal static void Register(GameObject gameObject)
@@ -154,11 +179,22 @@ namespace UnityEngine
 
         internal static void Step(MonoBehaviour behaviour, Coroutine coroutine)
         {
+            if (coroutine.waiting != null && coroutine.waiting.KeepWaiting())
+            {
+                return;
+            }
+            coroutine.steppedFrame = Time.frameCount;
             try
             {
                 if (!coroutine.routine.MoveNext())
                 {
                     behaviour.coroutines.Remove(coroutine);
+                    return;
+                }
+                coroutine.waiting = coroutine.routine.Current as YieldInstruction;
+                if (coroutine.waiting != null)
+                {
+                    coroutine.waiting.Begin();
                 }
             }
             catch (Exception exception)
@@ -222,7 +258,7 @@ namespace UnityEngine
                     operation.progress = 1f;
                     foreach (GameObject root in objects.ToArray())
                     {
-                        if (root.transform.parent == null && root.scene != DontDestroyOnLoadScene)
+                        if (root.transform.parent == null && root.scene != DontDestroyOnLoadScene && !root.isPrefab)
                         {
                             DestroyNow(root);
                         }

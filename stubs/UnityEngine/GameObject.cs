@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal string scene;
+        internal bool isPrefab;
         bool active = true;
 
         public GameObject() : this("New Game Object")
@@ -49,7 +50,12 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            T component = (T)Activator.CreateInstance(typeof(T), true);
+            return (T)AddComponent(typeof(T));
+        }
+
+        internal Component AddComponent(Type type)
+        {
+            Component component = (Component)Activator.CreateInstance(type, true);
             component.gameObject = this;
             components.Add(component);
             EngineLoop.Added(component);

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.MonoBehaviour and Coroutine: a script whose lifecycle methods EngineLoop finds by name, and its coroutines.
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -19,6 +20,13 @@ namespace UnityEngine
             return coroutine;
         }
 
+        public Coroutine StartCoroutine(string methodName, object value = null)
+        {
+            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            object[] arguments = method.GetParameters().Length == 0 ? null : new[] { value };
+            return StartCoroutine((IEnumerator)method.Invoke(this, arguments));
+        }
+
         public void StopAllCoroutines()
         {
             coroutines.Clear();
@@ -28,6 +36,8 @@ namespace UnityEngine
     public sealed class Coroutine
     {
         internal readonly IEnumerator routine;
+        internal YieldInstruction waiting;
+        internal int steppedFrame;
 
         internal Coroutine(IEnumerator routine)
         {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Object: Unity's null for destroyed objects, Destroy, DontDestroyOnLoad and FindObjectOfType.
+// Stand-in for UnityEngine.Object: Unity's null for destroyed objects, Destroy, DontDestroyOnLoad, Instantiate and FindObjectOfType.
 namespace UnityEngine
 {
     public class Object
@@ -49,6 +49,11 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             EngineLoop.DontDestroyOnLoad(target);
+        }
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        {
+            return (T)Cloning.Clone(original, parent);
         }
 
         public static T FindObjectOfType<T>() where T : Object

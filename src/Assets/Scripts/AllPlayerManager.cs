@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class AllPlayerManager : MonoBehaviour
+{
+    static AllPlayerManager instance;
+    public static AllPlayerManager Instance { get { return instance; } }
+
+    public PlayerInit playerCampaign;
+    public PlayerInit playerCoop;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}

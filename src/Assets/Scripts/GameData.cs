@@ -1,0 +1,5 @@
+public class GameData
+{
+    public const string LEVEL_TUTORIAL = "LevelTutorial";
+    public const string LEVEL_TRY_PLANE = "LevelTryPlane";
+}

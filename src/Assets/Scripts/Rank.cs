@@ -1,0 +1,10 @@
+public enum Rank
+{
+    C,
+    B,
+    A,
+    S,
+    SS,
+    SSS,
+    LV7
+}

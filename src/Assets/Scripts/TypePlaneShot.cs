@@ -1,0 +1,7 @@
+public enum TypePlaneShot
+{
+    Aircraft,
+    LeftWingman,
+    RightWingman,
+    Wing
+}

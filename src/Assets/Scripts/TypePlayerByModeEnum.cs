@@ -1,0 +1,5 @@
+public enum TypePlayerByModeEnum
+{
+    CampaignPlayer,
+    PvP2v2Player
+}

@@ -1,0 +1,4 @@
+public static class VipBonusValue
+{
+    public static float damePlaneRate;
+}

@@ -1,0 +1,11 @@
+public enum WingmanTypeEnum
+{
+    None,
+    GatlingGun,
+    AutoGatlingGun,
+    Lazer,
+    DoubleGalting,
+    HomingMissile,
+    Splasher,
+    LightningBlade
+}

@@ -1,0 +1,7 @@
+namespace Mp.Pvp
+{
+    public class Player
+    {
+        public string data;
+    }
+}

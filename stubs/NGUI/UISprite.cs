@@ -1,0 +1,19 @@
+// Stand-in for NGUI's UISprite: a sprite widget that keeps its sprite name for a run to read; MakePixelPerfect sets its scale back to one.
+using UnityEngine;
+
+public class UISprite : MonoBehaviour
+{
+    [SerializeField]
+    string mSpriteName = "";
+
+    public string spriteName
+    {
+        get { return mSpriteName; }
+        set { mSpriteName = value; }
+    }
+
+    public void MakePixelPerfect()
+    {
+        transform.localScale = Vector3.one;
+    }
+}

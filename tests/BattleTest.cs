@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+public abstract class BattleTest : IDisposable
+{
+    protected BattleTest()
+    {
+        EngineLoop.Reset();
+        PlayerPrefs.DeleteAll();
+        GameContext.modeGamePlay = GameContext.ModeGamePlay.None;
+        CacheGame.numItemPowerUpUse = 0;
+        CacheGame.numLifeUpUse = 0;
+        CacheGame.numUsingSkill = 0;
+        CachePvp.MyTeamate = null;
+        HomeInitData.isRoyalPackSubscribed = false;
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+    }
+
+    protected static PlayerInit Open(string scene)
+    {
+        Scenes.Open(scene);
+        return AllPlayerManager.Instance.playerCampaign;
+    }
+
+    protected static string Life()
+    {
+        return SceneObjects.Find("Life").GetComponent<UILabel>().text;
+    }
+}
