@@ -18,7 +18,7 @@ public static class Scenes
         Console.WriteLine("Scene " + scene.name);
         foreach (GameObject root in scene.GetRootGameObjects())
         {
-            Print(root.transform, "  ");
+            Print(root.transform, "  ", false);
         }
     }
 
@@ -184,17 +184,17 @@ public static class Scenes
         return gameObject;
     }
 
-    static void Print(Transform transform, string indent)
+    static void Print(Transform transform, string indent, bool shipsOnly)
     {
-        if (!transform.gameObject.activeSelf)
+        string ship = Ship(transform.gameObject);
+        if (!transform.gameObject.activeSelf || (shipsOnly && ship == ""))
         {
             return;
         }
-        string ship = Ship(transform.gameObject);
         Console.WriteLine(indent + transform.gameObject.name + Widget(transform.gameObject) + ship);
-        for (int i = 0; ship == "" && i < transform.childCount; i++)
+        for (int i = 0; i < transform.childCount; i++)
         {
-            Print(transform.GetChild(i), indent + "  ");
+            Print(transform.GetChild(i), indent + "  ", shipsOnly || ship != "");
         }
     }
 
