@@ -37,3 +37,31 @@ namespace BriveTro.LobbySystem
 namespace UnityEngine.UI
 {
 }
+
+namespace SgkUbhObjectPool
+{
+}
+
+namespace Stamina
+{
+}
+
+namespace SW
+{
+}
+
+namespace FibonacciHeap
+{
+}
+
+namespace DarkTonic.MasterAudio
+{
+}
+
+namespace DG.Tweening.Core
+{
+}
+
+namespace UnityEngine.Playables
+{
+}

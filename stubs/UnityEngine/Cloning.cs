@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        internal static Object Clone(Object original, Transform parent)
+        internal static Object Clone(Object original, Transform parent, Vector3? position = null, Quaternion? rotation = null)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<object, Object> clones = new Dictionary<object, Object>(ReferenceEqualityComparer.Instance);
@@ -24,6 +24,11 @@ namespace UnityEngine
                 }
             }
             clone.transform.SetParent(parent, false);
+            if (position.HasValue)
+            {
+                clone.transform.position = position.Value;
+                clone.transform.rotation = rotation.Value;
+            }
             if (source.isPrefab || source.activeSelf)
             {
                 clone.SetActive(true);
@@ -44,7 +49,10 @@ namespace UnityEngine
                 clone.SetActive(source.activeSelf);
             }
             clone.transform.localPosition = source.transform.localPosition;
+            clone.transform.localRotation = source.transform.localRotation;
             clone.transform.localScale = source.transform.localScale;
+            clone.tag = source.tag;
+            clone.layer = source.layer;
             clones[source] = clone;
             clones[source.transform] = clone.transform;
             foreach (Component component in source.components)

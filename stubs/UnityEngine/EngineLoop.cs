@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down, sets scene values, makes prefabs and sets the data folder.
+// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down, sets scene values, makes prefabs, names layers and sets the data folder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -57,6 +57,7 @@ namespace UnityEngine
                 }
             }
             ForEachStarted("LateUpdate");
+            Physics2D.Step();
             if (Frame != null)
             {
                 Frame();
@@ -92,6 +93,7 @@ namespace UnityEngine
             loads.Clear();
             activeScene = "";
             SceneManager.ClearListeners();
+            Physics2D.Clear();
             if (Resetting != null)
             {
                 Resetting();
@@ -123,6 +125,11 @@ namespace UnityEngine
             gameObject.SetActive(false);
             gameObject.isPrefab = true;
             gameObject.scene = null;
+        }
+
+        public static void SetLayerName(int layer, string name)
+        {
+            LayerMask.names[layer] = name;
         }
 
         public static void SetDataPath(string folder)
@@ -233,6 +240,42 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+
+        internal static List<T> FindAll<T>() where T : class
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject gameObject in objects)
+            {
+                if (gameObject.activeInHierarchy)
+                {
+                    foreach (Component component in gameObject.components)
+                    {
+                        if (component is T)
+                        {
+                            found.Add(component as T);
+                        }
+                    }
+                }
+            }
+            return found;
+        }
+
+        internal static GameObject FindWithTag(string tag)
+        {
+            return objects.Find(gameObject => gameObject.activeInHierarchy && gameObject.tag == tag);
+        }
+
+        internal static void SendMessage(GameObject gameObject, string message, object argument)
+        {
+            foreach (Component component in gameObject.components.ToArray())
+            {
+                MonoBehaviour behaviour = component as MonoBehaviour;
+                if (behaviour != null && IsLive(behaviour))
+                {
+                    Call(behaviour, message, argument);
+                }
+            }
         }
 
         internal static GameObject[] Roots(string scene)
@@ -373,16 +416,16 @@ namespace UnityEngine
             return gameObject;
         }
 
-        static object Call(MonoBehaviour behaviour, string name)
+        static object Call(MonoBehaviour behaviour, string name, object argument = null)
         {
-            MethodInfo method = Method(behaviour.GetType(), name);
+            MethodInfo method = Method(behaviour.GetType(), name, argument == null ? Type.EmptyTypes : new[] { argument.GetType() });
             if (method == null)
             {
                 return null;
             }
             try
             {
-                return method.Invoke(behaviour, null);
+                return method.Invoke(behaviour, argument == null ? null : new[] { argument });
             }
             catch (TargetInvocationException exception)
             {
@@ -391,15 +434,15 @@ namespace UnityEngine
             }
         }
 
-        static MethodInfo Method(Type type, string name)
+        static MethodInfo Method(Type type, string name, Type[] parameters)
         {
-            string key = type.FullName + "." + name;
+            string key = type.FullName + "." + name + (parameters.Length > 0 ? "(" + parameters[0].Name + ")" : "");
             MethodInfo method;
             if (!methods.TryGetValue(key, out method))
             {
                 for (Type declaring = type; method == null && declaring != typeof(MonoBehaviour); declaring = declaring.BaseType)
                 {
-                    method = declaring.GetMethod(name, Members, null, Type.EmptyTypes, null);
+                    method = declaring.GetMethod(name, Members, null, parameters, null);
                 }
                 methods[key] = method;
             }

@@ -28,6 +28,10 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
+        public string tag { get; set; } = "Untagged";
+
+        public int layer { get; set; }
+
         public bool activeSelf
         {
             get { return active; }
@@ -60,6 +64,16 @@ namespace UnityEngine
             components.Add(component);
             EngineLoop.Added(component);
             return component;
+        }
+
+        public bool CompareTag(string tag)
+        {
+            return this.tag == tag;
+        }
+
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            return EngineLoop.FindWithTag(tag);
         }
 
         public T GetComponent<T>() where T : class

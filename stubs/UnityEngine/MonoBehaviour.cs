@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.MonoBehaviour and Coroutine: a script whose lifecycle methods EngineLoop finds by name, and its coroutines.
+// Stand-in for UnityEngine.MonoBehaviour and Coroutine: a script whose lifecycle methods EngineLoop finds by name, its coroutines and its delayed Invoke calls.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -27,9 +27,25 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)method.Invoke(this, arguments));
         }
 
+        public void StopCoroutine(IEnumerator routine)
+        {
+            coroutines.RemoveAll(coroutine => coroutine.routine == routine);
+        }
+
         public void StopAllCoroutines()
         {
             coroutines.Clear();
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            StartCoroutine(InvokeAfter(methodName, time));
+        }
+
+        IEnumerator InvokeAfter(string methodName, float time)
+        {
+            yield return new WaitForSeconds(time);
+            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
         }
     }
 

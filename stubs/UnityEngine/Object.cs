@@ -56,6 +56,11 @@ namespace UnityEngine
             return (T)Cloning.Clone(original, parent);
         }
 
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object
+        {
+            return (T)Cloning.Clone(original, parent, position, rotation);
+        }
+
         public static T FindObjectOfType<T>() where T : Object
         {
             return EngineLoop.Find<T>();

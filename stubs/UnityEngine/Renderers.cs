@@ -1,4 +1,4 @@
-// Stand-in for Unity's renderers and particle systems: no drawing; they keep their colour, order and state for a run to read.
+// Stand-in for Unity's renderers, sprites, materials and particle systems: no drawing; they keep their colour, sprite, material, order and playing state for a run to read.
 namespace UnityEngine
 {
     public class Renderer : Component
@@ -14,6 +14,23 @@ namespace UnityEngine
     {
         [field: SerializeField]
         public Color color { get; set; } = Color.white;
+
+        [field: SerializeField]
+        public Sprite sprite { get; set; }
+    }
+
+    public class TrailRenderer : Renderer
+    {
+        [field: SerializeField]
+        public Material sharedMaterial { get; set; }
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class Material : Object
+    {
     }
 
     public class SpriteMask : Renderer
@@ -27,9 +44,22 @@ namespace UnityEngine
 
         public bool isPlaying { get; private set; }
 
-        public void Play()
+        public void Play(bool withChildren = true)
         {
-            isPlaying = true;
+            SetPlaying(true, withChildren);
+        }
+
+        public void Stop(bool withChildren = true)
+        {
+            SetPlaying(false, withChildren);
+        }
+
+        void SetPlaying(bool playing, bool withChildren)
+        {
+            foreach (ParticleSystem particle in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this })
+            {
+                particle.isPlaying = playing;
+            }
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Transform: the parent and children of a GameObject, its local position and scale, and its place in the world.
+// Stand-in for UnityEngine.Transform: the parent and children of a GameObject, its local position, rotation and scale, and its place in the world.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,9 +11,12 @@ namespace UnityEngine
         internal Transform()
         {
             localScale = Vector3.one;
+            localRotation = Quaternion.identity;
         }
 
         public Vector3 localPosition { get; set; }
+
+        public Quaternion localRotation { get; set; }
 
         public Vector3 localScale { get; set; }
 
@@ -24,8 +27,29 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parent == null ? localPosition : parent.position + Vector3.Scale(parent.lossyScale, localPosition); }
-            set { localPosition = parent == null ? value : Unscale(value - parent.position, parent.lossyScale); }
+            get { return parent == null ? localPosition : parent.position + parent.rotation * Vector3.Scale(parent.lossyScale, localPosition); }
+            set { localPosition = parent == null ? value : Unscale(parent.rotation.Inverse() * (value - parent.position), parent.lossyScale); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return parent == null ? localRotation : parent.rotation * localRotation; }
+            set { localRotation = (parent == null ? value : parent.rotation.Inverse() * value).Normalized(); }
+        }
+
+        public Vector3 up
+        {
+            get { return rotation * Vector3.up; }
+        }
+
+        public Vector3 TransformDirection(Vector3 direction)
+        {
+            return rotation * direction;
+        }
+
+        public void Translate(Vector3 translation)
+        {
+            position += TransformDirection(translation);
         }
 
         public Transform parent
@@ -72,6 +96,7 @@ namespace UnityEngine
         {
             bool was = gameObject.activeInHierarchy;
             Vector3 world = position;
+            Quaternion worldRotation = rotation;
             if (parentTransform != null)
             {
                 parentTransform.children.Remove(this);
@@ -84,6 +109,7 @@ namespace UnityEngine
             if (worldPositionStays)
             {
                 position = world;
+                rotation = worldRotation;
             }
             if (was != gameObject.activeInHierarchy)
             {

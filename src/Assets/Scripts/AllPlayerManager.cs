@@ -7,6 +7,7 @@ public class AllPlayerManager : MonoBehaviour
 
     public PlayerInit playerCampaign;
     public PlayerInit playerCoop;
+    public Material[] listMaterial;
 
     void Awake()
     {

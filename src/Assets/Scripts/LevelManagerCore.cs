@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using ZenveZa;
 
@@ -9,13 +10,41 @@ public class LevelManagerCore : SgkSingleton<LevelManagerCore>
         GAMEPLAY
     }
 
-    [HideInInspector] public int currentWave;
+    [HideInInspector] public int currentWave = -1;
+
+    private int turnRemain;
 
     public GAMESTATE GameState { get; set; }
+
+    IEnumerator Start()
+    {
+        GameState = GAMESTATE.GAMEPLAY;
+        yield return null;
+        NextWaveTime();
+    }
 
     public void NextWaveTime()
     {
         currentWave++;
-        GameState = GAMESTATE.GAMEPLAY;
+        if (currentWave >= transform.childCount)
+        {
+            return;
+        }
+        TurnManager[] listTurn = transform.GetChild(currentWave).GetComponentsInChildren<TurnManager>();
+        turnRemain = listTurn.Length;
+        foreach (TurnManager turn in listTurn)
+        {
+            turn.endTurnEvent += EndTurnInWave;
+            turn.StartCountDelayTurn();
+        }
+    }
+
+    void EndTurnInWave()
+    {
+        turnRemain--;
+        if (turnRemain <= 0)
+        {
+            NextWaveTime();
+        }
     }
 }

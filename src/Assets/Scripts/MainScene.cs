@@ -5,6 +5,9 @@ public class MainScene : Singleton<MainScene>
 {
     public SkillController skillControllerScript;
     public GameObject popupPause;
+    public Camera cameraTk2d;
+    public Transform posAnchorTopLeft;
+    public Transform posAnchorBottomRight;
 
     [HideInInspector] public bool gameFinished;
     [HideInInspector] public bool gameStopping;

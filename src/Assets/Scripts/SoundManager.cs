@@ -8,5 +8,10 @@ namespace TCore
         {
             SoundPlaying = "ShowPopup";
         }
+
+        public static void SoundBullet_Enemy()
+        {
+            SoundPlaying = "Bullet_Enemy";
+        }
     }
 }

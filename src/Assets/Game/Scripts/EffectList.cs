@@ -1,0 +1,10 @@
+using UnityEngine;
+using ZenveZa;
+
+public class EffectList : Singleton<EffectList>
+{
+    public Transform enemyDie;
+    public Transform enemyTriggerBullet;
+    public Transform enemyTriggerBulletBurstShot;
+    public Transform enemyTriggerBulletLightingBolt;
+}

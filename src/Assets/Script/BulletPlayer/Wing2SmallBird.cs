@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Wing2SmallBird : MonoBehaviour
+{
+    public int power;
+}

@@ -1,0 +1,9 @@
+namespace ZenveZa
+{
+    public enum EnemyKilledBy
+    {
+        Player,
+        DeadZone,
+        Server
+    }
+}

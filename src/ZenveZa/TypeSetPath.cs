@@ -1,0 +1,13 @@
+namespace ZenveZa
+{
+    public enum TypeSetPath
+    {
+        NoAction,
+        NewPathES,
+        PathTurnES
+    }
+
+    public enum ActionSetPath
+    {
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for UnityEngine.Mathf: the float helpers in use.
+using System;
+
+namespace UnityEngine
+{
+    public static class Mathf
+    {
+        public const float Rad2Deg = 57.29578f;
+
+        public static float Atan2(float y, float x)
+        {
+            return (float)Math.Atan2(y, x);
+        }
+
+        public static int CeilToInt(float f)
+        {
+            return (int)Math.Ceiling(f);
+        }
+
+        public static float Clamp01(float value)
+        {
+            return value < 0f ? 0f : value > 1f ? 1f : value;
+        }
+    }
+}
