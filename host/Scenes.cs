@@ -115,6 +115,6 @@ public static partial class Scenes
             return ": wing " + wing.WingType + " rank " + wing.rank + ", level " + wing.powerLevel;
         }
         BaseEnemy enemy = gameObject.GetComponent<BaseEnemy>();
-        return enemy != null ? ": enemy HP " + enemy.currentHP + "/" + enemy.maxHP : "";
+        return enemy != null ? ": enemy HP " + enemy.currentHP + "/" + enemy.maxHP + " at " + enemy.transform.position : "";
     }
 }
