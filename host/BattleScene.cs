@@ -8,7 +8,7 @@ using ZenveZa.Demo;
 
 public static partial class Scenes
 {
-    static void BuildBattle()
+    static void BuildBattle(string boss)
     {
         GameObject popups = Make("PopupManagerDortalor", null);
         EngineLoop.SetField(popups.AddComponent<PopupManagerDortalor>(), "notificationTextPrefab", NotificationTextPrefab());
@@ -27,6 +27,14 @@ public static partial class Scenes
         mainScene.cameraTk2d = Make("Camera", main).AddComponent<Camera>();
         mainScene.posAnchorTopLeft = At(Make("AnchorTopLeft", main), -3f, 5f).transform;
         mainScene.posAnchorBottomRight = At(Make("AnchorBottomRight", main), 3f, -5f).transform;
+        mainScene.posAnchorTop = At(Make("AnchorTop", main), 0f, 5f).transform;
+        mainScene.posAnchorBottom = At(Make("AnchorBottom", main), 0f, -5f).transform;
+
+        GameObject panelBoss = Make("PanelBossHealbar", null);
+        PanelBossHealbar panelBossHealbar = panelBoss.AddComponent<PanelBossHealbar>();
+        panelBossHealbar.lTimerBossEvent = Make("TimerBossEvent", panelBoss).AddComponent<UILabel>();
+        panelBossHealbar.lTimerBossEvent.gameObject.SetActive(false);
+        EngineLoop.SetField(panelBossHealbar, "bossHealbar", HPBar(panelBoss, "BossHealbar"));
 
         GameObject pools = Make("Pools", null);
         foreach (string poolName in new[] { "EnemyPool", "ExplosionPool", "BulletPlayerPool" })
@@ -35,6 +43,7 @@ public static partial class Scenes
         }
         GameObject effects = Make("EffectList", null);
         EffectList effectList = effects.AddComponent<EffectList>();
+        effectList.bossDie = Effect("BossDie").transform;
         effectList.enemyDie = Effect("EnemyDie").transform;
         effectList.enemyTriggerBullet = Effect("EnemyTriggerBullet").transform;
         effectList.enemyTriggerBulletBurstShot = Effect("EnemyTriggerBulletBurstShot").transform;
@@ -64,7 +73,7 @@ public static partial class Scenes
         level.AddComponent<LevelManagerCore>();
 
         GameObject freeWave = Make("FreeWaveGarlato", null);
-        FreeTurn(freeWave, "BabySpiderBoss4", enemy, 2);
+        FreeTurn(freeWave, "BabySpiderBoss4", BabySpiderPrefab(), 2);
         FreeTurn(freeWave, "SpawnBuffterFly", ButterflyPrefab(), 1);
         freeWave.AddComponent<FreeWaveGarlato>();
 
@@ -82,9 +91,13 @@ public static partial class Scenes
             allPlayerManager.playerCoop = Player("PlayerCoop", players, TypePlayerByModeEnum.PvP2v2Player);
         }
 
-        foreach (GameObject root in new[] { popups, main, pools, effects, background, level, freeWave, top, button, players })
+        foreach (GameObject root in new[] { popups, main, panelBoss, pools, effects, background, level, freeWave, top, button, players })
         {
             root.SetActive(true);
+        }
+        if (boss != null)
+        {
+            BuildBoss(boss).SetActive(true);
         }
     }
 
@@ -165,7 +178,7 @@ public static partial class Scenes
         GameObject enemy = Prefab("Enemy");
         BaseEnemyAI enemyAI = enemy.AddComponent<BaseEnemyAI>();
         enemyAI.maxHP = 20;
-        EnemyBody(enemy, enemyAI);
+        EngineLoop.SetField(EnemyBody<EnemyCollisionBase>(enemy), "baseEnemy", enemyAI);
         return enemy.transform;
     }
 
@@ -173,24 +186,37 @@ public static partial class Scenes
     {
         GameObject butterfly = Prefab("Butterfly");
         EnemyAction2017 enemyAction = butterfly.AddComponent<EnemyAction2017>();
-        enemyAction.maxHP = 10;
-        EnemyBody(butterfly, enemyAction);
+        enemyAction.maxHP = 20;
+        EngineLoop.SetField(EnemyBody<EnemyCollisionBase>(butterfly), "baseEnemy", enemyAction);
         ButterflyBombController bomb = butterfly.AddComponent<ButterflyBombController>();
         bomb.animEnemy = butterfly.AddComponent<Animator>();
         bomb.effect = Effect("ButterflyExplosion");
         return butterfly.transform;
     }
 
-    static void EnemyBody(GameObject enemy, BaseEnemy baseEnemy)
+    static Transform BabySpiderPrefab()
+    {
+        GameObject spider = Prefab("BabySpider");
+        EnemyAction2017 enemyAction = spider.AddComponent<EnemyAction2017>();
+        enemyAction.maxHP = 40;
+        EnemyNhenConClanWarCollision collision = EnemyBody<EnemyNhenConClanWarCollision>(spider);
+        enemyAction.gunCtrlList = new[] { Gun(spider, "Gun", EnemyBulletPrefab(), 180f) };
+        collision.damageHit = 25;
+        collision.effectShoot = Make("EffectShoot", spider).AddComponent<ParticleSystem>();
+        return spider.transform;
+    }
+
+    static T EnemyBody<T>(GameObject enemy) where T : EnemyCollisionBase
     {
         enemy.layer = 8;
+        Make("Sprite", enemy).AddComponent<SpriteRenderer>();
         enemy.AddComponent<EnemyData>();
-        enemy.AddComponent<SpriteRenderer>();
         enemy.AddComponent<CircleCollider2D>().isTrigger = true;
         enemy.AddComponent<splineMove>();
-        EnemyCollisionBase collision = enemy.AddComponent<EnemyCollisionBase>();
-        EngineLoop.SetField(collision, "baseEnemy", baseEnemy);
+        enemy.AddComponent<CheckEnemyInScene>();
+        T collision = enemy.AddComponent<T>();
         enemy.AddComponent<EnemyCollisionManager>().enemyCollisionBase = collision;
+        return collision;
     }
 
     static GameObject Effect(string name)

@@ -18,7 +18,7 @@ public static class Program
         };
         Stopwatch clock = Stopwatch.StartNew();
         EngineLoop.SetDataPath(Path.Combine(AppContext.BaseDirectory, "PlayerData"));
-        Scenes.Open(args.Length > 1 ? args[1] : "Home");
+        Scenes.Open(args.Length > 1 ? args[1] : "Home", args.Length > 2 ? args[2] : null);
         while (!stopped && Time.realtimeSinceStartup < seconds)
         {
             EngineLoop.Tick(EngineLoop.FrameTime);

@@ -1,15 +1,16 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using ZenveZa;
 
 public static partial class Scenes
 {
-    public static void Open(string name)
+    public static void Open(string name, string boss = null)
     {
         Deserializer.Deserialize(Resources.Load<SerializableSet>("SerializableSet"));
         EngineLoop.SetLayerName(8, "Enemy");
-        SceneManager.sceneLoaded += (scene, mode) => Build(scene.name);
+        SceneManager.sceneLoaded += (scene, mode) => Build(scene.name, boss);
         SceneManager.LoadScene(name);
         EngineLoop.Tick(EngineLoop.FrameTime);
     }
@@ -24,7 +25,7 @@ public static partial class Scenes
         }
     }
 
-    static void Build(string name)
+    static void Build(string name, string boss)
     {
         if (name == "Home")
         {
@@ -32,7 +33,7 @@ public static partial class Scenes
         }
         else if (name.StartsWith("Level"))
         {
-            BuildBattle();
+            BuildBattle(boss);
         }
     }
 
@@ -114,7 +115,17 @@ public static partial class Scenes
         {
             return ": wing " + wing.WingType + " rank " + wing.rank + ", level " + wing.powerLevel;
         }
+        UbhObjectPool bulletPool = gameObject.GetComponent<UbhObjectPool>();
+        if (bulletPool != null)
+        {
+            return ": bullets in flight " + Array.FindAll(bulletPool.GetComponentsInChildren<UbhBullet>(), bullet => bullet.m_shooting).Length;
+        }
         BaseEnemy enemy = gameObject.GetComponent<BaseEnemy>();
-        return enemy != null ? ": enemy HP " + enemy.currentHP + "/" + enemy.maxHP + " at " + enemy.transform.position : "";
+        if (enemy == null)
+        {
+            return "";
+        }
+        FieldInfo phase = enemy.GetType().GetField("phase");
+        return ": enemy HP " + enemy.currentHP + "/" + enemy.maxHP + " at " + enemy.transform.position + (phase != null ? ", phase " + phase.GetValue(enemy) : "");
     }
 }

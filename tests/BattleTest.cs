@@ -26,6 +26,18 @@ public abstract class BattleTest : IDisposable
         return AllPlayerManager.Instance.playerCampaign;
     }
 
+protected static BulletPlayerValue PlayerBullet(Vector3 position, int power)
+    {
+        GameObject bullet = new GameObject("PlayerBullet");
+        bullet.tag = "PlayerBullet";
+        bullet.transform.position = position;
+        bullet.AddComponent<UbhBullet>();
+        bullet.AddComponent<CircleCollider2D>().isTrigger = true;
+        BulletPlayerValue value = bullet.AddComponent<BulletPlayerValue>();
+        value.power = power;
+        return value;
+    }
+
     protected static string Life()
     {
         return SceneObjects.Find("Life").GetComponent<UILabel>().text;

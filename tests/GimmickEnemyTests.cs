@@ -19,18 +19,6 @@ public class GimmickEnemyTests : BattleTest
         return explosion;
     }
 
-    static BulletPlayerValue PlayerBullet(Vector3 position)
-    {
-        GameObject bullet = new GameObject("PlayerBullet");
-        bullet.tag = "PlayerBullet";
-        bullet.transform.position = position;
-        bullet.AddComponent<UbhBullet>();
-        bullet.AddComponent<CircleCollider2D>().isTrigger = true;
-        BulletPlayerValue value = bullet.AddComponent<BulletPlayerValue>();
-        value.power = 5;
-        return value;
-    }
-
     [Fact]
     public void BlastBugBombHomesOnThePlayerThenExplodesAndIsReleased()
     {
@@ -119,7 +107,7 @@ public class GimmickEnemyTests : BattleTest
         bug.SetActive(true);
 
         counterBug.ActiveShieldLoop();
-        BulletPlayerValue soaked = PlayerBullet(Vector3.zero);
+        BulletPlayerValue soaked = PlayerBullet(Vector3.zero, 5);
         EngineLoop.Tick(EngineLoop.FrameTime);
 
         Assert.True(shield.activeSelf);
@@ -128,7 +116,7 @@ public class GimmickEnemyTests : BattleTest
         Assert.False(soaked.gameObject.activeSelf);
 
         counterBug.isShield = false;
-        BulletPlayerValue hurts = PlayerBullet(Vector3.zero);
+        BulletPlayerValue hurts = PlayerBullet(Vector3.zero, 5);
         EngineLoop.Tick(EngineLoop.FrameTime);
 
         Assert.Equal(45, enemy.currentHP);

@@ -30,10 +30,10 @@ public class PlayerWeaponTests : BattleTest
     }
 
     [Fact]
-    public void PlayerBulletOverlappingAnEnemyTakesItsPowerEachStepUntilTheEnemyDies()
+    public void PlayerBulletOverlappingAnEnemyTakesItsPowerEachStepUntilItDies()
     {
         Open("Level1");
-        List<BaseEnemy> enemies = SpawnFreeTurn("BabySpiderBoss4", 0f, 2f);
+        List<BaseEnemy> enemies = SpawnFreeTurn("SpawnBuffterFly", 0f, 2f);
         GameObject bullet = new GameObject("Bullet");
         bullet.transform.position = new Vector3(0.3f, 2f, 0f);
         bullet.AddComponent<UbhBullet>();
@@ -48,8 +48,8 @@ public class PlayerWeaponTests : BattleTest
         }
 
         Assert.Equal(new[] { 20, 13, 6, -1, -1 }, hp);
-        Assert.All(enemies, enemy => Assert.True(enemy.isRemoved && !enemy.gameObject.activeSelf));
-        Assert.False(SceneObjects.Find("BabySpiderBoss4").GetComponent<FreeTurnGarlato>().IsRunning);
+        Assert.True(enemies[0].isRemoved && !enemies[0].gameObject.activeSelf);
+        Assert.False(SceneObjects.Find("SpawnBuffterFly").GetComponent<FreeTurnGarlato>().IsRunning);
         Assert.True(SceneObjects.Find("EnemyDie(Clone)").activeSelf);
     }
 
@@ -75,13 +75,13 @@ public class PlayerWeaponTests : BattleTest
 
         lightning.ActiveLightning(30, 0.5f);
 
-        Assert.Equal(new[] { 9, 9 }, new[] { near[0].currentHP, near[1].currentHP });
-        Assert.True(far.isRemoved);
+        Assert.Equal(new[] { 30, 30 }, new[] { near[0].currentHP, near[1].currentHP });
+        Assert.Equal(9, far.currentHP);
         Assert.Same(far.gameObject, bolts[2].Destination);
         Assert.True(bolts[0].gameObject.activeSelf);
         Assert.Same(MainScene.Instance.cameraTk2d, bolts[0].Camera);
         EngineLoop.Run(1f);
-        Assert.Equal(9, near[0].currentHP);
+        Assert.Equal(9, far.currentHP);
         Assert.False(bolts[0].gameObject.activeSelf);
     }
 

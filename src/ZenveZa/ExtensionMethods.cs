@@ -8,6 +8,10 @@ namespace ZenveZa
     {
         public static Coroutine Delay(this MonoBehaviour mono, float timeSec, Action action, bool ignoreTimeScale = false)
         {
+            if (!mono.gameObject.activeInHierarchy)
+            {
+                return null;
+            }
             if (timeSec <= 0f)
             {
                 action();

@@ -1,5 +1,6 @@
-// Stand-in for Simple Waypoint System: a path of waypoints, the PathName type that scripts alias, and splineMove, which moves its object along the waypoints in straight lines at its speed.
+// Stand-in for Simple Waypoint System: a path of waypoints, the PathName type that scripts alias, and splineMove, which moves its object along the waypoints in straight lines at its speed and raises its end event at the last one.
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace SWS
 {
@@ -18,6 +19,7 @@ namespace SWS
         public float speed = 5f;
         public int startPoint;
         public bool moveToPath;
+        public UnityEvent movementEndEvent = new UnityEvent();
 
         int nextPoint = -1;
         bool paused;
@@ -56,9 +58,9 @@ namespace SWS
             }
             Vector3 target = pathContainer.waypoints[nextPoint].position;
             transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
-            if (transform.position.Equals(target))
+            if (transform.position.Equals(target) && ++nextPoint == pathContainer.waypoints.Length)
             {
-                nextPoint++;
+                movementEndEvent.Invoke();
             }
         }
     }

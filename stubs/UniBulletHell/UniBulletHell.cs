@@ -1,4 +1,5 @@
-// Stand-in for the game's copy of Uni Bullet Hell: shot controllers that run their shot list, shots that take bullets from the bullet pool, and the pool that releases them.
+// Stand-in for the game's copy of Uni Bullet Hell: shot controllers that run their shot list, shots that take bullets from the bullet pool, a linear shot whose bullets fly with the frame loop, and the pool that releases them.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -56,7 +57,41 @@ public class UbhObjectPool : UbhSingletonMonoBehavior<UbhObjectPool>
 
 public class UbhBullet : MonoBehaviour
 {
+    const float Bound = 12f;
+
     public bool m_shooting;
+
+    Vector3 velocity;
+
+    internal void Shot(float speed, Quaternion rotation)
+    {
+        transform.rotation = rotation;
+        velocity = transform.up * speed;
+    }
+
+    void Update()
+    {
+        if (!m_shooting)
+        {
+            return;
+        }
+        transform.position += velocity * Time.deltaTime;
+        if (Math.Abs(transform.position.x) > Bound || Math.Abs(transform.position.y) > Bound)
+        {
+            UbhObjectPool.instance.ReleaseBullet(this);
+        }
+    }
+}
+
+public class UbhLinearShot : UbhBaseShot
+{
+    public float m_bulletSpeed = 4f;
+    public float m_angle = 180f;
+
+    public override void Shot()
+    {
+        GetBullet(transform.position).Shot(m_bulletSpeed, transform.rotation * Quaternion.AngleAxis(m_angle, Vector3.forward));
+    }
 }
 
 public abstract class UbhBaseShot : MonoBehaviour

@@ -1,18 +1,61 @@
-// Stand-in for UnityEngine.Animator: no clips play; it keeps the last state or trigger it was given for a run to read.
+// Stand-in for UnityEngine.Animator: no clips play; SetTrigger and Play start the state of that name that the host gave the controller, and its animation events call functions by name on the object's components at their times.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
-    public class Animator : Component
+    public class Animator : MonoBehaviour
     {
+        [SerializeField]
+        internal RuntimeAnimatorController controller;
+
+        AnimationEvent[] playing;
+        float stateTime;
+        int nextEvent;
+
         public string lastPlayed { get; private set; }
 
         public void SetTrigger(string name)
         {
-            lastPlayed = name;
+            Play(name);
         }
 
         public void Play(string stateName)
         {
             lastPlayed = stateName;
+            AnimationEvent[] events;
+            if (controller != null && controller.states.TryGetValue(stateName, out events))
+            {
+                playing = events;
+                stateTime = 0f;
+                nextEvent = 0;
+            }
         }
+
+        void Update()
+        {
+            if (playing == null)
+            {
+                return;
+            }
+            stateTime += Time.deltaTime;
+            while (playing != null && nextEvent < playing.Length && playing[nextEvent].time <= stateTime)
+            {
+                AnimationEvent animationEvent = playing[nextEvent++];
+                EngineLoop.SendMessage(gameObject, animationEvent.functionName, null);
+            }
+        }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        internal readonly Dictionary<string, AnimationEvent[]> states = new Dictionary<string, AnimationEvent[]>();
+    }
+
+    public sealed class AnimationEvent
+    {
+        public string functionName { get; set; }
+
+        public float time { get; set; }
     }
 }

@@ -86,6 +86,10 @@ namespace UnityEngine
 
         static bool IsSerializable(Type type)
         {
+            if (typeof(Delegate).IsAssignableFrom(type))
+            {
+                return false;
+            }
             if (type.IsArray)
             {
                 return IsSerializable(type.GetElementType());

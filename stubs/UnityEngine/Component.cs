@@ -32,6 +32,11 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
+        public void SendMessage(string methodName)
+        {
+            EngineLoop.SendMessage(gameObject, methodName, null);
+        }
+
         public T[] GetComponentsInChildren<T>() where T : class
         {
             List<T> found = new List<T>();

@@ -35,7 +35,7 @@ namespace UnityEngine
             AdvanceLoads();
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
-                if (IsLive(behaviour) && !behaviour.started)
+                if (IsLive(behaviour) && !behaviour.started && behaviour.enabled)
                 {
                     behaviour.started = true;
                     IEnumerator routine = Call(behaviour, "Start") as IEnumerator;
@@ -125,6 +125,15 @@ namespace UnityEngine
             gameObject.SetActive(false);
             gameObject.isPrefab = true;
             gameObject.scene = null;
+        }
+
+        public static void SetAnimation(Animator animator, string state, params AnimationEvent[] events)
+        {
+            if (animator.controller == null)
+            {
+                animator.controller = new RuntimeAnimatorController();
+            }
+            animator.controller.states[state] = events;
         }
 
         public static void SetLayerName(int layer, string name)
@@ -316,7 +325,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
-                if (IsLive(behaviour) && behaviour.started)
+                if (IsLive(behaviour) && behaviour.started && behaviour.enabled)
                 {
                     Call(behaviour, method);
                 }
@@ -328,6 +337,24 @@ namespace UnityEngine
             return !behaviour.destroyed && behaviour.awoken && behaviour.gameObject.activeInHierarchy;
         }
 
+        internal static void EnabledChanged(MonoBehaviour behaviour)
+        {
+            if (!behaviour.awoken || !behaviour.gameObject.activeInHierarchy)
+            {
+                return;
+            }
+            if (behaviour.enabled && !behaviour.enabledCalled)
+            {
+                behaviour.enabledCalled = true;
+                Call(behaviour, "OnEnable");
+            }
+            else if (!behaviour.enabled && behaviour.enabledCalled)
+            {
+                behaviour.enabledCalled = false;
+                Call(behaviour, "OnDisable");
+            }
+        }
+
         static void Enable(MonoBehaviour behaviour)
         {
             if (!behaviour.awoken)
@@ -335,7 +362,7 @@ namespace UnityEngine
                 behaviour.awoken = true;
                 Call(behaviour, "Awake");
             }
-            if (!behaviour.destroyed && !behaviour.enabledCalled && behaviour.gameObject.activeInHierarchy)
+            if (!behaviour.destroyed && !behaviour.enabledCalled && behaviour.enabled && behaviour.gameObject.activeInHierarchy)
             {
                 behaviour.enabledCalled = true;
                 Call(behaviour, "OnEnable");

@@ -1,5 +1,29 @@
-// Stand-in for UnityEngine.Events: the delegate type of Unity's events.
+// Stand-in for UnityEngine.Events: Unity's event delegates, and UnityEvent, whose listeners Invoke calls in order.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine.Events
 {
+    public delegate void UnityAction();
+
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+    [Serializable]
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            listeners.Add(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (UnityAction listener in listeners.ToArray())
+            {
+                listener();
+            }
+        }
+    }
 }

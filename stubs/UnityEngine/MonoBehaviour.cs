@@ -11,9 +11,28 @@ namespace UnityEngine
         internal bool started;
         internal bool enabledCalled;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+        bool isEnabled = true;
+
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled != value)
+                {
+                    isEnabled = value;
+                    EngineLoop.EnabledChanged(this);
+                }
+            }
+        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
+            if (!gameObject.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
+                return null;
+            }
             Coroutine coroutine = new Coroutine(routine);
             coroutines.Add(coroutine);
             EngineLoop.Step(this, coroutine);

@@ -14,5 +14,15 @@ namespace UnityEngine
         {
             return min < max ? random.Next(min, max) : min;
         }
+
+        public static float Range(float min, float max)
+        {
+            return min + (float)random.NextDouble() * (max - min);
+        }
+
+        public static float RandomRange(float min, float max)
+        {
+            return Range(min, max);
+        }
     }
 }

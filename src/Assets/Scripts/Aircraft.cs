@@ -3,6 +3,7 @@ using UnityEngine;
 public class Aircraft : MonoBehaviour
 {
     [HideInInspector] public bool aircraftIsStopMove;
+    [HideInInspector] public bool aircraftIsReloading;
     [HideInInspector] public Rank rank;
     [HideInInspector] public TypePlaneShot typePlaneShot;
     [HideInInspector] public int mainWeaponPowerLevel;

@@ -15,10 +15,10 @@ public class CtrMissileBossNhenClanWarControll : UbhBaseShot
         {
             // direction
             bullet.transform.rotation = this.transform.rotation;
-            MissileHommingCtrl missileHommingCtrl = bullet.GetComponent<MissileHommingCtrl>();
+            BossNhenCuaBulletMissileControll missileHommingCtrl = bullet.GetComponent<BossNhenCuaBulletMissileControll>();
 
             // show/Shoot missile
-            missileHommingCtrl.FindTarget();
+            missileHommingCtrl.FindPlayer();
         }
     }
 }

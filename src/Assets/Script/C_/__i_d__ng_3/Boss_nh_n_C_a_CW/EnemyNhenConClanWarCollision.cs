@@ -145,7 +145,7 @@ public class EnemyNhenConClanWarCollision : EnemyCollisionBase
     public override void LaserOnOnLaserHitTriggeredEnemy(int laserPower = 150)
     {
         bool gemeInPlay = !Singleton<MainScene>.Instance.gameFinished && !Singleton<MainScene>.Instance.gameStopping;
-        bool gameInPlaying = SgkSingleton<LevelManagerCore>.Instance.GameState == LevelGameState.Playing;
+        bool gameInPlaying = SgkSingleton<LevelManagerCore>.Instance.GameState == LevelManagerCore.GAMESTATE.GAMEPLAY;
         bool uptoScreen = checkEnemyInScene.enemyInScreen;
         if (gemeInPlay && gameInPlaying && uptoScreen)
             TakeDamage(laserPower);

@@ -23,7 +23,7 @@ public class BossBoLanCutClanWarMainWeaponHead : MonoBehaviour
 
 	IEnumerator StartShootSole()
 	{
-		if (bulletData != null)
+		if (bulletDataSole != null)
 		{
 			foreach (BulletData bd in bulletDataSole)
 			{

@@ -76,7 +76,7 @@ public class BossBoLanCutCollision : EnemyCollisionBase
 
 	public override void LaserOnOnLaserHitTriggeredEnemy(int laserPower = 150)
 	{
-		if (!Singleton<MainScene>.Instance.gameFinished && !Singleton<MainScene>.Instance.gameStopping && SgkSingleton<LevelManagerCore>.Instance.GameState == LevelManagerCore.GameStateType.Playing)
+		if (!Singleton<MainScene>.Instance.gameFinished && !Singleton<MainScene>.Instance.gameStopping && SgkSingleton<LevelManagerCore>.Instance.GameState == LevelManagerCore.GAMESTATE.GAMEPLAY)
 		{
 			if (checkEnemyInScene.enemyInScreen)
 			{

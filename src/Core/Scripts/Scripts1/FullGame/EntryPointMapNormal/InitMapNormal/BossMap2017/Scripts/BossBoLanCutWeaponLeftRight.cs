@@ -27,7 +27,7 @@ public class BossBoLanCutWeaponLeftRight : MonoBehaviour
 
 	IEnumerator StartShootPlasma()
 	{
-		if (bulletData != null)
+		if (bulletDataPlasma != null)
 		{
 			foreach (BulletData bd in bulletDataPlasma)
 			{

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class BulletData
+{
+    public UbhShotCtrl bulletInfo;
+    public float timeNextShoot;
+}
