@@ -124,7 +124,9 @@ public static partial class Scenes
         GameObject meteor = Prefab("Meteor");
         meteor.AddComponent<UbhBullet>();
         meteor.AddComponent<EnemyAction2017>().maxHP = 30;
-        EnemyBody<BossBoLanCutThienThachCollision>(meteor).gun = Gun(meteor, "Burst", bullet, 0f, 90f, 180f, 270f);
+        UbhShotCtrl burst = Gun(meteor, "Burst", bullet, 0f, 90f, 180f, 270f);
+        burst.m_shotList.ForEach(shotInfo => shotInfo.m_afterDelay = 0f);
+        EnemyBody<BossBoLanCutThienThachCollision>(meteor).gun = burst;
         return meteor;
     }
 
@@ -215,7 +217,7 @@ public static partial class Scenes
         GameObject laser = Make("Laser", arrow);
         brain.bossArrowGun.tweenRotLaser = laser.AddComponent<TweenRotation>();
         brain.bossArrowGun.tweenRotLaser.enabled = false;
-        brain.bossArrowGun.listGun = new[] { Gun(laser, "Gun", bullet, 180f) };
+        brain.bossArrowGun.listGun = new[] { Gun(laser, "Gun", bullet, 180f, 180f, 180f, 180f, 180f, 180f, 180f, 180f, 180f, 180f) };
 
         GameObject boomerang = Make("BoomerangGun", boss);
         Anim(boomerang, "isAttack2", (1.5f, "ShootMainWeaponStep3"));

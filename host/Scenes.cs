@@ -70,7 +70,7 @@ public static partial class Scenes
         }
         else
         {
-            gameObject.transform.SetParent(parent.transform);
+            gameObject.transform.SetParent(parent.transform, false);
         }
         return gameObject;
     }

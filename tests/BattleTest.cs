@@ -20,13 +20,13 @@ public abstract class BattleTest : IDisposable
         EngineLoop.Reset();
     }
 
-    protected static PlayerInit Open(string scene)
+    protected static PlayerInit Open(string scene, string boss = null)
     {
-        Scenes.Open(scene);
+        Scenes.Open(scene, boss);
         return AllPlayerManager.Instance.playerCampaign;
     }
 
-protected static BulletPlayerValue PlayerBullet(Vector3 position, int power)
+    protected static BulletPlayerValue PlayerBullet(Vector3 position, int power)
     {
         GameObject bullet = new GameObject("PlayerBullet");
         bullet.tag = "PlayerBullet";

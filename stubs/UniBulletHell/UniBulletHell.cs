@@ -140,7 +140,10 @@ public class UbhShotCtrl : MonoBehaviour
         foreach (ShotInfo shotInfo in m_shotList)
         {
             shotInfo.m_shotObj.Shot();
-            yield return new WaitForSeconds(shotInfo.m_afterDelay);
+            if (shotInfo.m_afterDelay > 0f)
+            {
+                yield return new WaitForSeconds(shotInfo.m_afterDelay);
+            }
         }
         shotRoutine = null;
     }
