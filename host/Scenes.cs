@@ -120,12 +120,22 @@ public static partial class Scenes
         {
             return ": bullets in flight " + Array.FindAll(bulletPool.GetComponentsInChildren<UbhBullet>(), bullet => bullet.m_shooting).Length;
         }
+        BossEventSummerShieldCore shieldCore = gameObject.GetComponent<BossEventSummerShieldCore>();
+        if (shieldCore != null)
+        {
+            return ": shield core HP " + shieldCore.curHpShieldCore + "/" + shieldCore.hpShieldCore + (shieldCore.shield.gameObject.activeSelf ? ", shielded" : "");
+        }
         BaseEnemy enemy = gameObject.GetComponent<BaseEnemy>();
         if (enemy == null)
         {
             return "";
         }
-        FieldInfo phase = enemy.GetType().GetField("phase");
-        return ": enemy HP " + enemy.currentHP + "/" + enemy.maxHP + " at " + enemy.transform.position + (phase != null ? ", phase " + phase.GetValue(enemy) : "");
+        string text = ": enemy HP " + enemy.currentHP + "/" + enemy.maxHP + " at " + enemy.transform.position;
+        foreach (string name in new[] { "phase", "time" })
+        {
+            FieldInfo field = enemy.GetType().GetField(name);
+            text += field != null ? ", " + name + " " + field.GetValue(enemy) : "";
+        }
+        return text;
     }
 }
