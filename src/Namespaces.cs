@@ -65,3 +65,7 @@ namespace DG.Tweening.Core
 namespace UnityEngine.Playables
 {
 }
+
+namespace skn
+{
+}

@@ -73,7 +73,7 @@ public class BossMotherFBrainCollision : EnemyCollisionBase
 
     public override void LaserOnOnLaserHitTriggeredEnemy(int laserPower = 150)
     {
-        if (!MainScene.Instance.gameFinished && !MainScene.Instance.gameStopping && LevelManager.Instance.GameState == LevelState.Running && checkEnemyInScene.enemyInScreen)
+        if (!MainScene.Instance.gameFinished && !MainScene.Instance.gameStopping && LevelManagerCore.Instance.GameState == LevelManagerCore.GAMESTATE.GAMEPLAY && checkEnemyInScene.enemyInScreen)
         {
             TakeDamage(laserPower);
         }

@@ -62,6 +62,11 @@ namespace I2.Loc
             get { return LocalizationManager.GetTranslation("notifi_unlock_aircraft_first"); }
         }
 
+        public static string boss_time
+        {
+            get { return LocalizationManager.GetTranslation("boss_time"); }
+        }
+
         public static string msg_use_another_aircraft
         {
             get { return LocalizationManager.GetTranslation("msg_use_another_aircraft"); }

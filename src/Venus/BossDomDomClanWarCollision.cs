@@ -84,7 +84,7 @@ public class BossDomDomClanWarCollision : EnemyCollisionBase
         {
             if (!Singleton<MainScene>.Instance.gameFinished && !Singleton<MainScene>.Instance.gameStopping)
             {
-                if (LevelManagerCore.Instance.GameState == EnumGameState.InGame)
+                if (LevelManagerCore.Instance.GameState == LevelManagerCore.GAMESTATE.GAMEPLAY)
                 {
                     TakeDamage((int)laserPower);
                 }

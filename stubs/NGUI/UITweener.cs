@@ -1,10 +1,19 @@
-// Stand-in for NGUI's tweeners: each enabled tweener moves its value from its start to its end over its duration with the frame loop, then disables itself; ResetToBeginning starts it again.
+// Stand-in for NGUI's tweeners: each enabled tweener moves its value from its start to its end over its duration with the frame loop, then starts again (Loop) or disables itself and calls its onFinished list (Once); ResetToBeginning starts it again.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
+    public enum Style
+    {
+        Once,
+        Loop
+    }
+
+    public Style style;
     public float duration = 1f;
+    public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     float factor;
 
@@ -18,9 +27,19 @@ public abstract class UITweener : MonoBehaviour
     {
         factor = duration > 0f ? Math.Min(1f, factor + Time.deltaTime / duration) : 1f;
         Sample(factor);
-        if (factor >= 1f)
+        if (factor < 1f)
         {
-            enabled = false;
+            return;
+        }
+        if (style == Style.Loop)
+        {
+            factor = 0f;
+            return;
+        }
+        enabled = false;
+        foreach (EventDelegate eventDelegate in onFinished.ToArray())
+        {
+            eventDelegate.Execute();
         }
     }
 
@@ -48,6 +67,17 @@ public class TweenAlpha : UITweener
 
 public class TweenPosition : UITweener
 {
+}
+
+public class TweenScale : UITweener
+{
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+
+    protected override void Sample(float factor)
+    {
+        transform.localScale = Vector3.Lerp(from, to, factor);
+    }
 }
 
 public class TweenRotation : UITweener

@@ -78,6 +78,11 @@ namespace Sirenix.OdinInspector
     }
 
     [AttributeUsage(AttributeTargets.All)]
+    public sealed class ShowInInspectorAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class DisplayAsStringAttribute : Attribute
     {
     }

@@ -1,4 +1,4 @@
-// Stand-in for the game's copy of Uni Bullet Hell: shot controllers that run their shot list, shots that take bullets from the bullet pool, a linear shot whose bullets fly with the frame loop, and the pool that releases them.
+// Stand-in for the game's copy of Uni Bullet Hell: shot controllers that run their shot list (again and again while m_loop is set), shots that take bullets from the bullet pool, a linear shot whose bullets fly with the frame loop, and the pool that releases them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -116,6 +116,7 @@ public class UbhShotCtrl : MonoBehaviour
     }
 
     public List<ShotInfo> m_shotList = new List<ShotInfo>();
+    public bool m_loop;
 
     IEnumerator shotRoutine;
 
@@ -137,14 +138,22 @@ public class UbhShotCtrl : MonoBehaviour
 
     IEnumerator ShotRoutine()
     {
-        foreach (ShotInfo shotInfo in m_shotList)
+        do
         {
-            shotInfo.m_shotObj.Shot();
-            if (shotInfo.m_afterDelay > 0f)
+            foreach (ShotInfo shotInfo in m_shotList)
             {
-                yield return new WaitForSeconds(shotInfo.m_afterDelay);
+                shotInfo.m_shotObj.Shot();
+                if (shotInfo.m_afterDelay > 0f)
+                {
+                    yield return new WaitForSeconds(shotInfo.m_afterDelay);
+                }
+            }
+            if (m_loop)
+            {
+                yield return null;
             }
         }
+        while (m_loop);
         shotRoutine = null;
     }
 }

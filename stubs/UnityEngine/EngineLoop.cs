@@ -17,6 +17,7 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Object> toDestroy = new List<Object>();
+        static readonly Dictionary<Object, float> destroyAt = new Dictionary<Object, float>();
         static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static string activeScene = "";
@@ -62,6 +63,14 @@ namespace UnityEngine
             {
                 Frame();
             }
+            foreach (KeyValuePair<Object, float> pair in new List<KeyValuePair<Object, float>>(destroyAt))
+            {
+                if (Time.time >= pair.Value)
+                {
+                    destroyAt.Remove(pair.Key);
+                    Destroy(pair.Key);
+                }
+            }
             while (toDestroy.Count > 0)
             {
                 Object obj = toDestroy[0];
@@ -90,6 +99,7 @@ namespace UnityEngine
             objects.Clear();
             behaviours.Clear();
             toDestroy.Clear();
+            destroyAt.Clear();
             loads.Clear();
             activeScene = "";
             SceneManager.ClearListeners();
@@ -226,6 +236,11 @@ namespace UnityEngine
             {
                 toDestroy.Add(obj);
             }
+        }
+
+        internal static void Destroy(Object obj, float delay)
+        {
+            destroyAt[obj] = Time.time + delay;
         }
 
         internal static void DontDestroyOnLoad(Object target)

@@ -17,6 +17,11 @@ namespace UnityEngine
             return (int)Math.Ceiling(f);
         }
 
+        public static float Clamp(float value, float min, float max)
+        {
+            return value < min ? min : value > max ? max : value;
+        }
+
         public static float Clamp01(float value)
         {
             return value < 0f ? 0f : value > 1f ? 1f : value;

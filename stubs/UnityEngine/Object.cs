@@ -46,6 +46,11 @@ namespace UnityEngine
             EngineLoop.Destroy(obj);
         }
 
+        public static void Destroy(Object obj, float t)
+        {
+            EngineLoop.Destroy(obj, t);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             EngineLoop.DontDestroyOnLoad(target);

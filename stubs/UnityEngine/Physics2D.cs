@@ -1,4 +1,4 @@
-// Stand-in for Unity's 2D physics: circle and box colliders placed by their transform's position and scale, the trigger messages of overlapping pairs, OverlapAreaAll, and the layer names.
+// Stand-in for Unity's 2D physics: circle, box and edge colliders placed by their transform's position and scale, the trigger messages of overlapping pairs, OverlapAreaAll, the colliders a line crosses, and the layer names.
 using System;
 using System.Collections.Generic;
 
@@ -15,7 +15,7 @@ namespace UnityEngine
         [field: SerializeField]
         public Vector2 offset { get; set; }
 
-        internal Vector3 center
+        internal virtual Vector3 center
         {
             get { return transform.position + transform.rotation * Vector3.Scale(transform.lossyScale, offset); }
         }
@@ -95,6 +95,48 @@ namespace UnityEngine
         }
     }
 
+    public class EdgeCollider2D : Collider2D
+    {
+        [field: SerializeField]
+        public Vector2[] points { get; set; } = { new Vector2(-0.5f, 0f), new Vector2(0.5f, 0f) };
+
+        [field: SerializeField]
+        public float edgeRadius { get; set; }
+
+        internal override Vector3 center
+        {
+            get { return (Corner(Math.Min) + Corner(Math.Max)) / 2f; }
+        }
+
+        internal override Vector3 extents
+        {
+            get { return (Corner(Math.Max) - Corner(Math.Min)) / 2f + new Vector3(edgeRadius, edgeRadius, 0f); }
+        }
+
+        internal override bool isCircle
+        {
+            get { return false; }
+        }
+
+        Vector3 Corner(Func<float, float, float> pick)
+        {
+            Vector3 corner = transform.position + (Vector3)points[0];
+            foreach (Vector2 point in points)
+            {
+                Vector3 world = transform.position + (Vector3)point;
+                corner = new Vector3(pick(corner.x, world.x), pick(corner.y, world.y), 0f);
+            }
+            return corner;
+        }
+    }
+
+    public struct RaycastHit2D
+    {
+        public Collider2D collider { get; internal set; }
+
+        public Vector2 point { get; internal set; }
+    }
+
     public static class Physics2D
     {
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
@@ -104,6 +146,23 @@ namespace UnityEngine
             Vector3 min = new Vector3(Math.Min(pointA.x, pointB.x), Math.Min(pointA.y, pointB.y));
             Vector3 max = new Vector3(Math.Max(pointA.x, pointB.x), Math.Max(pointA.y, pointB.y));
             return Colliders().FindAll(collider => collider.OverlapsBox(min, max)).ToArray();
+        }
+
+        internal static List<RaycastHit2D> LinecastAll(Vector3 start, Vector3 end)
+        {
+            List<RaycastHit2D> hits = new List<RaycastHit2D>();
+            foreach (Collider2D collider in Colliders())
+            {
+                Vector3 c = collider.center;
+                Vector3 segment = end - start;
+                float t = segment.sqrMagnitude > 0f ? Mathf.Clamp01((c.x - start.x) * segment.x / segment.sqrMagnitude + (c.y - start.y) * segment.y / segment.sqrMagnitude) : 0f;
+                Vector3 nearest = start + segment * t;
+                if (collider.OverlapsBox(nearest, nearest))
+                {
+                    hits.Add(new RaycastHit2D { collider = collider, point = nearest });
+                }
+            }
+            return hits;
         }
 
         internal static void Step()

@@ -24,5 +24,10 @@ namespace UnityEngine
         {
             return Range(min, max);
         }
+
+        public static int RandomRange(int min, int max)
+        {
+            return Range(min, max);
+        }
     }
 }

@@ -4,6 +4,8 @@ public class Aircraft : MonoBehaviour
 {
     [HideInInspector] public bool aircraftIsStopMove;
     [HideInInspector] public bool aircraftIsReloading;
+    [HideInInspector] public bool aircraftUsingActiveShield;
+    [HideInInspector] public PlayerController playerControllerFalconScript;
     [HideInInspector] public Rank rank;
     [HideInInspector] public TypePlaneShot typePlaneShot;
     [HideInInspector] public int mainWeaponPowerLevel;

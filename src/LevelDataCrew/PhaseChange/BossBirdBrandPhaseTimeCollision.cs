@@ -1,3 +1,4 @@
+using PathologicalGames;
 using ZenveZa;
 using TCore;
 using UnityEngine;
@@ -84,7 +85,7 @@ public class BossBirdBrandPhaseTimeCollision : EnemyCollisionBase
         if (Singleton<MainScene>.Instance.gameStopping) {
             return;
         }
-        if (SgkSingleton<LevelManagerCore>.Instance.GameState != LevelManagerCore.E_Gameplay_State.PLAYING) {
+        if (SgkSingleton<LevelManagerCore>.Instance.GameState != LevelManagerCore.GAMESTATE.GAMEPLAY) {
             return;
         }
         try

@@ -80,7 +80,7 @@ public class BossBuomChuaClanWarCollision : EnemyCollisionBase
     public override void LaserOnOnLaserHitTriggeredEnemy(int laserPower = 150)
     {
         if (!Singleton<MainScene>.Instance.gameFinished && !Singleton<MainScene>.Instance.gameStopping &&
-            SgkSingleton<LevelManagerCore>.Instance.GameState == LevelManagerCore.EGameState.Playing)
+            SgkSingleton<LevelManagerCore>.Instance.GameState == LevelManagerCore.GAMESTATE.GAMEPLAY)
         {
             if (checkEnemyInScene.enemyInScreen)
             {
