@@ -17,6 +17,14 @@ public static partial class Scenes
                 return BossNhenCua();
             case "BossThienSu":
                 return BossThienSu();
+            case "BossMotherFBrain":
+                return BossMotherFBrain();
+            case "BossDomDom":
+                return BossDomDom();
+            case "BossBuomChua":
+                return BossBuomChua();
+            case "BossBirdBrain":
+                return BossBirdBrain();
         }
         throw new ArgumentException("No boss " + name);
     }
@@ -234,6 +242,275 @@ public static partial class Scenes
         {
             Phase(10f, Action(brain, "ShootAmingWeapon", 3f, gunAming), Action(brain, "ShootArrow", 6f)),
             Phase(10f, Loop(Action(brain, "ShootBoomerang", 2f), 4f), Action(brain, "ShootBoomerangRandom", 2f))
+        };
+        return boss;
+    }
+
+    static GameObject BossMotherFBrain()
+    {
+        BossMotherFBrainClanWarAction brain = Boss<BossMotherFBrainClanWarAction, BossMotherFBrainCollision>("BossMotherFBrain", false);
+        GameObject boss = brain.gameObject;
+        boss.GetComponent<BossMotherFBrainCollision>().spr = boss.transform.GetChild(0).GetComponent<SpriteRenderer>();
+        GameObject bullet = EnemyBulletPrefab();
+        brain.bossGunTarger = Make("TargetGun", boss).AddComponent<BossMotherFBrainTargetGun>();
+        brain.bossGunTarger.effectStep1Gun = Make("Effect", brain.bossGunTarger.gameObject).AddComponent<ParticleSystem>();
+        brain.bossGunTarger.bossActionObj = brain;
+        brain.bossVeTinhNho = Make("VeTinhNho", boss).AddComponent<BossMotherFBrainVeTinhNho>();
+        brain.bossVeTinhNho.effectStep1Gun = new[] { Make("Effect", brain.bossVeTinhNho.gameObject).AddComponent<ParticleSystem>() };
+        brain.bossVeTinhNho.bossActionObj = brain;
+
+        GameObject ring = Make("VeTinhTo", boss);
+        brain.bossVeTinhTo = ring.AddComponent<BossMotherFBrainVeTinhTo>();
+        brain.bossVeTinhTo.bossActionObj = brain;
+        brain.bossVeTinhTo.tweenRotation = ring.AddComponent<TweenRotation>();
+        brain.bossVeTinhTo.tweenRotation.style = UITweener.Style.Loop;
+        brain.bossVeTinhTo.tweenRotation.to = new Vector3(0f, 0f, 360f);
+        brain.bossVeTinhTo.listVeTinhTo = new BossMotherFBrainVeTinhToMainGun[4];
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject satellite = Make("VeTinh" + i, ring);
+            satellite.transform.localPosition = new Vector3(i % 2 == 0 ? -2f : 2f, i < 2 ? -1f : 1f, 0f);
+            BossMotherFBrainVeTinhToMainGun mainGun = satellite.AddComponent<BossMotherFBrainVeTinhToMainGun>();
+            mainGun.gun = Gun(satellite, "Gun", bullet, 180f);
+            mainGun.effectShield = Make("Shield", satellite);
+            mainGun.effectShield.SetActive(false);
+            mainGun.timeShowShield = 2f;
+            satellite.SetActive(false);
+            brain.bossVeTinhTo.listVeTinhTo[i] = mainGun;
+        }
+        brain.bossVeTinhTo.objVetinh1 = brain.bossVeTinhTo.listVeTinhTo[0].gameObject;
+        brain.bossVeTinhTo.objVetinh2 = brain.bossVeTinhTo.listVeTinhTo[1].gameObject;
+        brain.bossVeTinhTo.objVetinh3 = brain.bossVeTinhTo.listVeTinhTo[2].gameObject;
+        brain.bossVeTinhTo.objVetinh4 = brain.bossVeTinhTo.listVeTinhTo[3].gameObject;
+        brain.bossVeTinhTo.fxRotationFastList = new[] { Make("FxRotationFast", ring) };
+        brain.bossVeTinhTo.fxRotationFastList[0].SetActive(false);
+
+        brain.listPointAround = new[] { new Vector3(-2f, -1f, 0f), new Vector3(2f, -1f, 0f), new Vector3(0f, -2f, 0f) };
+        brain.bossCircleScalePrefab = CircleScalePrefab();
+        brain.phaseData = new[]
+        {
+            Phase(8f,
+                Action(brain, "ShootTarget", 2f, Gun(boss, "GunTarget", bullet, 170f, 180f, 190f)),
+                Action(brain, "ShootVeTinhNho", 2f, Gun(boss, "GunVeTinhNho", bullet, 150f, 210f)),
+                Action(brain, "ShowShieldVeTinhTo", 2f)),
+            Phase(10f,
+                Action(brain, "ChangeSpeedVeTinhTo", 1f),
+                Action(brain, "AddVeTinhTo", 1f),
+                Action(brain, "ShootVeTinhNhoSecondGun", 2f, Gun(boss, "GunVeTinhNhoSecond", bullet, 120f, 240f)),
+                Action(brain, "CircleScale", 2f))
+        };
+        return boss;
+    }
+
+    static BossMotherFBrainCircleScale CircleScalePrefab()
+    {
+        GameObject prefab = Prefab("CircleScale");
+        BossMotherFBrainCircleScale circleScale = prefab.AddComponent<BossMotherFBrainCircleScale>();
+        circleScale.timeShowCircle = 3f;
+        circleScale.timeBetween = 1f;
+        circleScale.circleScaleElement = new CircleScaleControll[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject element = Make("Circle" + i, prefab);
+            CircleScaleControll circle = element.AddComponent<CircleScaleControll>();
+            circle.circleScale = circleScale;
+            circle.tweenScale = element.AddComponent<TweenScale>();
+            circle.tweenScale.from = Vector3.zero;
+            circle.tweenScale.to = new Vector3(i + 2f, i + 2f, 1f);
+            circle.tweenScale.onFinished.Add(new EventDelegate(circle, "DeActive"));
+            circle.tweenRotation = element.AddComponent<TweenRotation>();
+            circle.tweenRotation.to = new Vector3(0f, 0f, 180f);
+            element.AddComponent<CircleCollider2D>().isTrigger = true;
+            element.SetActive(false);
+            circleScale.circleScaleElement[i] = circle;
+        }
+        return circleScale;
+    }
+
+    static GameObject BossDomDom()
+    {
+        BossDomDomClanWarAction brain = Boss<BossDomDomClanWarAction, BossDomDomClanWarCollision>("BossDomDom", false);
+        GameObject boss = brain.gameObject;
+        boss.GetComponent<BossDomDomClanWarCollision>().spr = boss.transform.GetChild(0).GetComponent<SpriteRenderer>();
+        GameObject bullet = EnemyBulletPrefab();
+        brain.bossTargetGun = Make("TargetGun", boss).AddComponent<BossDomDomChuaTargetGun>();
+        brain.bossTargetGun.effectStep1Gun = Make("Effect", brain.bossTargetGun.gameObject).AddComponent<ParticleSystem>();
+        brain.bossTargetGun.bossActionObj = brain;
+        GameObject plasma = Prefab("PlasmaBall");
+        plasma.AddComponent<UbhBullet>();
+        plasma.AddComponent<BossDomDomChuaGunPlasma>().gun = Gun(plasma, "Gun", bullet, 90f, 270f);
+        brain.bossTargetGun.gunPlasma = Gun(brain.bossTargetGun.gameObject, "GunPlasma", plasma, 180f);
+
+        GameObject center = Make("WeaponCenter", boss);
+        Anim(center, "isAttack2", (1.5f, "ShootMainWeaponStep3"));
+        brain.bossMainWeanponCenter = center.AddComponent<BossDomDomChuaMainWeaponCenter>();
+        brain.bossMainWeanponCenter.bossActionObj = brain;
+        GameObject miniGun = Prefab("MiniGunCarrier");
+        miniGun.AddComponent<UbhBullet>();
+        BossDomDomBulletMiniGun carrier = miniGun.AddComponent<BossDomDomBulletMiniGun>();
+        carrier.gunCtrlListUse = new[] { Gun(miniGun, "GunA", bullet, 150f, 210f), Gun(miniGun, "GunB", bullet, 90f, 270f) };
+
+        GameObject leftRight = Make("WeaponLeftRight", boss);
+        brain.bossMainWeanponLeftRight = leftRight.AddComponent<BossDomDomMainWeaponLeftRight>();
+        brain.bossMainWeanponLeftRight.animMissileList = new[] { Anim(leftRight, "isAttack2", (1.5f, "ShootMainWeaponStep3")) };
+        brain.bossMainWeanponLeftRight.gunCtrlListUse = new[] { Gun(leftRight, "Gun", bullet, 160f, 200f) };
+        GameObject laser = Make("LaserLeftRight", boss);
+        brain.bossDomDomChuaLaserLeftRight = laser.AddComponent<BossDomDomChuaLaserGunLeftRight>();
+        brain.bossDomDomChuaLaserLeftRight.animMissileList = new[] { Anim(laser, "isAttack2", (2f, "ShootMainWeaponStep3")) };
+        GameObject rau = Make("WeaponRau", boss);
+        brain.bossMainWeanponRau = rau.AddComponent<BossDomDomChuaMainWeaponRau>();
+        brain.bossMainWeanponRau.effectStep1GunList = new[] { Make("Effect", rau).AddComponent<ParticleSystem>() };
+        brain.bossMainWeanponRau.gunCtrlList = new[] { Gun(rau, "Gun", bullet, 135f, 225f) };
+
+        brain.phaseData = new[]
+        {
+            Phase(8f,
+                Action(brain, "ShootTargetDuoi", 2f, Gun(boss, "GunTargetDuoi", bullet, 180f)),
+                Action(brain, "ShootMainWeanponCenter", 2f, Gun(center, "GunMiniGun", miniGun, 180f)),
+                Action(brain, "ShootRau", 2f)),
+            Phase(8f,
+                Action(brain, "ShootMainWeanponLeftRight", 2f),
+                Action(brain, "ShootLaserLeftRight", 2f, Gun(laser, "GunLaser", LaserBulletPrefab(), 180f)),
+                Action(brain, "ShootPlasma", 2f))
+        };
+        return boss;
+    }
+
+    static GameObject LaserBulletPrefab()
+    {
+        GameObject laser = Prefab("LaserBullet");
+        laser.AddComponent<UbhBullet>();
+        laser.AddComponent<EdgeCollider2D>().isTrigger = true;
+        BossDomDomLaserBullet laserBullet = laser.AddComponent<BossDomDomLaserBullet>();
+        laserBullet.line = laser.AddComponent<LineRenderer>();
+        GameObject step2 = Make("LineStep2", laser);
+        laserBullet.lineStep2 = step2.AddComponent<LineRenderer>();
+        laserBullet.colliderStep2 = step2.AddComponent<EdgeCollider2D>();
+        laserBullet.positionLaserStep2 = step2.transform;
+        laserBullet.effect = Make("Effect", laser).AddComponent<ParticleSystem>();
+        laserBullet.effect.gameObject.SetActive(false);
+        return laser;
+    }
+
+    static GameObject BossBuomChua()
+    {
+        BossBuomChuaClanWarAction brain = Boss<BossBuomChuaClanWarAction, BossBuomChuaClanWarCollision>("BossBuomChua", false);
+        GameObject boss = brain.gameObject;
+        GameObject root = Make("BossBuomChuaRoot", null);
+        boss.transform.SetParent(root.transform, false);
+        boss.SetActive(true);
+        boss.GetComponent<BossBuomChuaClanWarCollision>().spr = boss.transform.GetChild(0).GetComponent<SpriteRenderer>();
+        GameObject bullet = EnemyBulletPrefab();
+        GameObject patrol = Make("BossBuomChuaPatrol", null);
+        brain.listPath = new[] { brain.listPath[0], Path(patrol, new Vector3(-2f, 3f, 0f), new Vector3(2f, 3f, 0f), new Vector3(0f, 2f, 0f)) };
+        patrol.SetActive(true);
+        brain.listPoinBlink = new[] { new Vector3(-2f, 3f, 0f), new Vector3(2f, 3f, 0f), new Vector3(0f, 2f, 0f) };
+        brain.tweenAlphaBlinkDau = BlinkTween(boss, "Head");
+        brain.tweenAlphaBlinkDuoi = BlinkTween(boss, "Tail");
+
+        GameObject center = Make("WeaponCenter", boss);
+        Anim(center, "isAttack1", (0.3f, "ShootMainWeaponStep2"));
+        Anim(center, "isAttack2", (1.5f, "ShootMainWeaponStep3"));
+        brain.bossMainWeanponCenter = center.AddComponent<BossBuomChuaMainWeaponCenter>();
+        brain.bossMainWeanponCenter.gunAfterBlink = Gun(center, "GunAfterBlink", bullet, 120f, 150f, 180f, 210f, 240f);
+        brain.bossMainWeanponCenter.effectBlink = Make("EffectBlink", center).AddComponent<ParticleSystem>();
+        brain.bossMainWeanponMiniGunLeft = BuomChuaMiniGun(boss, "MiniGunLeft");
+        brain.bossMainWeanponMiniGunRight = BuomChuaMiniGun(boss, "MiniGunRight");
+        brain.bossLaserGunLeft = BuomChuaLaser(brain, "LaserLeft", -1f);
+        brain.bossLaserGunRight = BuomChuaLaser(brain, "LaserRight", 1f);
+
+        GameObject plasma = Make("PlasmaGun", boss);
+        brain.bossPlasmaGun = plasma.AddComponent<BossBuomChuaPlasmaGunLeftRight>();
+        brain.bossPlasmaGun.bossObj = brain;
+        brain.bossPlasmaGun.effect = Make("Effect", plasma).AddComponent<ParticleSystem>();
+        brain.bossPlasmaGun.tweenLaserLeft = PlasmaSweep(plasma, "SweepLeft", 60f);
+        brain.bossPlasmaGun.tweenLaserRight = PlasmaSweep(plasma, "SweepRight", -60f);
+        brain.bossPlasmaGun.gun = Gun(brain.bossPlasmaGun.tweenLaserLeft.gameObject, "Gun", bullet, 180f, 180f, 180f);
+        brain.bossPlasmaGun.tweenLaserLeft.onFinished.Add(new EventDelegate(brain.bossPlasmaGun, "ShootPlasmaStep3"));
+
+        GameObject spawn = Make("SpawnButterfly", boss);
+        spawn.AddComponent<Animator>();
+        brain.bossSpawnBuffterfly = spawn.AddComponent<BossBuomChuaSpawnBuffterFly>();
+        brain.bossSpawnBuffterfly.bossActionIns = brain;
+        brain.bossSpawnBuffterfly.tranSpawnBaby = Make("SpawnPoint", spawn).transform;
+
+        brain.phaseData = new[]
+        {
+            Phase(10f,
+                Action(brain, "ShootMainWeapon", 2f, Gun(center, "Gun", bullet, 170f, 180f, 190f)),
+                Action(brain, "ShootMainMiniGun", 2f, Gun(boss, "GunMini", bullet, 160f, 200f)),
+                Action(brain, "ShootLaser", 2f)),
+            Phase(10f,
+                Action(brain, "ShootGunPlasma", 2f),
+                Action(brain, "SpawBuffterfly", 2f))
+        };
+        return root;
+    }
+
+    static TweenAlpha BlinkTween(GameObject boss, string name)
+    {
+        GameObject part = Make(name, boss);
+        part.AddComponent<SpriteRenderer>();
+        TweenAlpha tweenAlpha = part.AddComponent<TweenAlpha>();
+        tweenAlpha.from = 1f;
+        tweenAlpha.to = 0f;
+        tweenAlpha.duration = 0.5f;
+        tweenAlpha.enabled = false;
+        return tweenAlpha;
+    }
+
+    static BossBuomChuaMainWeaponMiniGun BuomChuaMiniGun(GameObject boss, string name)
+    {
+        GameObject weapon = Make(name, boss);
+        Anim(weapon, "isAttack1", (0.3f, "ShootMainWeaponStep2"));
+        Anim(weapon, "isAttack2", (1.5f, "ShootMainWeaponStep3"));
+        return weapon.AddComponent<BossBuomChuaMainWeaponMiniGun>();
+    }
+
+    static BossBuomChuaLaserGun BuomChuaLaser(BossBuomChuaClanWarAction brain, string name, float x)
+    {
+        GameObject gun = Make(name, brain.gameObject);
+        gun.transform.localPosition = new Vector3(x, 0f, 0f);
+        gun.AddComponent<Animator>();
+        BossBuomChuaLaserGun laserGun = gun.AddComponent<BossBuomChuaLaserGun>();
+        laserGun.bossAction = brain;
+        laserGun.effectLaser = Make("Effect", gun).AddComponent<ParticleSystem>();
+        laserGun.spriteBasedLaser = Make("Laser", gun).AddComponent<TwoDLaserPack.SpriteBasedLaser>();
+        laserGun.sign = Make("Sign", gun);
+        laserGun.sign.SetActive(false);
+        laserGun.timeLaserShow = 1.5f;
+        return laserGun;
+    }
+
+    static TweenRotation PlasmaSweep(GameObject plasma, string name, float angle)
+    {
+        TweenRotation sweep = Make(name, plasma).AddComponent<TweenRotation>();
+        sweep.to = new Vector3(0f, 0f, angle);
+        sweep.duration = 4f;
+        sweep.enabled = false;
+        return sweep;
+    }
+
+    static GameObject BossBirdBrain()
+    {
+        BossBirdBrainPhaseTime brain = Boss<BossBirdBrainPhaseTime, BossBirdBrandPhaseTimeCollision>("BossBirdBrain", false);
+        GameObject boss = brain.gameObject;
+        GameObject bullet = EnemyBulletPrefab();
+        brain.anim = boss.AddComponent<Animator>();
+        brain.rageParticle = Make("Rage", boss).AddComponent<ParticleSystem>();
+        brain.overLoadParticle = Make("OverLoad", boss).AddComponent<ParticleSystem>();
+        brain.effectSkill2 = new[] { Make("EffectSkill2", boss).AddComponent<ParticleSystem>() };
+        brain.effGun2Phase2 = new[] { Make("EffectGun2Phase2", boss).AddComponent<ParticleSystem>() };
+        UbhShotCtrl skill2 = Gun(boss, "GunSkill2", bullet, 180f);
+        for (int i = 0; i < 3; i++)
+        {
+            Gun(skill2.gameObject, "Barrel" + i, bullet, 150f + 30f * i);
+        }
+        brain.phaseData = new[]
+        {
+            Phase(5f, Action(brain, "ShootSkill1", 1f, Gun(boss, "GunSkill1", bullet, 170f, 190f)), Action(brain, "ShootSkill2Phase1", 1f, skill2)),
+            Phase(5f, Action(brain, "ShootSkill3", 1f, Gun(boss, "GunSkill3", bullet, 135f, 225f)), Action(brain, "ShootSkill4", 1f, Gun(boss, "GunSkill4", bullet, 90f, 270f))),
+            Phase(5f, Action(brain, "ShootSkill2Phase2", 1f, skill2))
         };
         return boss;
     }

@@ -12,6 +12,10 @@ public class EventDelegate
     [SerializeField]
     string mMethodName;
 
+    public EventDelegate()
+    {
+    }
+
     public EventDelegate(MonoBehaviour target, string methodName)
     {
         mTarget = target;

@@ -42,6 +42,7 @@ public class BossBirdBrainPhaseTime : BossAction
 
     void Start()
     {
+        base.Start();
         dem = 0;
         phase = 0;
         collider = GetComponent<CircleCollider2D>();
