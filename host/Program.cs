@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Globalization;
 using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 
 public static class Program
@@ -18,6 +21,10 @@ public static class Program
         };
         Stopwatch clock = Stopwatch.StartNew();
         EngineLoop.SetDataPath(Path.Combine(AppContext.BaseDirectory, "PlayerData"));
+        GameServer server = new GameServer(Resources.Load<OSNet.NetSettings>("NetSettings").port);
+        server.Connected += () => server.Send("session_information", new { state = Mp.Pvp.SCSessionInfo.NOT_LOGGED_IN });
+        CoopRelay relay = new CoopRelay();
+        Scenes.relayPort = relay.Port;
         Scenes.Open(args.Length > 1 ? args[1] : "Home", args.Length > 2 ? args[2] : null);
         while (!stopped && Time.realtimeSinceStartup < seconds)
         {
@@ -29,5 +36,10 @@ public static class Program
             }
         }
         Scenes.Print();
+        foreach (KeyValuePair<string, JObject> message in server.Received)
+        {
+            Console.WriteLine("Server received " + message.Key + " " + message.Value.ToString(Formatting.None));
+        }
+        Console.WriteLine("Relay received " + relay.Received.Count + " datagrams");
     }
 }

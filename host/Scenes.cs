@@ -6,6 +6,8 @@ using ZenveZa;
 
 public static partial class Scenes
 {
+    public static int relayPort;
+
     public static void Open(string name, string boss = null)
     {
         Deserializer.Deserialize(Resources.Load<SerializableSet>("SerializableSet"));
@@ -51,7 +53,25 @@ public static partial class Scenes
         EngineLoop.SetField(loading, "percentText", percent);
         EngineLoop.SetField(loading, "homeUI", homeUI);
         EngineLoop.SetField(loading, "mainUI", mainUI);
-        screen.SetActive(true);
+
+        GameObject popups = Make("PopupManager", null);
+        PopupManager popupManager = popups.AddComponent<PopupManager>();
+        EngineLoop.SetField(popupManager, "chatWorldPopup", Make("ChatWorldPopup", popups));
+        GameObject syncPopup = Make("SyncPopup", popups);
+        EngineLoop.SetField(popupManager, "syncPopup", syncPopup);
+        EngineLoop.SetField(popupManager, "lSyncPlayerCode", Make("PlayerCode", syncPopup).AddComponent<UILabel>());
+        syncPopup.SetActive(false);
+
+        GameObject net = Make("Net", null);
+        net.AddComponent<OSNet.NetManager>();
+        ConnectManager connectManager = net.AddComponent<ConnectManager>();
+        connectManager.hostIp = "127.0.0.1";
+        connectManager.hostPort = relayPort;
+
+        foreach (GameObject root in new[] { screen, popups, net })
+        {
+            root.SetActive(true);
+        }
     }
 
     static GameObject Prefab(string name)

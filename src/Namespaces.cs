@@ -69,3 +69,27 @@ namespace UnityEngine.Playables
 namespace skn
 {
 }
+
+namespace Dover
+{
+}
+
+namespace DoozyUI
+{
+}
+
+namespace Firebase.RemoteConfig
+{
+}
+
+namespace Firebase.Analytics
+{
+}
+
+namespace Lean.Common
+{
+}
+
+namespace ManageGame
+{
+}

@@ -23,11 +23,8 @@ public class LoadingScreenTests : IDisposable
     [Fact]
     public void LoadSceneHomeUICountsToHundredThenOpensTheScene()
     {
-        GameObject chat = new GameObject("ChatWorldPopup");
-        GameObject popups = new GameObject("PopupManager");
-        popups.SetActive(false);
-        EngineLoop.SetField(popups.AddComponent<PopupManager>(), "chatWorldPopup", chat);
-        popups.SetActive(true);
+        PopupManager popups = PopupManager.Instance;
+        GameObject chat = popups.transform.Find("ChatWorldPopup").gameObject;
         UILabel percent = SceneObjects.Find("Percent").GetComponent<UILabel>();
 
         LoadingSceneManager.Instance.LoadSceneHomeUI("PVPMain");
@@ -50,7 +47,7 @@ public class LoadingScreenTests : IDisposable
             Assert.True(shown[i] >= shown[i - 1]);
         }
         Assert.True(percent == null);
-        Assert.True(PopupManager.Instance == popups.GetComponent<PopupManager>());
+        Assert.True(PopupManager.Instance == popups);
     }
 
     [Fact]

@@ -8,32 +8,42 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.json";
-        static Dictionary<string, int> ints = new Dictionary<string, int>();
+        static Store store = new Store();
 
         public static int GetInt(string key, int defaultValue = 0)
         {
             int value;
-            return ints.TryGetValue(key, out value) ? value : defaultValue;
+            return store.ints.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         public static void SetInt(string key, int value)
         {
-            ints[key] = value;
+            store.ints[key] = value;
+            Save();
+        }
+
+        public static string GetString(string key, string defaultValue = "")
+        {
+            string value;
+            return store.strings.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
+        public static void SetString(string key, string value)
+        {
+            store.strings[key] = value;
             Save();
         }
 
         public static void DeleteAll()
         {
-            ints.Clear();
+            store = new Store();
             Save();
         }
 
         internal static void Load()
         {
             string path = FilePath();
-            ints = path != null && File.Exists(path)
-                ? JsonConvert.DeserializeObject<Dictionary<string, int>>(File.ReadAllText(path))
-                : new Dictionary<string, int>();
+            store = path != null && File.Exists(path) ? JsonConvert.DeserializeObject<Store>(File.ReadAllText(path)) : new Store();
         }
 
         static void Save()
@@ -42,8 +52,14 @@ namespace UnityEngine
             if (path != null)
             {
                 Directory.CreateDirectory(Application.persistentDataPath);
-                File.WriteAllText(path, JsonConvert.SerializeObject(ints));
+                File.WriteAllText(path, JsonConvert.SerializeObject(store));
             }
+        }
+
+        sealed class Store
+        {
+            public Dictionary<string, int> ints = new Dictionary<string, int>();
+            public Dictionary<string, string> strings = new Dictionary<string, string>();
         }
 
         static string FilePath()

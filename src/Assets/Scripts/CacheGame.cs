@@ -6,6 +6,11 @@ public static class CacheGame
     public static int numLifeUpUse;
     public static int numUsingSkill;
 
+    public static int GetMaxLevel(string mode)
+    {
+        return PlayerPrefs.GetInt("MaxLevel" + mode, 0);
+    }
+
     public static void SetSpaceShipUserSelected(int type)
     {
         PlayerPrefs.SetInt("SpaceShipUserSelected", type);

@@ -1,9 +1,128 @@
 using Mp.Pvp;
+using UnityEngine;
 
 public static class CachePvp
 {
+    public class FbUser
+    {
+        public string id;
+        public string name;
+    }
+
+    public class CoopPvPRoomInfo
+    {
+        public long timeServer;
+    }
+
     public static bool canPause;
     public static Player MyTeamate;
+    public static int MyCode;
+    public static int MyTeammateCode;
+    public static long timeSinceStartUp;
+    public static string timeFromServer;
+    public static bool isConnectServer;
+    public static bool isHomeOK;
+    public static bool isSendLoadingTime;
+    public static bool needSync;
+    public static bool isRoomDestroyed;
+    public static FbUser facebookUser;
+    public static PlayerLevel PlayerLevel;
+    public static PlayerLevel PlayerLevel2vs2;
+    public static PlayerLevel MegaPlayerLevel;
+    public static FriendshipStats FriendshipStats;
+    public static int CountFriendsZaltebex;
+    public static PlayerClan PlayerClan;
+    public static PvP2vs2SeasonData PvP2vs2SeasonData;
+    public static int TypeMemberClan;
+    public static CoopPvPRoomInfo coopPvPRoomInfo;
+
+    public static string Code
+    {
+        get { return PlayerPrefs.GetString("Code"); }
+        set { PlayerPrefs.SetString("Code", value); }
+    }
+
+    public static string Token
+    {
+        get { return PlayerPrefs.GetString("Token"); }
+        set { PlayerPrefs.SetString("Token", value); }
+    }
+
+    public static string deviceId
+    {
+        get { return PlayerPrefs.GetString("deviceId"); }
+        set { PlayerPrefs.SetString("deviceId", value); }
+    }
+
+    public static string FacebookId
+    {
+        get { return PlayerPrefs.GetString("FacebookId"); }
+        set { PlayerPrefs.SetString("FacebookId", value); }
+    }
+
+    public static string GamecenterId
+    {
+        get { return PlayerPrefs.GetString("GamecenterId"); }
+        set { PlayerPrefs.SetString("GamecenterId", value); }
+    }
+
+    public static string Name
+    {
+        get { return PlayerPrefs.GetString("Name"); }
+        set { PlayerPrefs.SetString("Name", value); }
+    }
+
+    public static string Country
+    {
+        get { return PlayerPrefs.GetString("Country"); }
+        set { PlayerPrefs.SetString("Country", value); }
+    }
+
+    public static int Medal
+    {
+        get { return PlayerPrefs.GetInt("Medal"); }
+        set { PlayerPrefs.SetInt("Medal", value); }
+    }
+
+    public static int Win
+    {
+        get { return PlayerPrefs.GetInt("Win"); }
+        set { PlayerPrefs.SetInt("Win", value); }
+    }
+
+    public static int Lose
+    {
+        get { return PlayerPrefs.GetInt("Lose"); }
+        set { PlayerPrefs.SetInt("Lose", value); }
+    }
+
+    public static int IsSentValidateId
+    {
+        get { return PlayerPrefs.GetInt("IsSentValidateId"); }
+        set { PlayerPrefs.SetInt("IsSentValidateId", value); }
+    }
+
+    public static int numberCantConnect
+    {
+        get { return PlayerPrefs.GetInt("numberCantConnect"); }
+        set { PlayerPrefs.SetInt("numberCantConnect", value); }
+    }
+
+    public static string dateTimeStartCountDown
+    {
+        get { return PlayerPrefs.GetString("dateTimeStartCountDown"); }
+        set { PlayerPrefs.SetString("dateTimeStartCountDown", value); }
+    }
+
+    public static void SetPlayerData(Player player, string token)
+    {
+        Token = token;
+        Code = player.code;
+        Medal = player.medal;
+        Win = player.win;
+        Lose = player.lose;
+        Country = player.country;
+    }
 
     public static int HighestShip(PlayerDataUtil.PlayerProfileData data)
     {

@@ -14,6 +14,11 @@ public class PlayerController : MonoBehaviour
         aircraftTrans = aircraft.transform;
     }
 
+    public void PlayerCoOpMove(float x, float y)
+    {
+        aircraftTrans.position = new Vector3(x, y, 0f);
+    }
+
     public void PlayerDie()
     {
         PlayerInit playerInit = GetComponent<PlayerInit>();

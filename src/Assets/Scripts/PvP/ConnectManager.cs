@@ -109,9 +109,6 @@ public class ConnectManager : MonoBehaviour
             client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 2000);
 
             localIpPort = new IPEndPoint(IPAddress.Any, ((IPEndPoint)client.Client.LocalEndPoint).Port);
-            thread = new Thread(ReceiveMessage);
-            thread.IsBackground = true;
-            thread.Start();
         }
         catch (Exception)
         {
@@ -297,9 +294,14 @@ public class ConnectManager : MonoBehaviour
         client.Send(bytes, bytes.Length);
     }
 
+    private void Update()
+    {
+        ReceiveMessage();
+    }
+
     private void ReceiveMessage()
     {
-        while (!destroy)
+        while (!destroy && client != null && client.Available > 0)
         {
             try
             {

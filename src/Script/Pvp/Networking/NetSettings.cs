@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace OSNet
+{
+    public class NetSettings : ScriptableObject
+    {
+        public string host;
+        public int port;
+    }
+}
