@@ -95,6 +95,16 @@ public static partial class Scenes
         {
             root.SetActive(true);
         }
+        if (GameContext.modeGamePlay == GameContext.ModeGamePlay.pvp || GameContext.modeGamePlay == GameContext.ModeGamePlay.PVP2vs2)
+        {
+            GameObject pvp = Make("InGamePvP", null);
+            InGamePvP inGamePvP = pvp.AddComponent<InGamePvP>();
+            foreach (string label in new[] { "TimeRemaining", "OpponentScore", "TeamScore", "TeammateLife" })
+            {
+                EngineLoop.SetField(inGamePvP, "l" + label, Make(label, pvp).AddComponent<UILabel>());
+            }
+            pvp.SetActive(true);
+        }
         if (boss != null)
         {
             BuildBoss(boss).SetActive(true);

@@ -1,4 +1,5 @@
 // Stand-in for the co-op relay server: UDP on 127.0.0.1; it forwards each datagram to the other clients that have sent to it.
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -6,18 +7,19 @@ using System.Threading;
 
 public class CoopRelay
 {
-    readonly UdpClient socket = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-    readonly List<IPEndPoint> clients = new List<IPEndPoint>();
+    readonly Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+    readonly List<EndPoint> clients = new List<EndPoint>();
     readonly List<byte[]> received = new List<byte[]>();
 
     public CoopRelay()
     {
+        socket.Bind(new IPEndPoint(IPAddress.Loopback, 0));
         new Thread(Relay) { IsBackground = true }.Start();
     }
 
     public int Port
     {
-        get { return ((IPEndPoint)socket.Client.LocalEndPoint).Port; }
+        get { return ((IPEndPoint)socket.LocalEndPoint).Port; }
     }
 
     public List<byte[]> Received
@@ -40,10 +42,12 @@ public class CoopRelay
     {
         try
         {
+            byte[] buffer = new byte[65536];
             while (true)
             {
-                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
-                byte[] datagram = socket.Receive(ref from);
+                EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                byte[] datagram = new byte[socket.ReceiveFrom(buffer, ref from)];
+                Array.Copy(buffer, datagram, datagram.Length);
                 lock (received)
                 {
                     received.Add(datagram);
@@ -52,11 +56,11 @@ public class CoopRelay
                 {
                     clients.Add(from);
                 }
-                foreach (IPEndPoint client in clients)
+                foreach (EndPoint client in clients)
                 {
                     if (!client.Equals(from))
                     {
-                        socket.Send(datagram, datagram.Length, client);
+                        socket.SendTo(datagram, client);
                     }
                 }
             }
@@ -64,7 +68,7 @@ public class CoopRelay
         catch (SocketException)
         {
         }
-        catch (System.ObjectDisposedException)
+        catch (ObjectDisposedException)
         {
         }
     }

@@ -82,6 +82,12 @@ public class GameServer
         catch (SocketException)
         {
         }
+        catch (IOException)
+        {
+        }
+        catch (ObjectDisposedException)
+        {
+        }
     }
 
     void Read(StreamReader reader)
