@@ -10,8 +10,7 @@ public static partial class Scenes
 {
     static void BuildBattle(string boss)
     {
-        GameObject popups = Make("PopupManagerDortalor", null);
-        EngineLoop.SetField(popups.AddComponent<PopupManagerDortalor>(), "notificationTextPrefab", NotificationTextPrefab());
+        GameObject popups = ToastManager();
 
         GameObject main = Make("MainScene", null);
         GameObject pause = Make("PopupPause", main);
@@ -247,6 +246,13 @@ public static partial class Scenes
         GameObject particle = Make("particle", parent);
         particle.AddComponent<Renderer>();
         return particle.AddComponent<ParticleSystem>();
+    }
+
+    static GameObject ToastManager()
+    {
+        GameObject popups = Make("PopupManagerDortalor", null);
+        EngineLoop.SetField(popups.AddComponent<PopupManagerDortalor>(), "notificationTextPrefab", NotificationTextPrefab());
+        return popups;
     }
 
     static GameObject NotificationTextPrefab()

@@ -22,7 +22,15 @@ public static class Program
         Stopwatch clock = Stopwatch.StartNew();
         EngineLoop.SetDataPath(Path.Combine(AppContext.BaseDirectory, "PlayerData"));
         GameServer server = new GameServer(Resources.Load<OSNet.NetSettings>("NetSettings").port);
-        server.Connected += () => server.Send("session_information", new { state = Mp.Pvp.SCSessionInfo.NOT_LOGGED_IN });
+        JArray messages = JArray.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ServerMessages.json")));
+        server.Connected += () =>
+        {
+            server.Send("session_information", new { state = Mp.Pvp.SCSessionInfo.NOT_LOGGED_IN });
+            foreach (JToken message in messages)
+            {
+                server.Send((string)message["event"], message["data"]);
+            }
+        };
         CoopRelay relay = new CoopRelay();
         Scenes.relayPort = relay.Port;
         Scenes.Open(args.Length > 1 ? args[1] : "Home", args.Length > 2 ? args[2] : null);

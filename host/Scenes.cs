@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,11 +20,19 @@ public static partial class Scenes
 
     public static void Print()
     {
-        Scene scene = SceneManager.GetActiveScene();
-        Console.WriteLine("Scene " + scene.name);
-        foreach (GameObject root in scene.GetRootGameObjects())
+        List<Scene> scenes = new List<Scene> { SceneManager.GetActiveScene() };
+        PopupManager popupManager = UnityEngine.Object.FindObjectOfType<PopupManager>();
+        if (popupManager != null)
         {
-            Print(root.transform, "  ", false);
+            scenes.Add(popupManager.gameObject.scene);
+        }
+        foreach (Scene scene in scenes)
+        {
+            Console.WriteLine("Scene " + scene.name);
+            foreach (GameObject root in scene.GetRootGameObjects())
+            {
+                Print(root.transform, "  ", false);
+            }
         }
     }
 
@@ -36,6 +45,10 @@ public static partial class Scenes
         else if (name.StartsWith("Level"))
         {
             BuildBattle(boss);
+        }
+        else if (name == "PVPMain")
+        {
+            BuildPvPMain();
         }
     }
 
@@ -57,10 +70,23 @@ public static partial class Scenes
         GameObject popups = Make("PopupManager", null);
         PopupManager popupManager = popups.AddComponent<PopupManager>();
         EngineLoop.SetField(popupManager, "chatWorldPopup", Make("ChatWorldPopup", popups));
-        GameObject syncPopup = Make("SyncPopup", popups);
-        EngineLoop.SetField(popupManager, "syncPopup", syncPopup);
-        EngineLoop.SetField(popupManager, "lSyncPlayerCode", Make("PlayerCode", syncPopup).AddComponent<UILabel>());
-        syncPopup.SetActive(false);
+        Popup(popupManager, "syncPopup", "SyncPopup", "SyncPlayerCode");
+        Popup(popupManager, "invitePopup", "InvitePopup", "InvitePlayerCode", "InviteBet");
+        Popup(popupManager, "claimPopup", "ClaimPopup", "ClaimItems");
+        Popup(popupManager, "toast", "Toast", "Toast");
+        Popup(popupManager, "textRunningPopup", "TextRunningPopup", "TextRunning");
+        GameObject toasts = ToastManager();
+
+        GameObject coinGem = Make("PanelCoinGem", null);
+        PanelCoinGem panelCoinGem = coinGem.AddComponent<PanelCoinGem>();
+        foreach (string glow in new[] { "glowButtonIapGold", "glowButtonIapGem" })
+        {
+            GameObject glowObject = Make(glow, coinGem);
+            EngineLoop.SetField(panelCoinGem, glow, glowObject);
+            glowObject.SetActive(false);
+        }
+        GameObject listeners = Make("SendListenerManager", null);
+        listeners.AddComponent<SendListenerManager>();
 
         GameObject net = Make("Net", null);
         net.AddComponent<OSNet.NetManager>();
@@ -68,10 +94,28 @@ public static partial class Scenes
         connectManager.hostIp = "127.0.0.1";
         connectManager.hostPort = relayPort;
 
-        foreach (GameObject root in new[] { screen, popups, net })
+        foreach (GameObject root in new[] { screen, popups, toasts, coinGem, listeners, net })
         {
             root.SetActive(true);
         }
+    }
+
+    static void BuildPvPMain()
+    {
+        GameObject ui = Make("PvPUIManager", null);
+        ui.AddComponent<PvPUIManager>().popupFindPvP = Make("PopupFindPvP", ui).AddComponent<PopupFindPvP>();
+        ui.SetActive(true);
+    }
+
+    static void Popup(PopupManager popupManager, string field, string name, params string[] labels)
+    {
+        GameObject popup = Make(name, popupManager.gameObject);
+        EngineLoop.SetField(popupManager, field, popup);
+        foreach (string label in labels)
+        {
+            EngineLoop.SetField(popupManager, "l" + label, Make(label, popup).AddComponent<UILabel>());
+        }
+        popup.SetActive(false);
     }
 
     static GameObject Prefab(string name)

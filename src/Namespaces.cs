@@ -82,10 +82,6 @@ namespace Firebase.RemoteConfig
 {
 }
 
-namespace Firebase.Analytics
-{
-}
-
 namespace Lean.Common
 {
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using com.ootii.Messages;
 using Mp.Pvp;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -40,6 +41,19 @@ public abstract class ServerTest : BattleTest, IDisposable
             Thread.Sleep(10);
         }
         Assert.True(condition());
+    }
+
+    protected void OpenHome()
+    {
+        Scenes.Open("Home");
+        Sent("get_token");
+    }
+
+    protected static List<object> Heard(string messageType)
+    {
+        List<object> heard = new List<object>();
+        MessageDispatcher.AddListener(messageType, message => heard.Add(message.Data), true);
+        return heard;
     }
 
     protected JObject Sent(string eventName)
@@ -104,7 +118,7 @@ public class LoginTests : ServerTest
         server.Send("validate_device_id", new { token = "token-2", player = new { code = "202" } });
 
         Until(() => PopupManager.Instance.transform.Find("SyncPopup").gameObject.activeSelf);
-        Assert.Equal("202", PopupManager.Instance.transform.Find("SyncPopup/PlayerCode").GetComponent<UILabel>().text);
+        Assert.Equal("202", PopupManager.Instance.transform.Find("SyncPopup/SyncPlayerCode").GetComponent<UILabel>().text);
         Assert.False(CachePvp.needSync);
     }
 
@@ -112,8 +126,7 @@ public class LoginTests : ServerTest
     public void UpdatePlayerRefreshesTheProfile()
     {
         CachePvp.Code = "101";
-        Scenes.Open("Home");
-        Sent("get_token");
+        OpenHome();
 
         server.Send("update_player", new { player = new { code = "101", medal = 1200, win = 14, lose = 3, country = "VN", playerClan = new { type = 2 } } });
 

@@ -71,5 +71,35 @@ namespace I2.Loc
         {
             get { return LocalizationManager.GetTranslation("msg_use_another_aircraft"); }
         }
+
+        public static string msg_invite_user_offline
+        {
+            get { return LocalizationManager.GetTranslation("msg_invite_user_offline"); }
+        }
+
+        public static string msg_you_have_invited_to_friend
+        {
+            get { return LocalizationManager.GetTranslation("msg_you_have_invited_to_friend"); }
+        }
+
+        public static string msg_invite_user_busy
+        {
+            get { return LocalizationManager.GetTranslation("msg_invite_user_busy"); }
+        }
+
+        public static string msg_invite_server_maintain
+        {
+            get { return LocalizationManager.GetTranslation("msg_invite_server_maintain"); }
+        }
+
+        public static string msg_invite_duplicate_invite
+        {
+            get { return LocalizationManager.GetTranslation("msg_invite_duplicate_invite"); }
+        }
+
+        public static string msg_invite_timeout
+        {
+            get { return LocalizationManager.GetTranslation("msg_invite_timeout"); }
+        }
     }
 }

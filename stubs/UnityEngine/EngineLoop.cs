@@ -134,7 +134,7 @@ namespace UnityEngine
         {
             gameObject.SetActive(false);
             gameObject.isPrefab = true;
-            gameObject.scene = null;
+            gameObject.sceneName = null;
         }
 
         public static void SetAnimation(Animator animator, string state, params AnimationEvent[] events)
@@ -159,7 +159,7 @@ namespace UnityEngine
 
         internal static void Register(GameObject gameObject)
         {
-            gameObject.scene = activeScene;
+            gameObject.sceneName = activeScene;
             objects.Add(gameObject);
         }
 
@@ -246,7 +246,7 @@ namespace UnityEngine
         internal static void DontDestroyOnLoad(Object target)
         {
             GameObject gameObject = target as GameObject ?? ((Component)target).gameObject;
-            Root(gameObject).scene = DontDestroyOnLoadScene;
+            Root(gameObject).sceneName = DontDestroyOnLoadScene;
         }
 
         internal static T Find<T>() where T : Object
@@ -304,7 +304,7 @@ namespace UnityEngine
 
         internal static GameObject[] Roots(string scene)
         {
-            return objects.FindAll(gameObject => gameObject.transform.parent == null && gameObject.scene == scene).ToArray();
+            return objects.FindAll(gameObject => gameObject.transform.parent == null && gameObject.sceneName == scene).ToArray();
         }
 
         internal static AsyncOperation Load(string sceneName)
@@ -325,7 +325,7 @@ namespace UnityEngine
                     operation.progress = 1f;
                     foreach (GameObject root in objects.ToArray())
                     {
-                        if (root.transform.parent == null && root.scene != DontDestroyOnLoadScene && !root.isPrefab)
+                        if (root.transform.parent == null && root.sceneName != DontDestroyOnLoadScene && !root.isPrefab)
                         {
                             DestroyNow(root);
                         }

@@ -7,12 +7,17 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal string scene;
+        internal string sceneName;
         internal bool isPrefab;
         bool active = true;
 
         public GameObject() : this("New Game Object")
         {
+        }
+
+        public SceneManagement.Scene scene
+        {
+            get { return new SceneManagement.Scene(sceneName); }
         }
 
         public GameObject(string name)

@@ -1,4 +1,4 @@
-// Stand-in for ootii's Message Dispatcher: listeners by message name; a message with no delay is delivered at once, a delayed one from the frame loop.
+// Stand-in for ootii's Message Dispatcher: listeners by message name; a message with no delay is delivered at once, a delayed one from the frame loop; one that no listener takes is logged as unhandled.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -79,12 +79,16 @@ namespace com.ootii.Messages
         static void Send(Message message)
         {
             List<MessageHandler> handlers;
-            if (listeners.TryGetValue(message.type, out handlers))
+            if (listeners.TryGetValue(message.type, out handlers) && handlers.Count > 0)
             {
                 foreach (MessageHandler handler in handlers.ToArray())
                 {
                     handler(message);
                 }
+            }
+            else
+            {
+                Debug.LogWarning("MessageDispatcher: Unhandled Message of type " + message.type);
             }
         }
 

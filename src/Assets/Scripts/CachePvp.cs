@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Mp.Pvp;
 using UnityEngine;
 
@@ -35,6 +36,17 @@ public static class CachePvp
     public static PvP2vs2SeasonData PvP2vs2SeasonData;
     public static int TypeMemberClan;
     public static CoopPvPRoomInfo coopPvPRoomInfo;
+    public static List<int> listOrdersGold;
+    public static List<int> listPromotionsGold;
+    public static List<int> listOrdersGem;
+    public static List<int> listPromotionsGem;
+    public static int serverX2PurchaseGold;
+    public static int serverX2PurchaseGem;
+    public static int FirstTabIndex;
+    public static List<ShopItem> listShopItem;
+    public static int PlayTime;
+    public static RoomInfo RoomInfo;
+    public static bool LoadMegaRank;
 
     public static string Code
     {
@@ -112,6 +124,16 @@ public static class CachePvp
     {
         get { return PlayerPrefs.GetString("dateTimeStartCountDown"); }
         set { PlayerPrefs.SetString("dateTimeStartCountDown", value); }
+    }
+
+    public static int GetGold()
+    {
+        return PlayerPrefs.GetInt("TotalCoin", 0);
+    }
+
+    public static void SetGold(int value, string where, string item)
+    {
+        PlayerPrefs.SetInt("TotalCoin", value);
     }
 
     public static void SetPlayerData(Player player, string token)

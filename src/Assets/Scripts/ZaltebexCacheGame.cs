@@ -16,4 +16,14 @@ public static class ZaltebexCacheGame
     {
         return PlayerPrefs.GetInt("AircraftUsedTimePerDay" + (int)type, 0);
     }
+
+    public static int GetBettingAmountPvP()
+    {
+        return PlayerPrefs.GetInt("BettingAmountPvP", 0);
+    }
+
+    public static void SetBettingAmountPvP(int amount)
+    {
+        PlayerPrefs.SetInt("BettingAmountPvP", amount);
+    }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Mp.Pvp
 {
     public class Player
@@ -48,5 +50,30 @@ namespace Mp.Pvp
     {
         public Player player;
         public string token;
+    }
+
+    public class Shop
+    {
+        public List<ShopItem> shopItems;
+    }
+
+    public class ShopItem
+    {
+        public int id;
+        public int quantity;
+    }
+
+    public class RandomShop
+    {
+    }
+
+    public class ClanInfo
+    {
+    }
+
+    public class ItemVolumeFalconMail
+    {
+        public int key;
+        public int value;
     }
 }
