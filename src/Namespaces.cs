@@ -89,3 +89,23 @@ namespace Lean.Common
 namespace ManageGame
 {
 }
+
+namespace DG.Tweening.Plugins.Options
+{
+}
+
+namespace SRF
+{
+}
+
+namespace CodeStage.AntiCheat.ObscuredTypes
+{
+}
+
+namespace UnityEngine.Networking
+{
+}
+
+namespace ZBase.UI
+{
+}

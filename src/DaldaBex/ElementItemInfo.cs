@@ -21,7 +21,7 @@ public class ElementItemInfo : MonoBehaviour
     [SerializeField]
     private GameObject isValueableEffect;
 
-    public void CreateItem(string itemInfoStringType, int quantity, bool isValuable, bool needChangeIcon = true, bool needEventIcon = false)
+    public void CreateItem(string itemInfoStringType, int quantity, bool isValueable, bool needChangeIcon = true, bool needEventIcon = false, bool isCenter = false, bool isShowAmount = true)
     {
         this.itemInfoStringType = itemInfoStringType;
         if (sIcon != null && needChangeIcon)
@@ -31,7 +31,7 @@ public class ElementItemInfo : MonoBehaviour
         this.quantity = quantity;
         if (lQuantity != null)
         {
-            if(quantity < 0)
+            if(quantity < 0 || !isShowAmount)
             {
                 lQuantity.gameObject.SetActive(false);
             }
@@ -43,7 +43,7 @@ public class ElementItemInfo : MonoBehaviour
         }
         if(isValueableEffect != null)
         {
-            isValueableEffect.SetActive(isValuable);
+            isValueableEffect.SetActive(isValueable);
         }
 
         if(sIconEventTag != null)

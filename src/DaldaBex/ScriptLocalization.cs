@@ -101,5 +101,155 @@ namespace I2.Loc
         {
             get { return LocalizationManager.GetTranslation("msg_invite_timeout"); }
         }
+
+        public static string claimed_reward
+        {
+            get { return LocalizationManager.GetTranslation("claimed_reward"); }
+        }
+
+        public static string complete
+        {
+            get { return LocalizationManager.GetTranslation("complete"); }
+        }
+
+        public static string day
+        {
+            get { return LocalizationManager.GetTranslation("day"); }
+        }
+
+        public static string days
+        {
+            get { return LocalizationManager.GetTranslation("days"); }
+        }
+
+        public static string end_in
+        {
+            get { return LocalizationManager.GetTranslation("end_in"); }
+        }
+
+        public static string gold
+        {
+            get { return LocalizationManager.GetTranslation("gold"); }
+        }
+
+        public static string highest_wave
+        {
+            get { return LocalizationManager.GetTranslation("highest_wave"); }
+        }
+
+        public static string life
+        {
+            get { return LocalizationManager.GetTranslation("life"); }
+        }
+
+        public static string ms_notifi_finish_event
+        {
+            get { return LocalizationManager.GetTranslation("ms_notifi_finish_event"); }
+        }
+
+        public static string msg_ban_for_1_day
+        {
+            get { return LocalizationManager.GetTranslation("msg_ban_for_1_day"); }
+        }
+
+        public static string msg_event_will_end_in
+        {
+            get { return LocalizationManager.GetTranslation("msg_event_will_end_in"); }
+        }
+
+        public static string msg_extra_level_have_to_use
+        {
+            get { return LocalizationManager.GetTranslation("msg_extra_level_have_to_use"); }
+        }
+
+        public static string msg_force_update
+        {
+            get { return LocalizationManager.GetTranslation("msg_force_update"); }
+        }
+
+        public static string msg_not_started_yet
+        {
+            get { return LocalizationManager.GetTranslation("msg_not_started_yet"); }
+        }
+
+        public static string msg_server_maintain
+        {
+            get { return LocalizationManager.GetTranslation("msg_server_maintain"); }
+        }
+
+        public static string msg_unlock_by_level
+        {
+            get { return LocalizationManager.GetTranslation("msg_unlock_by_level"); }
+        }
+
+        public static string notifi_ads_not_available
+        {
+            get { return LocalizationManager.GetTranslation("notifi_ads_not_available"); }
+        }
+
+        public static string notifi_failed_to_connect
+        {
+            get { return LocalizationManager.GetTranslation("notifi_failed_to_connect"); }
+        }
+
+        public static string notifi_get_gold_infinity_pack
+        {
+            get { return LocalizationManager.GetTranslation("notifi_get_gold_infinity_pack"); }
+        }
+
+        public static string notifi_network_not_found
+        {
+            get { return LocalizationManager.GetTranslation("notifi_network_not_found"); }
+        }
+
+        public static string notifi_pvp_coming_soon
+        {
+            get { return LocalizationManager.GetTranslation("notifi_pvp_coming_soon"); }
+        }
+
+        public static string notifi_pvp_disconnect_server
+        {
+            get { return LocalizationManager.GetTranslation("notifi_pvp_disconnect_server"); }
+        }
+
+        public static string notifi_pvp_more_gold
+        {
+            get { return LocalizationManager.GetTranslation("notifi_pvp_more_gold"); }
+        }
+
+        public static string open_in
+        {
+            get { return LocalizationManager.GetTranslation("open_in"); }
+        }
+
+        public static string power_up
+        {
+            get { return LocalizationManager.GetTranslation("power_up"); }
+        }
+
+        public static string rank
+        {
+            get { return LocalizationManager.GetTranslation("rank"); }
+        }
+
+        public static string start
+        {
+            get { return LocalizationManager.GetTranslation("start"); }
+        }
+
+        public static string ticket
+        {
+            get { return LocalizationManager.GetTranslation("ticket"); }
+        }
+
+        public static string vip_daily_rewards
+        {
+            get { return LocalizationManager.GetTranslation("vip_daily_rewards"); }
+        }
+
+        public static string win_rate
+        {
+            get { return LocalizationManager.GetTranslation("win_rate"); }
+        }
     }
 }

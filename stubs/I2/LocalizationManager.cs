@@ -1,4 +1,4 @@
-// Stand-in for I2 Localization's LocalizationManager: the English text of each term, read from Resources/I2Languages.json in the output.
+// Stand-in for I2 Localization's LocalizationManager: the English text of each term, read from Resources/I2Languages.json in the output; English is the one language it has.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,7 +8,16 @@ namespace I2.Loc
 {
     public static class LocalizationManager
     {
+        const string Language = "English";
+
         static Dictionary<string, string> terms;
+
+        public static string CurrentLanguage { get; set; } = Language;
+
+        public static bool HasLanguage(string language)
+        {
+            return language == Language;
+        }
 
         public static string GetTranslation(string Term)
         {

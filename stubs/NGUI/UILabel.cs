@@ -1,7 +1,7 @@
-// Stand-in for NGUI's UILabel: a label that keeps its text for a run to read.
+// Stand-in for NGUI's UILabel: a label widget that keeps its text for a run to read.
 using UnityEngine;
 
-public class UILabel : MonoBehaviour
+public class UILabel : UIWidget
 {
     [SerializeField]
     string mText = "";

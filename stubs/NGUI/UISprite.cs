@@ -1,7 +1,7 @@
 // Stand-in for NGUI's UISprite: a sprite widget that keeps its sprite name for a run to read; MakePixelPerfect sets its scale back to one.
 using UnityEngine;
 
-public class UISprite : MonoBehaviour
+public class UISprite : UIWidget
 {
     [SerializeField]
     string mSpriteName = "";

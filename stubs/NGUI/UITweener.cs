@@ -1,4 +1,4 @@
-// Stand-in for NGUI's tweeners: each enabled tweener moves its value from its start to its end over its duration with the frame loop, then starts again (Loop) or disables itself and calls its onFinished list (Once); ResetToBeginning starts it again.
+// Stand-in for NGUI's tweeners: each enabled tweener moves its value from its start to its end over its duration with the frame loop, then starts again (Loop) or disables itself and calls its onFinished list (Once); ResetToBeginning starts it again, and Play or PlayForward sets it going.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -16,6 +16,16 @@ public abstract class UITweener : MonoBehaviour
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     float factor;
+
+    public void PlayForward()
+    {
+        Play(true);
+    }
+
+    public void Play(bool forward)
+    {
+        enabled = true;
+    }
 
     public void ResetToBeginning()
     {
@@ -61,6 +71,11 @@ public class TweenAlpha : UITweener
             Color color = spriteRenderer.color;
             color.a = from + (to - from) * factor;
             spriteRenderer.color = color;
+        }
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null)
+        {
+            widget.alpha = from + (to - from) * factor;
         }
     }
 }

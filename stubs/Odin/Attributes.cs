@@ -13,6 +13,19 @@ namespace Sirenix.OdinInspector
         Warning
     }
 
+    public enum ButtonSizes
+    {
+        Small
+    }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class ButtonAttribute : Attribute
+    {
+        public ButtonAttribute(ButtonSizes size)
+        {
+        }
+    }
+
     [AttributeUsage(AttributeTargets.All)]
     public sealed class ShowIfAttribute : Attribute
     {

@@ -20,6 +20,11 @@ namespace UnityEngine
             Play(name);
         }
 
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            Play(stateName);
+        }
+
         public void Play(string stateName)
         {
             lastPlayed = stateName;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application: the data folder that the host or a test sets, the app's identifier, the log event, and an advertising id that this platform does not support.
+// Stand-in for UnityEngine.Application: the data folder that the host or a test sets, the app's identifier, the log event, an advertising id that this platform does not support, a network reached over the local network, and OpenURL, which writes the address to the log.
 using System.Reflection;
 
 namespace UnityEngine
@@ -10,6 +10,13 @@ namespace UnityEngine
         Warning,
         Log,
         Exception
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable,
+        ReachableViaCarrierDataNetwork,
+        ReachableViaLocalAreaNetwork
     }
 
     public static class Application
@@ -25,6 +32,16 @@ namespace UnityEngine
         public static string identifier
         {
             get { return Assembly.GetEntryAssembly().GetName().Name; }
+        }
+
+        public static NetworkReachability internetReachability
+        {
+            get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
+        }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("Open URL " + url);
         }
 
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down, sets scene values, makes prefabs, names layers and sets the data folder.
+// Stand-in for Unity's player loop, for the host and the tests: runs frames, tears the engine down, presses keys, sets scene values, makes prefabs, names layers and sets the data folder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,6 +33,9 @@ namespace UnityEngine
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += dt;
+            Input.held.Clear();
+            Input.held.UnionWith(Input.pressed);
+            Input.pressed.Clear();
             AdvanceLoads();
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
@@ -79,6 +82,11 @@ namespace UnityEngine
             }
         }
 
+        public static void PressKey(KeyCode key)
+        {
+            Input.pressed.Add(key);
+        }
+
         public static void Run(float seconds)
         {
             for (int frame = (int)Math.Round(seconds / FrameTime); frame > 0; frame--)
@@ -104,6 +112,8 @@ namespace UnityEngine
             activeScene = "";
             SceneManager.ClearListeners();
             Physics2D.Clear();
+            Input.pressed.Clear();
+            Input.held.Clear();
             if (Resetting != null)
             {
                 Resetting();

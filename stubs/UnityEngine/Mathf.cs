@@ -17,6 +17,11 @@ namespace UnityEngine
             return (int)Math.Ceiling(f);
         }
 
+        public static int FloorToInt(float f)
+        {
+            return (int)Math.Floor(f);
+        }
+
         public static float Clamp(float value, float min, float max)
         {
             return value < min ? min : value > max ? max : value;

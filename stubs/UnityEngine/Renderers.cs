@@ -27,6 +27,10 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+        {
+            return new Sprite();
+        }
     }
 
     public class Material : Object

@@ -87,6 +87,15 @@ namespace UnityEngine
             return Find(name);
         }
 
+        public void SetAsLastSibling()
+        {
+            if (parentTransform != null)
+            {
+                parentTransform.children.Remove(this);
+                parentTransform.children.Add(this);
+            }
+        }
+
         public void SetParent(Transform newParent)
         {
             SetParent(newParent, true);

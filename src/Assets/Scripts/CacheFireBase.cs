@@ -6,4 +6,24 @@ public static class CacheFireBase
     {
         get { return PlayerPrefs.GetInt("NumLevelAdd_When_GetPowerUp", 10); }
     }
+
+    public static string GetDayStartEvent
+    {
+        get { return PlayerPrefs.GetString("DayStartEvent"); }
+    }
+
+    public static string GetDayFinishEvent
+    {
+        get { return PlayerPrefs.GetString("DayFinishEvent"); }
+    }
+
+    public static int GetLevelUnlockOfferWall
+    {
+        get { return PlayerPrefs.GetInt("LevelUnlockOfferWall", 10); }
+    }
+
+    public static int GetVersionUnlockOfferWall
+    {
+        get { return PlayerPrefs.GetInt("VersionUnlockOfferWall", 0); }
+    }
 }

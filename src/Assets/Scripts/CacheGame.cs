@@ -155,4 +155,204 @@ public static class CacheGame
     {
         PlayerPrefs.SetInt("WingLevel" + (int)type, level);
     }
+
+    public static int PopupCardPackIsSelling
+    {
+        get { return PlayerPrefs.GetInt("PopupCardPackIsSelling", 0); }
+    }
+
+    public static int GetMaxLevel3Difficult()
+    {
+        return System.Math.Max(GetMaxLevel("Normal"), System.Math.Max(GetMaxLevel("Hard"), GetMaxLevel("Hell")));
+    }
+
+    public static int GetCurrentLevel()
+    {
+        return PlayerPrefs.GetInt("CurrentLevel", 1);
+    }
+
+    public static int GetMaxWavesEndlessReached()
+    {
+        return PlayerPrefs.GetInt("MaxWavesEndlessReached", 0);
+    }
+
+    public static int GetTotalCoin()
+    {
+        return PlayerPrefs.GetInt("TotalCoin", 0);
+    }
+
+    public static void SetTotalCoin(int value)
+    {
+        PlayerPrefs.SetInt("TotalCoin", value);
+    }
+
+    public static int GetTotalGem()
+    {
+        return PlayerPrefs.GetInt("TotalGem", 0);
+    }
+
+    public static void SetTotalGem(int value)
+    {
+        PlayerPrefs.SetInt("TotalGem", value);
+    }
+
+    public static int GetTotalEnergy()
+    {
+        return PlayerPrefs.GetInt("TotalEnergy", 0);
+    }
+
+    public static void SetTotalEnergy(int value)
+    {
+        PlayerPrefs.SetInt("TotalEnergy", value);
+    }
+
+    public static int GetTotalItemLife()
+    {
+        return PlayerPrefs.GetInt("TotalItemLife", 0);
+    }
+
+    public static void SetTotalItemLife(int value)
+    {
+        PlayerPrefs.SetInt("TotalItemLife", value);
+    }
+
+    public static int GetTotalItemPowerUp()
+    {
+        return PlayerPrefs.GetInt("TotalItemPowerUp", 0);
+    }
+
+    public static void SetTotalItemPowerUp(int value)
+    {
+        PlayerPrefs.SetInt("TotalItemPowerUp", value);
+    }
+
+    public static int GetTotalItemActiveSkill()
+    {
+        return PlayerPrefs.GetInt("TotalItemActiveSkill", 0);
+    }
+
+    public static void SetTotalItemActiveSkill(int value)
+    {
+        PlayerPrefs.SetInt("TotalItemActiveSkill", value);
+    }
+
+    public static int GetBuyInfinityPack()
+    {
+        return PlayerPrefs.GetInt("BuyInfinityPack", 0);
+    }
+
+    public static void SetBuyInfinityPack(int value)
+    {
+        PlayerPrefs.SetInt("BuyInfinityPack", value);
+    }
+
+    public static int GetLastDayOpenGame()
+    {
+        return PlayerPrefs.GetInt("LastDayOpenGame", 0);
+    }
+
+    public static void SetLastDayOpenGame(int value)
+    {
+        PlayerPrefs.SetInt("LastDayOpenGame", value);
+    }
+
+    public static void SetTotalShowX3Coin(int value)
+    {
+        PlayerPrefs.SetInt("TotalShowX3Coin", value);
+    }
+
+    public static void SetNumUseHourlyRewardOneDay(int value)
+    {
+        PlayerPrefs.SetInt("NumUseHourlyRewardOneDay", value);
+    }
+
+    public static void SetNumShowStarterPackInLose(int value)
+    {
+        PlayerPrefs.SetInt("NumShowStarterPackInLose", value);
+    }
+
+    public static void SetRemainWatchAdsToGetPackToday(int value)
+    {
+        PlayerPrefs.SetInt("RemainWatchAdsToGetPackToday", value);
+    }
+
+    public static void SetNumGemGetToday(int value)
+    {
+        PlayerPrefs.SetInt("NumGemGetToday", value);
+    }
+
+    public static void SetNumCardGetToday(int value)
+    {
+        PlayerPrefs.SetInt("NumCardGetToday", value);
+    }
+
+    public static void SetNumUseVideoEndGameOneDay(int value)
+    {
+        PlayerPrefs.SetInt("NumUseVideoEndGameOneDay", value);
+    }
+
+    public static void SetIndexRandomVideoEndGameFirst(int value)
+    {
+        PlayerPrefs.SetInt("IndexRandomVideoEndGameFirst", value);
+    }
+
+    public static void SetNumItemEvent(int value)
+    {
+        PlayerPrefs.SetInt("NumItemEvent", value);
+    }
+
+    public static void SetTotalPlayEndless(int value)
+    {
+        PlayerPrefs.SetInt("TotalPlayEndless", value);
+    }
+
+    public static void SetSecondaryWeaponSelected(int value)
+    {
+        PlayerPrefs.SetInt("SecondaryWeaponSelected", value);
+    }
+
+    public static int GetTotalDayLogin()
+    {
+        return PlayerPrefs.GetInt("TotalDayLogin", 0);
+    }
+
+    public static int GetClaimedAllGiftDailyLogin()
+    {
+        return PlayerPrefs.GetInt("ClaimedAllGiftDailyLogin", 0);
+    }
+
+    public static int GetStatusClaimDailyLogin(int day)
+    {
+        return PlayerPrefs.GetInt("StatusClaimDailyLogin" + day, 0);
+    }
+
+    public static int GetPurchasedVIPPack()
+    {
+        return PlayerPrefs.GetInt("PurchasedVIPPack", 0);
+    }
+
+    public static int GetPurchasedStarterPack()
+    {
+        return PlayerPrefs.GetInt("PurchasedStarterPack", 0);
+    }
+
+    public static void SetSpaceShipIsUnlocked(int type, int value)
+    {
+        PlayerPrefs.SetInt("SpaceShipIsUnlocked" + type, value);
+    }
+
+    public static void SetWingManIsUnlocked(int type, int value)
+    {
+        PlayerPrefs.SetInt("WingManIsUnlocked" + type, value);
+    }
+
+    public static void SetWingIsUnlocked(int type, int value)
+    {
+        PlayerPrefs.SetInt("WingIsUnlocked" + type, value);
+    }
+
+    public static void SetSecondaryWeaponIsUnlocked(int type, int value)
+    {
+        PlayerPrefs.SetInt("SecondaryWeaponIsUnlocked" + type, value);
+    }
 }

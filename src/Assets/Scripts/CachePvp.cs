@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Mp.Pvp;
 using UnityEngine;
@@ -47,6 +48,44 @@ public static class CachePvp
     public static int PlayTime;
     public static RoomInfo RoomInfo;
     public static bool LoadMegaRank;
+    public static bool isShowPopupVideo;
+    public static int myVipPoint;
+    public static int Ranking;
+    public static SCVersionConfig sCVersionConfig = new SCVersionConfig();
+    public static SCClientConfig sCClientConfig = new SCClientConfig();
+    public static CoopPvPTournamentInfo coopPvPTournamentInfo = new CoopPvPTournamentInfo();
+
+    public static DateTime dateTime
+    {
+        get
+        {
+            DateTime serverTime;
+            return DateTime.TryParse(timeFromServer, out serverTime) ? serverTime : DateTime.Now;
+        }
+    }
+
+    public static int CanPlayPvp
+    {
+        get { return PlayerPrefs.GetInt("CanPlayPvp", 0); }
+        set { PlayerPrefs.SetInt("CanPlayPvp", value); }
+    }
+
+    public static int RequireLevelPlayPvp
+    {
+        get { return PlayerPrefs.GetInt("RequireLevelPlayPvp", 0); }
+        set { PlayerPrefs.SetInt("RequireLevelPlayPvp", value); }
+    }
+
+    public static int RequireLevelPlay2v2
+    {
+        get { return PlayerPrefs.GetInt("RequireLevelPlay2v2", 0); }
+        set { PlayerPrefs.SetInt("RequireLevelPlay2v2", value); }
+    }
+
+    public static string GetWinrateText()
+    {
+        return (Win + Lose == 0 ? 0 : Win * 100 / (Win + Lose)) + "%";
+    }
 
     public static string Code
     {
@@ -128,12 +167,12 @@ public static class CachePvp
 
     public static int GetGold()
     {
-        return PlayerPrefs.GetInt("TotalCoin", 0);
+        return CacheGame.GetTotalCoin();
     }
 
     public static void SetGold(int value, string where, string item)
     {
-        PlayerPrefs.SetInt("TotalCoin", value);
+        CacheGame.SetTotalCoin(value);
     }
 
     public static void SetPlayerData(Player player, string token)

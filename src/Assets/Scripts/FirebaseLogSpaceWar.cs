@@ -6,4 +6,9 @@ public static class FirebaseLogSpaceWar
     {
         FirebaseAnalytics.LogEvent("gold_out", new Parameter("amount", amount), new Parameter("where", where), new Parameter("item", item));
     }
+
+    public static void LogClickButton(string button)
+    {
+        FirebaseAnalytics.LogEvent("click_button", new Parameter("button", button));
+    }
 }

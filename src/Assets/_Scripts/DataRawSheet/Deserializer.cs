@@ -28,6 +28,8 @@ public static class Deserializer
         Fill(set.nextWaveResourcesEventSheets, NextWaveResourcesEventSheet.GetDictionary(), row => row.numWave);
         Fill(set.rankSheets, RankSheet.GetDictionary(), row => row.index);
         Fill(set.rateCardBoxSheets, RateCardBoxSheet.GetDictionary(), row => row.KeyGet);
+        Fill(set.wingMUpgradeCostSheets, WingMUpgradeCostSheet.GetDictionary(), row => row.level);
+        Fill(set.wingUpgradeCostSheets, WingUpgradeCostSheet.GetDictionary(), row => row.level);
     }
 
     static void Fill<TKey, TRow>(TRow[] rows, Dictionary<TKey, TRow> dictionary, Func<TRow, TKey> key)

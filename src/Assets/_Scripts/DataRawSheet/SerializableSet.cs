@@ -25,4 +25,6 @@ public class SerializableSet : ScriptableObject
     public NextWaveResourcesEventSheet[] nextWaveResourcesEventSheets;
     public RankSheet[] rankSheets;
     public RateCardBoxSheet[] rateCardBoxSheets;
+    public WingMUpgradeCostSheet[] wingMUpgradeCostSheets;
+    public WingUpgradeCostSheet[] wingUpgradeCostSheets;
 }

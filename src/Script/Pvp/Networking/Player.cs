@@ -76,4 +76,12 @@ namespace Mp.Pvp
         public int key;
         public int value;
     }
+
+    public class CoopPvPTournamentInfo
+    {
+        public int state;
+        public long startTimeRemain;
+        public long endTimeRemain;
+        public long timeServer;
+    }
 }

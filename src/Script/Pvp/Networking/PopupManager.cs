@@ -9,6 +9,8 @@ public class PopupManager : PersistentSingleton<PopupManager>
     public bool isTest;
     public Player cachedPlayer;
     public int typeRank;
+    public bool goToTournament;
+    public bool goTo2v2;
 
     [SerializeField]
     GameObject chatWorldPopup;
@@ -46,12 +48,33 @@ public class PopupManager : PersistentSingleton<PopupManager>
     [SerializeField]
     UILabel lTextRunning;
 
+    [SerializeField]
+    PopupList popups;
+
     readonly Dictionary<string, float> clickTimes = new Dictionary<string, float>();
 
     public void ShowSyncPopup(Player player, string token)
     {
         syncPopup.SetActive(true);
         lSyncPlayerCode.text = player.code;
+    }
+
+    public bool IsSyncPopupActive()
+    {
+        return syncPopup.activeSelf;
+    }
+
+    public bool IsChatWorldPopupActive()
+    {
+        return chatWorldPopup.activeSelf;
+    }
+
+    public void ShowChatWorldPopup()
+    {
+        if (chatWorldPopup != null)
+        {
+            chatWorldPopup.SetActive(true);
+        }
     }
 
     public void HideChatWorldPopup()
@@ -101,6 +124,86 @@ public class PopupManager : PersistentSingleton<PopupManager>
         claimPopup.SetActive(true);
         lClaimItems.text = string.Join("\n", items.ConvertAll(item => item.key + " x" + item.value));
     }
+
+    public bool IsClaimPopupActive()
+    {
+        return claimPopup.activeSelf;
+    }
+
+    public void ShowNotifyPopup(long id, string url, string message, string urlImage, int type, List<PromotionItem> promotions)
+    {
+        popups.Show("NotifyPopup");
+        popups.Find("NotifyPopup").GetComponent<PopupNotify>().SetUrl(id, url, message, urlImage, type, promotions);
+    }
+
+    public bool IsNotifyPopupActive() { return popups.IsActive("NotifyPopup"); }
+    public void HideNotifyPopup() { popups.Hide("NotifyPopup"); }
+
+    public bool IsForceUpdatePopupActive() { return popups.IsActive("ForceUpdatePopup"); }
+    public void ShowForceUpdatePopup(bool isMaintain) { popups.Show("ForceUpdatePopup", isMaintain ? I2.Loc.ScriptLocalization.msg_server_maintain : I2.Loc.ScriptLocalization.msg_force_update); }
+    public void HideForceUpdatePopup() { popups.Hide("ForceUpdatePopup"); }
+
+    public bool IsVipPopupActive() { return popups.IsActive("VipPopup"); }
+    public void HideVipPopup() { popups.Hide("VipPopup"); }
+
+    public bool IsVipInfoActive() { return popups.IsActive("VipInfo"); }
+    public void HideVipInfo() { popups.Hide("VipInfo"); }
+
+    public bool IsCongratulationVipActive() { return popups.IsActive("CongratulationVip"); }
+    public void HideCongratulationVip() { popups.Hide("CongratulationVip"); }
+
+    public bool IsPVP2V2PopupActive() { return popups.IsActive("PVP2V2Popup"); }
+    public void ShowPVP2V2Popup() { popups.Show("PVP2V2Popup"); }
+
+    public bool IsTournamentPopupActive() { return popups.IsActive("TournamentPopup"); }
+    public void ShowTournamentPopup() { popups.Show("TournamentPopup"); }
+    public void HideTournamentPopup() { popups.Hide("TournamentPopup"); }
+
+    public bool IsVideoRewardPopupActive() { return popups.IsActive("VideoRewardPopup"); }
+    public void HideVideoRewardPopup() { popups.Hide("VideoRewardPopup"); }
+
+    public bool IsRankingPopupActive() { return popups.IsActive("RankingPopup"); }
+    public void HideRankingPopup() { popups.Hide("RankingPopup"); }
+
+    public void ShowRanking(bool openFromHome)
+    {
+        typeRank = 0;
+        popups.Show("RankingPopup");
+    }
+
+    public void ShowRankingPVP(bool openFromHome)
+    {
+        typeRank = 1;
+        popups.Show("RankingPopup");
+    }
+
+    public bool IsRegisterPopupActive() { return popups.IsActive("RegisterPopup"); }
+    public void ShowRegisterPopup(string from) { popups.Show("RegisterPopup", from); }
+    public void HideRegisterPopup() { popups.Hide("RegisterPopup"); }
+    public void ChangeDepthRegisterPopup() { popups.ChangeDepth("RegisterPopup"); }
+
+    public bool IsProfilePopupActive() { return popups.IsActive("ProfilePopup"); }
+    public void ShowProfilePopup() { popups.Show("ProfilePopup"); }
+    public bool IsProfilePopupOnTopActive() { return popups.IsActive("ProfilePopupOnTop"); }
+
+    public bool IsClanPopupActive() { return popups.IsActive("ClanPopup"); }
+    public bool IsGloryChestPopupActive() { return popups.IsActive("GloryChestPopup"); }
+    public bool IsFollowPopupActive() { return popups.IsActive("FollowPopup"); }
+    public bool IsFriendsRequestPopupActive() { return popups.IsActive("FriendsRequestPopup"); }
+    public bool IsMailPopupActive() { return popups.IsActive("MailPopup"); }
+    public bool IsSelectAircraftPopupActive() { return popups.IsActive("SelectAircraftPopup"); }
+    public bool IsSelectWingmanPopupActive() { return popups.IsActive("SelectWingmanPopup"); }
+    public bool IsSelectWingPopupActive() { return popups.IsActive("SelectWingPopup"); }
+    public bool IsSelectCardTypePopupActive() { return popups.IsActive("SelectCardTypePopup"); }
+
+    public bool IsLiveScorePopupActive() { return popups.IsActive("LiveScorePopup"); }
+    public void HideLiveScorePopup() { popups.Hide("LiveScorePopup"); }
+
+    public bool IsBonusRewardPopupActive() { return popups.IsActive("BonusRewardPopup"); }
+    public void HideBonusRewardPopup() { popups.Hide("BonusRewardPopup"); }
+
+    public bool IsBuyTicketPopupActive() { return popups.IsActive("BuyTicketPopup"); }
+    public void HideBuyTicketPopup() { popups.Hide("BuyTicketPopup"); }
 
     public void ShowTextRunningPopup(string text, float speed, int loop, string link)
     {

@@ -1,0 +1,6 @@
+using DorleNoGame.Tools;
+
+public class IAPCallbackManager : PersistentSingleton<IAPCallbackManager>
+{
+    public bool isServerPush;
+}

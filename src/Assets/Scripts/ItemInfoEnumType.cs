@@ -1,0 +1,8 @@
+public enum ItemInfoEnumType
+{
+    gold,
+    gem,
+    energy,
+    power_up,
+    life
+}

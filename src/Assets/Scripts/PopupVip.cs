@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PopupVip : MonoBehaviour
+{
+    public static bool OpenFromHome;
+}

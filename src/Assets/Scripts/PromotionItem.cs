@@ -1,0 +1,5 @@
+public class PromotionItem
+{
+    public int itemIndex;
+    public int volume;
+}

@@ -1,0 +1,6 @@
+public enum TypePackShowInPopup3Pack
+{
+    VipPack,
+    PremiumPack,
+    StarterPack
+}

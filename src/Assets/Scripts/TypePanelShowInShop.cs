@@ -1,0 +1,6 @@
+public enum TypePanelShowInShop
+{
+    IapGold,
+    IapGem,
+    Upgrade
+}

@@ -1,0 +1,6 @@
+public enum WingmanPosType
+{
+    None,
+    LeftWingman,
+    RightWingman
+}

@@ -1,0 +1,10 @@
+namespace Mp.Pvp
+{
+    public class CSExpendsion : OSNet.CSMessage
+    {
+        public override string GetEvent()
+        {
+            return "expendsion";
+        }
+    }
+}

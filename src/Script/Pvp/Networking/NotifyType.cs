@@ -1,0 +1,7 @@
+namespace Mp.Pvp
+{
+    public enum NotifyType
+    {
+        NOTIFY_TYPE_NOVIDEO_NOCALLBACK = 1
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for Unity's legacy WWW: there is no network here, so a download ends at once with an error and no texture.
+namespace UnityEngine
+{
+    public class WWW : YieldInstruction
+    {
+        public WWW(string url)
+        {
+            this.url = url;
+        }
+
+        public string url { get; private set; }
+
+        public string error
+        {
+            get { return "No network: " + url; }
+        }
+
+        public Texture2D texture
+        {
+            get { return null; }
+        }
+
+        internal override void Begin()
+        {
+        }
+
+        internal override bool KeepWaiting()
+        {
+            return false;
+        }
+    }
+
+    public class Texture2D : Object
+    {
+        public int width;
+        public int height;
+    }
+
+    public struct Rect
+    {
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
+
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+    }
+}
