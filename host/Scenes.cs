@@ -69,22 +69,14 @@ public static partial class Scenes
 
         GameObject popups = Make("PopupManager", null);
         PopupManager popupManager = popups.AddComponent<PopupManager>();
-        EngineLoop.SetField(popupManager, "chatWorldPopup", Make("ChatWorldPopup", popups));
+        EngineLoop.SetField(popupManager, "chatWorldPopup", Hidden("ChatWorldPopup", popups));
         Popup(popupManager, "syncPopup", "SyncPopup", "SyncPlayerCode");
         Popup(popupManager, "invitePopup", "InvitePopup", "InvitePlayerCode", "InviteBet");
         Popup(popupManager, "claimPopup", "ClaimPopup", "ClaimItems");
         Popup(popupManager, "toast", "Toast", "Toast");
         Popup(popupManager, "textRunningPopup", "TextRunningPopup", "TextRunning");
         GameObject toasts = ToastManager();
-
-        GameObject coinGem = Make("PanelCoinGem", null);
-        PanelCoinGem panelCoinGem = coinGem.AddComponent<PanelCoinGem>();
-        foreach (string glow in new[] { "glowButtonIapGold", "glowButtonIapGem" })
-        {
-            GameObject glowObject = Make(glow, coinGem);
-            EngineLoop.SetField(panelCoinGem, glow, glowObject);
-            glowObject.SetActive(false);
-        }
+        GameObject[] homeScreen = BuildHomeScreen(popupManager, toasts);
         GameObject listeners = Make("SendListenerManager", null);
         listeners.AddComponent<SendListenerManager>();
 
@@ -94,7 +86,7 @@ public static partial class Scenes
         connectManager.hostIp = "127.0.0.1";
         connectManager.hostPort = relayPort;
 
-        foreach (GameObject root in new[] { screen, popups, toasts, coinGem, listeners, net })
+        foreach (GameObject root in new[] { screen, popups, toasts, homeScreen[0], homeScreen[1], listeners, net })
         {
             root.SetActive(true);
         }

@@ -25,6 +25,7 @@ public class LoadingScreenTests : IDisposable
     {
         PopupManager popups = PopupManager.Instance;
         GameObject chat = popups.transform.Find("ChatWorldPopup").gameObject;
+        chat.SetActive(true);
         UILabel percent = SceneObjects.Find("Percent").GetComponent<UILabel>();
 
         LoadingSceneManager.Instance.LoadSceneHomeUI("PVPMain");

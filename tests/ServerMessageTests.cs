@@ -58,7 +58,6 @@ public class ServerMessageTests : ServerTest
     [Fact]
     public void MatchTakesTheBetAndShowsTheServerClockAndOpponentScoreUntilTheRoomCloses()
     {
-        GameContext.modeGamePlay = GameContext.ModeGamePlay.pvp;
         CachePvp.SetGold(1000, "test", string.Empty);
         ZaltebexCacheGame.SetBettingAmountPvP(300);
         OpenHome();
@@ -70,6 +69,7 @@ public class ServerMessageTests : ServerTest
         Assert.Equal(180, CachePvp.PlayTime);
         Assert.Equal("room-1", CachePvp.RoomInfo.roomId);
 
+        GameContext.modeGamePlay = GameContext.ModeGamePlay.pvp;
         SceneManager.LoadScene("Level1");
         EngineLoop.Tick(EngineLoop.FrameTime);
         server.Send("pvp_time_remaining", new { amount = 95 });

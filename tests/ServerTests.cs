@@ -83,7 +83,7 @@ public class LoginTests : ServerTest
         Sent("update_device_id");
         Assert.True(CachePvp.isConnectServer);
         Assert.Equal(101, CachePvp.MyCode);
-        Assert.Equal(new[] { "validate_token", "home_ok", "loading_time", "update_player", "update_player", "client_info", "update_device_id" },
+        Assert.Equal(new[] { "validate_token", "home_ok", "loading_time", "scene_loaded", "update_player", "update_player", "client_info", "update_device_id" },
             server.Received.Select(message => message.Key));
         Assert.Equal("device-1", (string)server.Received[2].Value["deviceId"]);
         Until(() => relay.Received.Count == 1);
@@ -160,12 +160,12 @@ public class CoopSyncTests : ServerTest
 
     public CoopSyncTests()
     {
-        GameContext.modeGamePlay = GameContext.ModeGamePlay.PVP2vs2;
         CachePvp.MyTeamate = new Player { data = "{\"listRankPlane\":[1],\"listLevelPlane\":[5],\"listRankWingman\":[],\"listLevelWingmanNew\":[],\"listRankWing\":[],\"listLevelWing\":[]}" };
         CachePvp.Code = "101";
         CachePvp.MyTeammateCode = 202;
         ConnectManager.dictionaryEnemy.Clear();
         Scenes.Open("Home");
+        GameContext.modeGamePlay = GameContext.ModeGamePlay.PVP2vs2;
         SceneManager.LoadScene("Level1");
         EngineLoop.Tick(EngineLoop.FrameTime);
         ConnectManager.Instance.HandShake();

@@ -9,12 +9,12 @@ public static class CacheFireBase
 
     public static string GetDayStartEvent
     {
-        get { return PlayerPrefs.GetString("DayStartEvent"); }
+        get { return PlayerPrefs.GetString("DayStartEvent", "2019-07-01"); }
     }
 
     public static string GetDayFinishEvent
     {
-        get { return PlayerPrefs.GetString("DayFinishEvent"); }
+        get { return PlayerPrefs.GetString("DayFinishEvent", "2019-08-31"); }
     }
 
     public static int GetLevelUnlockOfferWall

@@ -355,4 +355,14 @@ public static class CacheGame
     {
         PlayerPrefs.SetInt("SecondaryWeaponIsUnlocked" + type, value);
     }
+
+    public static int GetLastDayShowThirtyDaysLogin()
+    {
+        return PlayerPrefs.GetInt("LastDayShowThirtyDaysLogin", 0);
+    }
+
+    public static void SetLastDayShowThirtyDaysLogin(int value)
+    {
+        PlayerPrefs.SetInt("LastDayShowThirtyDaysLogin", value);
+    }
 }

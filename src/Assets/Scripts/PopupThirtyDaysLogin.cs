@@ -2,13 +2,11 @@ using UnityEngine;
 
 public class PopupThirtyDaysLogin : MonoBehaviour
 {
-    static bool autoShown;
-
     public void CheckToAutoShowPopup()
     {
-        if (!autoShown)
+        if (CacheGame.GetLastDayShowThirtyDaysLogin() != CachePvp.dateTime.DayOfYear)
         {
-            autoShown = true;
+            CacheGame.SetLastDayShowThirtyDaysLogin(CachePvp.dateTime.DayOfYear);
             gameObject.SetActive(true);
         }
     }
