@@ -251,7 +251,9 @@ public static partial class Scenes
     static GameObject ToastManager()
     {
         GameObject popups = Make("PopupManagerDortalor", null);
-        EngineLoop.SetField(popups.AddComponent<PopupManagerDortalor>(), "notificationTextPrefab", NotificationTextPrefab());
+        PopupManagerDortalor popupManagerDortalor = popups.AddComponent<PopupManagerDortalor>();
+        EngineLoop.SetField(popupManagerDortalor, "notificationTextPrefab", NotificationTextPrefab());
+        EngineLoop.SetField(popupManagerDortalor, "popups", new PopupList { popups = new GameObject[0] });
         return popups;
     }
 

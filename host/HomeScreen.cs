@@ -18,7 +18,9 @@ public static partial class Scenes
             "PromoteEventPopup", "BuyEventItemPopup", "EventPopup", "NotifiFinishEventPopup", "ExitGamePopup", "RatePopup");
         EngineLoop.SetField(toasts.GetComponent<PopupManagerDortalor>(), "popups", dortalorPopups);
         ItemTile(dortalorPopups.Find("ItemInfoPopup"));
-        EngineLoop.SetField(dortalorPopups.Find("ShopPopup").AddComponent<PopupShop>(), "panels", Popups(dortalorPopups.Find("ShopPopup"), "IapGold", "IapGem", "Upgrade"));
+        Shop(dortalorPopups.Find("ShopPopup"));
+        Royalty(dortalorPopups.Find("RoyaltyPopup"));
+        EngineLoop.SetField(dortalorPopups.Find("ItemRewardPopup").AddComponent<PopupItemReward>(), "items", new List<ElementItemInfo> { ItemTile(Make("Item1", dortalorPopups.Find("ItemRewardPopup"))) });
         EngineLoop.SetField(dortalorPopups.Find("3PackPopup").AddComponent<Popup3Pack>(), "packs", Popups(dortalorPopups.Find("3PackPopup"), "VipPack", "PremiumPack", "StarterPack"));
         GameObject eventPopup = dortalorPopups.Find("EventPopup");
         PopupAccumulated accumulated = eventPopup.AddComponent<PopupAccumulated>();
@@ -31,6 +33,7 @@ public static partial class Scenes
         EffectOpenPopup effect = dortalorPopups.Find("ExitGamePopup").AddComponent<EffectOpenPopup>();
         EngineLoop.SetField(effect, "curve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f)));
         Make("LanguageButton", dortalorPopups.Find("SettingPopup")).AddComponent<SetLanguage_M>()._Language = "English";
+        Make("BtnRestorePurchase", dortalorPopups.Find("SettingPopup")).AddComponent<IOSRestorePurchase>();
         foreach (string popup in new[] { "QuestOpenIAPPopup", "PopupSaleAircraft", "PopupSaleGoldGem", "CardPackPopup", "SelectAircraftPopup", "SelectWingmanPopup", "SelectWingPopup" })
         {
             dortalorPopups.Find(popup).AddComponent<UILabel>();
@@ -41,6 +44,8 @@ public static partial class Scenes
         }
 
         GameObject home = Make("HomeScene", null);
+        home.AddComponent<InitEasyMobile>();
+        home.AddComponent<SCHomeManager>();
         HomeScene homeScene = home.AddComponent<HomeScene>();
         homeScene.btnNormalExtra = Make("BtnNormalExtra", home);
         homeScene.btnExtraEvent = Make("BtnExtraEvent", home);
@@ -51,7 +56,7 @@ public static partial class Scenes
         homeScene.btnLuckyWheelObj = Make("BtnLuckyWheel", home);
         homeScene.sBtnEndless = Make("BtnEndless", home).AddComponent<UISprite>();
         homeScene.popupCommunity = Hidden("PopupCommunity", home);
-        homeScene.popupLuckyWheel = Hidden("PopupLuckyWheel", home);
+        homeScene.popupLuckyWheel = LuckyWheel(home);
         homeScene.popupDailyLoginObj = Hidden("PopupDailyLogin", home);
         homeScene.scripDailyLogin = homeScene.popupDailyLoginObj.AddComponent<PopupDailyLogin>();
         EngineLoop.SetField(homeScene.scripDailyLogin, "lDay", Make("Day", homeScene.popupDailyLoginObj).AddComponent<UILabel>());
@@ -122,10 +127,7 @@ public static partial class Scenes
     {
         GameObject popup = Hidden("PopupExtra", home);
         PopupExtra popupExtra = popup.AddComponent<PopupExtra>();
-        foreach (string label in new[] { "lHighestWave", "lWinrate", "lRank", "lProgress", "lEventCountdown", "lEndIn", "lStartX4", "lClaimedInReward", "lEndIn2VS2" })
-        {
-            EngineLoop.SetField(popupExtra, label, Make(label.Substring(1), popup).AddComponent<UILabel>());
-        }
+        Fields(popupExtra, popup, "lHighestWave", "lWinrate", "lRank", "lProgress", "lEventCountdown", "lEndIn", "lStartX4", "lClaimedInReward", "lEndIn2VS2");
         EngineLoop.SetField(popupExtra, "popupLoadingPvP", Hidden("PopupLoadingPvP", popup));
         popupExtra.sProgress = Make("Progress", popup).AddComponent<UI2DSprite>();
         popupExtra.sProgressBackground = Make("ProgressBackground", popup);
@@ -138,27 +140,5 @@ public static partial class Scenes
         }
         popupExtra.btnEvent = menu.transform.Find("B_Event").gameObject;
         return popup;
-    }
-
-    static GameObject LuckyBox(GameObject home)
-    {
-        GameObject luckyBox = Make("PopupLuckyBox", home);
-        PopupLuckyBox popupLuckyBox = luckyBox.AddComponent<PopupLuckyBox>();
-        GameObject invi = Hidden("PopupLuckyBoxInvi", luckyBox);
-        EngineLoop.SetField(popupLuckyBox, "popupLuckyBoxInvi", invi);
-        EngineLoop.SetField(popupLuckyBox, "btnLuckyBox", Make("BtnLuckyBox", home));
-        EngineLoop.SetField(popupLuckyBox, "goldItemsValuable", new ElementItemInfo[0]);
-        EngineLoop.SetField(popupLuckyBox, "gemItemsValuable", new ElementItemInfo[0]);
-        PanelReward panelReward = Hidden("PanelReward", invi).AddComponent<PanelReward>();
-        EngineLoop.SetField(popupLuckyBox, "panelReward", panelReward);
-        GameObject fx = Hidden("ShowReceiveItemsFX", panelReward.gameObject);
-        ShowReceiveItemsFX showReceiveItemsFX = fx.AddComponent<ShowReceiveItemsFX>();
-        EngineLoop.SetField(showReceiveItemsFX, "particlesFX", fx.AddComponent<ParticleSystem>());
-        EngineLoop.SetField(showReceiveItemsFX, "tweenAlphaText", fx.AddComponent<TweenAlpha>());
-        EngineLoop.SetField(showReceiveItemsFX, "tweenPositionText", fx.AddComponent<TweenPosition>());
-        EngineLoop.SetField(showReceiveItemsFX, "amountText", Make("Amount", fx).AddComponent<UILabel>());
-        EngineLoop.SetField(panelReward, "showReceiveItemsFx", showReceiveItemsFX);
-        EngineLoop.SetField(popupLuckyBox, "panelRewardsInfo", Hidden("PanelRewardsInfo", invi).AddComponent<PanelRewardsInfo>());
-        return invi;
     }
 }

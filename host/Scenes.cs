@@ -86,7 +86,7 @@ public static partial class Scenes
         connectManager.hostIp = "127.0.0.1";
         connectManager.hostPort = relayPort;
 
-        foreach (GameObject root in new[] { screen, popups, toasts, homeScreen[0], homeScreen[1], listeners, net })
+        foreach (GameObject root in new[] { net, screen, popups, toasts, homeScreen[0], homeScreen[1], listeners })
         {
             root.SetActive(true);
         }
@@ -134,8 +134,13 @@ public static partial class Scenes
     static void Print(Transform transform, string indent, bool shipsOnly)
     {
         string ship = Ship(transform.gameObject);
-        if (!transform.gameObject.activeSelf || (shipsOnly && ship == ""))
+        if (shipsOnly && ship == "")
         {
+            return;
+        }
+        if (!transform.gameObject.activeSelf)
+        {
+            Console.WriteLine(indent + transform.gameObject.name + " (hidden)");
             return;
         }
         Console.WriteLine(indent + transform.gameObject.name + Widget(transform.gameObject) + ship);

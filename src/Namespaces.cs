@@ -10,10 +10,6 @@ namespace Mp.Pvp
 {
 }
 
-namespace DPUtils
-{
-}
-
 namespace UnityEngine.UIElements
 {
 }

@@ -23,29 +23,6 @@ public class HomeScreenTests : ServerTest
         CachePvp.coopPvPTournamentInfo = new CoopPvPTournamentInfo();
     }
 
-    static GameObject Dortalor(string popup)
-    {
-        return SceneObjects.Find("PopupManagerDortalor").transform.Find(popup).gameObject;
-    }
-
-    static GameObject Popup(string popup)
-    {
-        return PopupManager.Instance.transform.Find(popup).gameObject;
-    }
-
-    static string[] Toasts()
-    {
-        return SceneObjects.Find("PopupManagerDortalor").transform.GetComponentsInChildren<NotificationText>().Select(toast => toast.lNotifiButton.text).ToArray();
-    }
-
-    static void Wait(float seconds)
-    {
-        for (float time = 0f; time < seconds; time += EngineLoop.FrameTime)
-        {
-            EngineLoop.Tick(EngineLoop.FrameTime);
-        }
-    }
-
     [Fact]
     public void NewDayResetsTheDailyCountersAndGivesTheInfinityPackGoldOnce()
     {

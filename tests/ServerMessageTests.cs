@@ -9,11 +9,6 @@ using ZenveZa;
 
 public class ServerMessageTests : ServerTest
 {
-    static GameObject Popup(string path)
-    {
-        return PopupManager.Instance.transform.Find(path).gameObject;
-    }
-
     static string Text(string path)
     {
         return Popup(path).GetComponent<UILabel>().text;

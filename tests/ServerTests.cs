@@ -23,6 +23,7 @@ public abstract class ServerTest : BattleTest, IDisposable
         CachePvp.isSendLoadingTime = false;
         CachePvp.MyCode = 0;
         CachePvp.MyTeammateCode = 0;
+        CachePvp.listOrdersGold = null;
         server.Connected += () => server.Send("session_information", new { state = SCSessionInfo.NOT_LOGGED_IN });
     }
 
@@ -56,6 +57,29 @@ public abstract class ServerTest : BattleTest, IDisposable
         return heard;
     }
 
+    protected static GameObject Dortalor(string popup)
+    {
+        return SceneObjects.Find("PopupManagerDortalor").transform.Find(popup).gameObject;
+    }
+
+    protected static GameObject Popup(string popup)
+    {
+        return PopupManager.Instance.transform.Find(popup).gameObject;
+    }
+
+    protected static string[] Toasts()
+    {
+        return SceneObjects.Find("PopupManagerDortalor").transform.GetComponentsInChildren<NotificationText>().Select(toast => toast.lNotifiButton.text).ToArray();
+    }
+
+    protected static void Wait(float seconds)
+    {
+        for (float time = 0f; time < seconds; time += EngineLoop.FrameTime)
+        {
+            EngineLoop.Tick(EngineLoop.FrameTime);
+        }
+    }
+
     protected JObject Sent(string eventName)
     {
         Until(() => server.Received.Any(message => message.Key == eventName));
@@ -84,8 +108,8 @@ public class LoginTests : ServerTest
         Assert.True(CachePvp.isConnectServer);
         Assert.Equal(101, CachePvp.MyCode);
         Assert.Equal(new[] { "validate_token", "home_ok", "loading_time", "scene_loaded", "update_player", "update_player", "client_info", "update_device_id" },
-            server.Received.Select(message => message.Key));
-        Assert.Equal("device-1", (string)server.Received[2].Value["deviceId"]);
+            server.Received.Select(message => message.Key).Where(key => key != "royalty_pack_info"));
+        Assert.Equal("device-1", (string)Sent("loading_time")["deviceId"]);
         Until(() => relay.Received.Count == 1);
         Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 0, 101 }, relay.Received[0]);
 

@@ -251,5 +251,100 @@ namespace I2.Loc
         {
             get { return LocalizationManager.GetTranslation("win_rate"); }
         }
+
+        public static string title_reward_from_royalty_pack
+        {
+            get { return LocalizationManager.GetTranslation("title_reward_from_royalty_pack"); }
+        }
+
+        public static string royal_pack_month_title
+        {
+            get { return LocalizationManager.GetTranslation("royal_pack_month_title"); }
+        }
+
+        public static string msg_item_sold_out
+        {
+            get { return LocalizationManager.GetTranslation("msg_item_sold_out"); }
+        }
+
+        public static string gem
+        {
+            get { return LocalizationManager.GetTranslation("gem"); }
+        }
+
+        public static string Notifi_HaveReceived_ChangeKey
+        {
+            get { return LocalizationManager.GetTranslation("Notifi_HaveReceived_ChangeKey"); }
+        }
+
+        public static string royal_pack_revive_cost
+        {
+            get { return LocalizationManager.GetTranslation("royal_pack_revive_cost"); }
+        }
+
+        public static string royal_pack_percent_gold_level
+        {
+            get { return LocalizationManager.GetTranslation("royal_pack_percent_gold_level"); }
+        }
+
+        public static string royal_pack_gold_daily
+        {
+            get { return LocalizationManager.GetTranslation("royal_pack_gold_daily"); }
+        }
+
+        public static string royal_pack_gem_daily
+        {
+            get { return LocalizationManager.GetTranslation("royal_pack_gem_daily"); }
+        }
+
+        public static string royal_pack_extra_aircraft_skill
+        {
+            get { return LocalizationManager.GetTranslation("royal_pack_extra_aircraft_skill"); }
+        }
+
+        public static string purchaseToGetVip
+        {
+            get { return LocalizationManager.GetTranslation("purchaseToGetVip"); }
+        }
+
+        public static string notifi_purchases_restored_success
+        {
+            get { return LocalizationManager.GetTranslation("notifi_purchases_restored_success"); }
+        }
+
+        public static string notifi_purchases_restored_failed
+        {
+            get { return LocalizationManager.GetTranslation("notifi_purchases_restored_failed"); }
+        }
+
+        public static string msg_royalty_pack_is_trial
+        {
+            get { return LocalizationManager.GetTranslation("msg_royalty_pack_is_trial"); }
+        }
+
+        public static string msg_royalty_pack_is_subscribed
+        {
+            get { return LocalizationManager.GetTranslation("msg_royalty_pack_is_subscribed"); }
+        }
+
+        public static string msg_reach_max_vip
+        {
+            get { return LocalizationManager.GetTranslation("msg_reach_max_vip"); }
+        }
+
+        public static string msg_more_point_to_vip
+        {
+            get { return LocalizationManager.GetTranslation("msg_more_point_to_vip"); }
+        }
+
+        public static string msg_item_not_in_shop
+        {
+            get { return LocalizationManager.GetTranslation("msg_item_not_in_shop"); }
+        }
+
+        public static string month_plural
+        {
+            get { return LocalizationManager.GetTranslation("month_plural"); }
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UISprite: a sprite widget that keeps its sprite name for a run to read; MakePixelPerfect sets its scale back to one.
+// Stand-in for NGUI's UISprite: a sprite widget that keeps its sprite name and fill amount for a run to read; MakePixelPerfect sets its scale back to one.
 using UnityEngine;
 
 public class UISprite : UIWidget
@@ -11,6 +11,8 @@ public class UISprite : UIWidget
         get { return mSpriteName; }
         set { mSpriteName = value; }
     }
+
+    public float fillAmount { get; set; } = 1f;
 
     public void MakePixelPerfect()
     {

@@ -365,4 +365,41 @@ public static class CacheGame
     {
         PlayerPrefs.SetInt("LastDayShowThirtyDaysLogin", value);
     }
+
+    public static int ValueBuyedStandardCombo
+    {
+        get { return PlayerPrefs.GetInt("ValueBuyedStandardCombo", 0); }
+        set { PlayerPrefs.SetInt("ValueBuyedStandardCombo", value); }
+    }
+
+    public static int ValueBuyedMegaCombo
+    {
+        get { return PlayerPrefs.GetInt("ValueBuyedMegaCombo", 0); }
+        set { PlayerPrefs.SetInt("ValueBuyedMegaCombo", value); }
+    }
+
+    public static int GetInappGoldOneTime(int pack)
+    {
+        return PlayerPrefs.GetInt("InappGoldOneTime" + pack, 0);
+    }
+
+    public static void SetInappGoldOneTime(int pack, int value)
+    {
+        PlayerPrefs.SetInt("InappGoldOneTime" + pack, value);
+    }
+
+    public static void SetUsedInapp(int value)
+    {
+        PlayerPrefs.SetInt("UsedInapp", value);
+    }
+
+    public static void SetPurchasedStarterPack(int value)
+    {
+        PlayerPrefs.SetInt("PurchasedStarterPack", value);
+    }
+
+    public static void SetPurchasedVIPPack(int value)
+    {
+        PlayerPrefs.SetInt("PurchasedVIPPack", value);
+    }
 }

@@ -49,6 +49,7 @@ public static class CachePvp
     public static RoomInfo RoomInfo;
     public static bool LoadMegaRank;
     public static bool isShowPopupVideo;
+    public static int myVip;
     public static int myVipPoint;
     public static int Ranking;
     public static SCVersionConfig sCVersionConfig = new SCVersionConfig();

@@ -73,6 +73,8 @@ public static class GameContext
     public static TypeLoadPopupSelectEvent typeLoadPopupSelectEvent;
     public static TypeOpenSceneFromTry typeOpenSceneFromTry;
     public static EventType eventType;
+    public static string typeItemPopupItemReward;
+    public static int numItemPopupItemReward;
 
     public static string FormatNumber(int number)
     {
@@ -81,6 +83,8 @@ public static class GameContext
 
     public static void AddGiftToPlayer(string itemName, int quantity, bool useConvert, string where, string detail)
     {
+        typeItemPopupItemReward = itemName;
+        numItemPopupItemReward = quantity;
         switch (itemName)
         {
             case "gold":

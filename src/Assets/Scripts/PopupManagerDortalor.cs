@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using ZenveZa;
 
@@ -5,6 +6,13 @@ public class PopupManagerDortalor : Singleton<PopupManagerDortalor>
 {
     [SerializeField] private GameObject notificationTextPrefab;
     [SerializeField] private PopupList popups;
+
+    public Dictionary<string, GameObject> popupsDictionary;
+
+    void Awake()
+    {
+        popupsDictionary = new Dictionary<string, GameObject> { { "POPUP_SHOW_ITEM_REWARD", popups.Find("ItemRewardPopup") } };
+    }
 
     public void ShowTextNotifiToast(string textNotifi, bool clickSuccess = false, float timeShow = 1.31f, float timeDelay = 0.1f)
     {
@@ -27,6 +35,7 @@ public class PopupManagerDortalor : Singleton<PopupManagerDortalor>
     }
 
     public bool IsActiveItemRewardPopup() { return popups.IsActive("ItemRewardPopup"); }
+    public void ShowItemRewardPopup() { popups.Show("ItemRewardPopup"); }
 
     public bool IsActiveQuestOpenIAPPopup() { return popups.IsActive("QuestOpenIAPPopup"); }
     public void HideQuestOpenIAPPopup() { popups.Hide("QuestOpenIAPPopup"); }

@@ -152,4 +152,30 @@ public static class ZaltebexCacheGame
     {
         PlayerPrefs.SetInt("WingGeneralCards", total);
     }
+
+    public static void SetAlreadyBuyRoyalPack(bool value)
+    {
+        PlayerPrefs.SetInt("AlreadyBuyRoyalPack", value ? 1 : 0);
+    }
+
+    public static int GetIsRoyalPackSubscribedBefore()
+    {
+        return PlayerPrefs.GetInt("IsRoyalPackSubscribedBefore", 0);
+    }
+
+    public static void SetIsRoyalPackSubscribedBefore(int value)
+    {
+        PlayerPrefs.SetInt("IsRoyalPackSubscribedBefore", value);
+    }
+
+    public static DateTime GetRoyalPackRewardTime()
+    {
+        DateTime time;
+        return DateTime.TryParse(PlayerPrefs.GetString("RoyalPackRewardTime"), out time) ? time : DateTime.MinValue;
+    }
+
+    public static void SetRoyalPackRewardTime(DateTime time)
+    {
+        PlayerPrefs.SetString("RoyalPackRewardTime", time.ToString("o"));
+    }
 }

@@ -115,10 +115,12 @@ public class PopupIAPCard : MonoBehaviour {
 
     private void OnEnable()
     {
+        IAPCallbackManager.Instance.OnPurchaseSuccessed += OnPurchaseSuccessed;
         SetPackStart();
     }
     private void OnDisable()
     {
+        IAPCallbackManager.Instance.OnPurchaseSuccessed -= OnPurchaseSuccessed;
         StopAllCoroutines();
     }
     #region IAP PURCHASE CALLS	

@@ -22,6 +22,10 @@ namespace OSNet
         protected override void Awake()
         {
             base.Awake();
+            if (_instance != this)
+            {
+                return;
+            }
             NetSettings settings = Resources.Load<NetSettings>("NetSettings");
             try
             {
@@ -39,7 +43,10 @@ namespace OSNet
 
         private void OnDestroy()
         {
-            client.Close();
+            if (client != null)
+            {
+                client.Close();
+            }
         }
 
         private void ReadLines(StreamReader reader)

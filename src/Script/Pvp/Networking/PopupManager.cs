@@ -144,6 +144,14 @@ public class PopupManager : PersistentSingleton<PopupManager>
     public void HideForceUpdatePopup() { popups.Hide("ForceUpdatePopup"); }
 
     public bool IsVipPopupActive() { return popups.IsActive("VipPopup"); }
+    public void ChangePopupVipDepth(int depth) { popups.ChangeDepth("VipPopup"); }
+
+    public void ShowVipPopup(bool openFromHome)
+    {
+        PopupVip.OpenFromHome = openFromHome;
+        popups.Show("VipPopup");
+    }
+
     public void HideVipPopup() { popups.Hide("VipPopup"); }
 
     public bool IsVipInfoActive() { return popups.IsActive("VipInfo"); }

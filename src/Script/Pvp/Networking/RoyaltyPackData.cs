@@ -1,0 +1,5 @@
+public class RoyaltyPackData
+{
+    public int status;
+    public bool goldenChest;
+}
