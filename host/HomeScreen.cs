@@ -9,7 +9,8 @@ public static partial class Scenes
         EngineLoop.SetField(popupManager, "popups", Popups(popupManager.gameObject, "ForceUpdatePopup", "VipPopup", "VipInfo", "CongratulationVip",
             "PVP2V2Popup", "TournamentPopup", "VideoRewardPopup", "RankingPopup", "RegisterPopup", "ProfilePopup", "ProfilePopupOnTop", "ClanPopup",
             "GloryChestPopup", "FollowPopup", "FriendsRequestPopup", "MailPopup", "SelectAircraftPopup", "SelectWingmanPopup", "SelectWingPopup",
-            "SelectCardTypePopup", "LiveScorePopup", "BonusRewardPopup", "BuyTicketPopup", "NotifyPopup"));
+            "SelectCardTypePopup", "LiveScorePopup", "BonusRewardPopup", "BuyTicketPopup", "NotifyPopup", "InviteFriends2v2Popup"));
+        InviteFriends2v2(popupManager.transform.Find("InviteFriends2v2Popup").gameObject);
         NotifyPopup(popupManager.transform.Find("NotifyPopup").gameObject);
 
         PopupList dortalorPopups = Popups(toasts, "PopupLoadingPurchase", "ItemInfoPopup", "ItemRewardPopup", "QuestOpenIAPPopup", "ShopPopup",
@@ -64,6 +65,8 @@ public static partial class Scenes
         Hidden("ThirtyDaysRewardPanel", homeScene.popupThirtyDaysLogin.gameObject).AddComponent<ThirtyDaysRewardPanel>();
         homeScene.popupExtra = PopupExtra(home);
         homeScene.popupLuckyBox_Invi = LuckyBox(home);
+        Loadout(home);
+        SkillPanel(home);
 
         GameObject coinGem = Make("PanelCoinGem", null);
         PanelCoinGem panelCoinGem = coinGem.AddComponent<PanelCoinGem>();
@@ -75,7 +78,7 @@ public static partial class Scenes
         {
             EngineLoop.SetField(panelCoinGem, glow, Hidden(glow, coinGem));
         }
-        return new[] { home, coinGem };
+        return new[] { home, coinGem, ClanChat() };
     }
 
     static PopupList Popups(GameObject parent, params string[] names)

@@ -86,7 +86,7 @@ public static partial class Scenes
         connectManager.hostIp = "127.0.0.1";
         connectManager.hostPort = relayPort;
 
-        foreach (GameObject root in new[] { net, screen, popups, toasts, homeScreen[0], homeScreen[1], listeners })
+        foreach (GameObject root in new[] { net, screen, popups, toasts, homeScreen[0], homeScreen[1], homeScreen[2], listeners })
         {
             root.SetActive(true);
         }

@@ -105,3 +105,7 @@ namespace UnityEngine.Networking
 namespace ZBase.UI
 {
 }
+
+namespace BestHTTP
+{
+}

@@ -115,7 +115,7 @@ public class PlayerInitTests : BattleTest
 
         PlayerInit teammate = AllPlayerManager.Instance.playerCoop;
         Assert.Equal(AircraftTypeEnum.BataFD, teammate.Aircraft.AircraftType);
-        Assert.Equal(Rank.SSS, teammate.Aircraft.rank);
+        Assert.Equal(Rank.SS, teammate.Aircraft.rank);
         Assert.Equal(3, teammate.Aircraft.mainWeaponPowerLevel);
         Assert.Equal(0.66f, teammate.Aircraft.GetComponent<SpriteRenderer>().color.a);
         Assert.Equal(WingmanTypeEnum.Lazer, teammate.LeftWingman.WingmanType);

@@ -51,11 +51,11 @@ public class PopupInviteFriends2v2 : MonoBehaviour
         fxloading.SetActive(false);
         if (_data.Count == 0)
         {
-            lNoFriends.SetActive(true);
+            lNoClan.SetActive(true);
         }
         else
         {
-            lNoFriends.SetActive(false);
+            lNoClan.SetActive(false);
         }
     }
 

@@ -346,5 +346,75 @@ namespace I2.Loc
         {
             get { return LocalizationManager.GetTranslation("month_plural"); }
         }
+
+        public static string msg_request_fully
+        {
+            get { return LocalizationManager.GetTranslation("msg_request_fully"); }
+        }
+
+        public static string msg_request_duplicate
+        {
+            get { return LocalizationManager.GetTranslation("msg_request_duplicate"); }
+        }
+
+        public static string you_request
+        {
+            get { return LocalizationManager.GetTranslation("you_request"); }
+        }
+
+        public static string rank_c
+        {
+            get { return LocalizationManager.GetTranslation("rank_c"); }
+        }
+
+        public static string rank_b
+        {
+            get { return LocalizationManager.GetTranslation("rank_b"); }
+        }
+
+        public static string rank_a
+        {
+            get { return LocalizationManager.GetTranslation("rank_a"); }
+        }
+
+        public static string rank_s
+        {
+            get { return LocalizationManager.GetTranslation("rank_s"); }
+        }
+
+        public static string rank_ss
+        {
+            get { return LocalizationManager.GetTranslation("rank_ss"); }
+        }
+
+        public static string rank_sss
+        {
+            get { return LocalizationManager.GetTranslation("rank_sss"); }
+        }
+
+        public static string name_request
+        {
+            get { return LocalizationManager.GetTranslation("name_request"); }
+        }
+
+        public static string msg_request_not_enough_quota
+        {
+            get { return LocalizationManager.GetTranslation("msg_request_not_enough_quota"); }
+        }
+
+        public static string msg_request_no_longer_available
+        {
+            get { return LocalizationManager.GetTranslation("msg_request_no_longer_available"); }
+        }
+
+        public static string msg_not_enough_card
+        {
+            get { return LocalizationManager.GetTranslation("msg_not_enough_card"); }
+        }
+
+        public static string msg_cant_donate_yourself
+        {
+            get { return LocalizationManager.GetTranslation("msg_cant_donate_yourself"); }
+        }
     }
 }

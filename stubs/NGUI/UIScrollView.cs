@@ -1,9 +1,14 @@
-// Stand-in for NGUI's UIScrollView: its content does not scroll here; ResetPosition puts it back where it started.
+// Stand-in for NGUI's UIScrollView: its content does not scroll here (no momentum); ResetPosition puts it back where it started.
 using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
     Vector3 startPosition;
+
+    public Vector3 currentMomentum
+    {
+        get { return Vector3.zero; }
+    }
 
     void Awake()
     {

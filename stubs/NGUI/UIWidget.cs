@@ -1,8 +1,25 @@
-// Stand-in for NGUI's UIWidget: the color and alpha that a widget keeps for a run to read.
+// Stand-in for NGUI's UIWidget: the color, alpha, size and pivot that a widget keeps for a run to read.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
+    public enum Pivot
+    {
+        TopLeft,
+        Top,
+        TopRight,
+        Left,
+        Center,
+        Right,
+        BottomLeft,
+        Bottom,
+        BottomRight
+    }
+
+    public int width = 100;
+    public int height = 20;
+    public Pivot pivot = Pivot.Center;
+
     [SerializeField]
     Color mColor = Color.white;
 

@@ -21,6 +21,11 @@ namespace UnityEngine
             get { return new Color(1f, 1f, 1f, 1f); }
         }
 
+        public static Color grey
+        {
+            get { return new Color(0.5f, 0.5f, 0.5f, 1f); }
+        }
+
         public static Color clear
         {
             get { return new Color(0f, 0f, 0f, 0f); }

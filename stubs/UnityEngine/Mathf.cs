@@ -17,6 +17,16 @@ namespace UnityEngine
             return (int)Math.Ceiling(f);
         }
 
+        public static float Abs(float f)
+        {
+            return Math.Abs(f);
+        }
+
+        public static int Min(int a, int b)
+        {
+            return Math.Min(a, b);
+        }
+
         public static int FloorToInt(float f)
         {
             return (int)Math.Floor(f);

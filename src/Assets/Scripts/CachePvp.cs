@@ -49,6 +49,9 @@ public static class CachePvp
     public static RoomInfo RoomInfo;
     public static bool LoadMegaRank;
     public static bool isShowPopupVideo;
+    public static Player Opponent;
+    public static int topChat;
+    public static int bottomChat;
     public static int myVip;
     public static int myVipPoint;
     public static int Ranking;
@@ -81,6 +84,11 @@ public static class CachePvp
     {
         get { return PlayerPrefs.GetInt("RequireLevelPlay2v2", 0); }
         set { PlayerPrefs.SetInt("RequireLevelPlay2v2", value); }
+    }
+
+    public static double LocalGMT()
+    {
+        return TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalMilliseconds;
     }
 
     public static string GetWinrateText()

@@ -1,6 +1,6 @@
 public enum Rank
 {
-    C,
+    C = 1,
     B,
     A,
     S,

@@ -23,6 +23,11 @@ public static class ZaltebexCacheGame
         return PlayerPrefs.GetInt("BettingAmountPvP", 0);
     }
 
+    public static int GetBettingAmountPvP2v2()
+    {
+        return PlayerPrefs.GetInt("BettingAmountPvP2v2", 0);
+    }
+
     public static void SetBettingAmountPvP(int amount)
     {
         PlayerPrefs.SetInt("BettingAmountPvP", amount);

@@ -59,4 +59,9 @@ public static class HangarValue
     {
         return wingmanType.ToString();
     }
+
+    public static string SkillNames(int skill)
+    {
+        return I2.Loc.LocalizationManager.GetTranslation("skill_name_" + skill);
+    }
 }

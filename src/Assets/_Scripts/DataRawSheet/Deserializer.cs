@@ -30,6 +30,8 @@ public static class Deserializer
         Fill(set.rateCardBoxSheets, RateCardBoxSheet.GetDictionary(), row => row.KeyGet);
         Fill(set.wingMUpgradeCostSheets, WingMUpgradeCostSheet.GetDictionary(), row => row.level);
         Fill(set.wingUpgradeCostSheets, WingUpgradeCostSheet.GetDictionary(), row => row.level);
+        Fill(set.wingmanSheets, WingmanSheet.GetDictionary(), row => row.index);
+        Fill(set.wingSheets, WingSheet.GetDictionary(), row => row.index);
     }
 
     static void Fill<TKey, TRow>(TRow[] rows, Dictionary<TKey, TRow> dictionary, Func<TRow, TKey> key)

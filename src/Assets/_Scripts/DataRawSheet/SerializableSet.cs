@@ -27,4 +27,6 @@ public class SerializableSet : ScriptableObject
     public RateCardBoxSheet[] rateCardBoxSheets;
     public WingMUpgradeCostSheet[] wingMUpgradeCostSheets;
     public WingUpgradeCostSheet[] wingUpgradeCostSheets;
+    public WingmanSheet[] wingmanSheets;
+    public WingSheet[] wingSheets;
 }

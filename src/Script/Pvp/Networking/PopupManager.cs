@@ -210,6 +210,8 @@ public class PopupManager : PersistentSingleton<PopupManager>
     public bool IsBonusRewardPopupActive() { return popups.IsActive("BonusRewardPopup"); }
     public void HideBonusRewardPopup() { popups.Hide("BonusRewardPopup"); }
 
+    public void HideInviteFriends2v2Popup() { popups.Hide("InviteFriends2v2Popup"); }
+
     public bool IsBuyTicketPopupActive() { return popups.IsActive("BuyTicketPopup"); }
     public void HideBuyTicketPopup() { popups.Hide("BuyTicketPopup"); }
 
