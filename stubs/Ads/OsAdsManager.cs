@@ -1,6 +1,5 @@
-// Stand-in for the game's ad manager over its ad network: no ad network here, so a rewarded video is never available and its listeners are kept but never called.
+// Stand-in for the game's ad manager over its ad network: no ad network here, so a rewarded video is never available and no listener is ever called.
 using System;
-using System.Collections.Generic;
 
 public class OsAdsManager
 {
@@ -10,9 +9,6 @@ public class OsAdsManager
     }
 
     static readonly OsAdsManager instance = new OsAdsManager();
-
-    readonly List<Action> rewardedListeners = new List<Action>();
-    readonly List<Action> closedListeners = new List<Action>();
 
     public static OsAdsManager Instance
     {
@@ -26,12 +22,10 @@ public class OsAdsManager
 
     public void AddRewardedListenner(Action listener)
     {
-        rewardedListeners.Add(listener);
     }
 
     public void AddClosedListenner(Action listener)
     {
-        closedListeners.Add(listener);
     }
 
     public void ShowRewardedAds(LocationClickVideo location)

@@ -3,9 +3,7 @@ public static class NGUIText
 {
     public enum Alignment
     {
-        Automatic,
         Left,
-        Center,
         Right
     }
 }

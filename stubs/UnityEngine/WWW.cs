@@ -1,18 +1,10 @@
-// Stand-in for Unity's legacy WWW: there is no network here, so a download ends at once with an error and no texture.
+// Stand-in for Unity's legacy WWW: there is no network here, so a download ends at once with no texture.
 namespace UnityEngine
 {
     public class WWW : YieldInstruction
     {
         public WWW(string url)
         {
-            this.url = url;
-        }
-
-        public string url { get; private set; }
-
-        public string error
-        {
-            get { return "No network: " + url; }
         }
 
         public Texture2D texture
