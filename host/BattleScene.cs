@@ -5,6 +5,7 @@ using SWS;
 using UnityEngine;
 using ZenveZa;
 using ZenveZa.Demo;
+using DigitalRuby.ThunderAndLightning;
 
 public static partial class Scenes
 {
@@ -55,7 +56,7 @@ public static partial class Scenes
         GameObject level = Make("LevelManagerCore", null);
         TurnDesign turnDesign = At(Make("TurnDesign", Make("Wave1", level)), 0f, 4f).AddComponent<TurnDesign>();
         turnDesign.timeToNextEnemy = 0.3f;
-        turnDesign.path = Path(turnDesign.gameObject, new Vector3(0f, 4f, 0f), new Vector3(0f, -6f, 0f));
+        turnDesign.path = Path(turnDesign.gameObject, new Vector3(0f, 4f, 0f), new Vector3(0f, 2f, 0f));
         turnDesign.listMiniTurn = new[]
         {
             new MiniTurnExLevelInGame
@@ -69,6 +70,8 @@ public static partial class Scenes
         turnGarlato.path = Path(turnGarlato.gameObject, new Vector3(0f, 5f, 0f), new Vector3(3f, -6f, 0f));
         turnGarlato.listMiniTurn = new[] { new MiniTurnLevelInGame { enemyPrefab = enemy, number = 2, startPosition = new List<Vector2>() } };
         turnGarlato.changeDurationCamera = new ChangeDurationCamera { changeSpeedCamera = true };
+        GimmickTurn(turnGarlato.transform.parent.gameObject, "BlastBugTurn", BlastBugPrefab(), 3.5f);
+        GimmickTurn(turnGarlato.transform.parent.gameObject, "CounterBugTurn", CounterBugPrefab(), 2f);
         level.AddComponent<LevelManagerCore>();
 
         GameObject freeWave = Make("FreeWaveGarlato", null);
@@ -82,6 +85,30 @@ public static partial class Scenes
         GameObject button = Make("MainButton", null);
         button.AddComponent<MainButton>().pauseButton = button.AddComponent<tk2dButton>();
 
+        GameObject zone = Zone("ZoneCheckEnemyInScene", null, 0f, 0f, 6f, 10f);
+        GameObject deadZone = Make("DeadZone", null);
+        Zone("DeadZone", deadZone, 0f, 11f, 18f, 2f);
+        Zone("DeadZone", deadZone, 0f, -9f, 18f, 2f);
+        Zone("DeadZone", deadZone, -8f, 1f, 2f, 22f);
+        Zone("DeadZone", deadZone, 8f, 1f, 2f, 22f);
+
+        GameObject lightning = Make("LightningBolt", null);
+        ZaltebexLightningBolt lightningBolt = lightning.AddComponent<ZaltebexLightningBolt>();
+        EngineLoop.SetField(lightningBolt, "shootingTime", 0.5f);
+        EngineLoop.SetField(lightningBolt, "waitingTime", 0.5f);
+        EngineLoop.SetField(lightningBolt, "numberOfEnemies", 3);
+        Bolts(lightningBolt, lightning);
+        EngineLoop.SetField(lightningBolt, "startPoint", Make("StartPoint", lightning).transform);
+        GameObject fxBeforeShoot = Make("FxBeforeShoot", lightning);
+        EngineLoop.SetField(lightningBolt, "fxBeforeShoot", fxBeforeShoot.AddComponent<ParticleSystem>());
+        fxBeforeShoot.SetActive(false);
+
+        GameObject backups = Make("PanelCallingBackup", null);
+        foreach (int index in AircraftSheet.GetDictionary().Keys)
+        {
+            CallingBackupTile(backups).CreateItem((AircraftTypeEnum)index);
+        }
+
         GameObject players = Make("AllPlayerManager", null);
         AllPlayerManager allPlayerManager = players.AddComponent<AllPlayerManager>();
         allPlayerManager.playerCampaign = Player("PlayerCampaign", players, TypePlayerByModeEnum.CampaignPlayer);
@@ -90,7 +117,7 @@ public static partial class Scenes
             allPlayerManager.playerCoop = Player("PlayerCoop", players, TypePlayerByModeEnum.PvP2v2Player);
         }
 
-        foreach (GameObject root in new[] { popups, main, panelBoss, pools, effects, background, level, freeWave, top, button, players })
+        foreach (GameObject root in new[] { popups, main, panelBoss, pools, effects, background, level, freeWave, top, button, zone, deadZone, lightning, backups, players })
         {
             root.SetActive(true);
         }
@@ -119,6 +146,7 @@ public static partial class Scenes
         playerInit.wingmanMoveScript = Make("Wingmen", player).AddComponent<WingmanMove>();
         EngineLoop.SetField(playerInit.wingmanMoveScript, "playerInit", playerInit);
 
+        GameObject bullet = PlayerBulletPrefab();
         GameObject[] aircraftPrefabs = new GameObject[(int)AircraftTypeEnum.ThunderBolt];
         foreach (AircraftTypeEnum aircraftType in Enum.GetValues(typeof(AircraftTypeEnum)))
         {
@@ -127,6 +155,7 @@ public static partial class Scenes
             prefab.AddComponent<Aircraft>();
             prefab.AddComponent<SpriteRenderer>();
             prefab.AddComponent<CircleCollider2D>().isTrigger = true;
+            prefab.AddComponent<GunPlayerShotBulletHell>().m_bulletPrefab = bullet;
             Make("Mask", prefab).AddComponent<SpriteMask>();
             GameObject tail = Make("particle_duoi", prefab);
             Particle(Particle(tail).gameObject);
@@ -142,6 +171,19 @@ public static partial class Scenes
             wingmanPrefabs[i].AddComponent<Wingman>();
             wingmanPrefabs[i].AddComponent<SpriteRenderer>();
             Particle(Make("particle_duoi", wingmanPrefabs[i]));
+            if (i + 1 == (int)WingmanTypeEnum.LightningBlade)
+            {
+                LightningWeapon lightningWeapon = wingmanPrefabs[i].AddComponent<LightningWeapon>();
+                Bolts(lightningWeapon, wingmanPrefabs[i]);
+                lightningWeapon.topLeft = Make("TopLeft", wingmanPrefabs[i]);
+                lightningWeapon.topLeft.transform.localPosition = new Vector3(-0.5f, 4f, 0f);
+                lightningWeapon.bottomRight = Make("BottomRight", wingmanPrefabs[i]);
+                lightningWeapon.bottomRight.transform.localPosition = new Vector3(0.5f, 0.5f, 0f);
+            }
+            else
+            {
+                wingmanPrefabs[i].AddComponent<GunPlayerShotBulletHell>().m_bulletPrefab = bullet;
+            }
         }
         EngineLoop.SetField(playerInit, "listWingmanPrefab", wingmanPrefabs);
 
@@ -165,6 +207,115 @@ public static partial class Scenes
         }
         EngineLoop.SetField(playerInit, "listWingPrefab", wingPrefabs);
         return playerInit;
+    }
+
+    static GameObject PlayerBulletPrefab()
+    {
+        GameObject bullet = Prefab("PlayerBullet");
+        bullet.tag = "PlayerBullet";
+        bullet.AddComponent<UbhBullet>();
+        bullet.AddComponent<CircleCollider2D>().radius = 0.1f;
+        bullet.AddComponent<BulletPlayerValue>().spriteBulletIns = bullet.AddComponent<SpriteRenderer>();
+        return bullet;
+    }
+
+    static void Bolts(MonoBehaviour weapon, GameObject parent)
+    {
+        LightningBoltPrefabScript[] bolts = new LightningBoltPrefabScript[3];
+        LightningBoltTransformTrackerScript[] trackers = new LightningBoltTransformTrackerScript[3];
+        for (int i = 0; i < bolts.Length; i++)
+        {
+            GameObject bolt = Make("Bolt", parent);
+            bolts[i] = bolt.AddComponent<LightningBoltPrefabScript>();
+            trackers[i] = bolt.AddComponent<LightningBoltTransformTrackerScript>();
+            bolt.SetActive(false);
+        }
+        EngineLoop.SetField(weapon, "lightningBoltPrefab", bolts);
+        EngineLoop.SetField(weapon, "tracker", trackers);
+    }
+
+    static GameObject Zone(string tag, GameObject parent, float x, float y, float width, float height)
+    {
+        GameObject zone = At(Make(tag, parent), x, y);
+        zone.tag = tag;
+        zone.layer = 2;
+        BoxCollider2D box = zone.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = new Vector2(width, height);
+        return zone;
+    }
+
+    static ElementCallingBackup CallingBackupTile(GameObject panel)
+    {
+        GameObject tile = Make("ElementCallingBackup", panel);
+        ElementCallingBackup element = tile.AddComponent<ElementCallingBackup>();
+        foreach (string label in new[] { "lRemainTimes", "lLevel" })
+        {
+            EngineLoop.SetField(element, label, Make(label, tile).AddComponent<UILabel>());
+        }
+        foreach (string sprite in new[] { "sIcon", "sRank", "sBG" })
+        {
+            EngineLoop.SetField(element, sprite, Make(sprite, tile).AddComponent<UISprite>());
+        }
+        foreach (string marker in new[] { "sLock", "sSelected", "sBGMask" })
+        {
+            EngineLoop.SetField(element, marker, Make(marker, tile));
+        }
+        return element;
+    }
+
+    static void GimmickTurn(GameObject wave, string name, Transform enemy, float y)
+    {
+        TurnDesign turn = At(Make(name, wave), 0f, 5f).AddComponent<TurnDesign>();
+        turn.path = Path(turn.gameObject, new Vector3(0f, 5f, 0f), new Vector3(0f, y, 0f));
+        turn.listMiniTurn = new[] { new MiniTurnExLevelInGame { enemyPrefab = enemy, FirstProperty = false, startPosition = new List<Vector2>() } };
+    }
+
+    static Transform BlastBugPrefab()
+    {
+        GameObject bug = Prefab("BlastBug");
+        EnemyAction2017 enemyAction = bug.AddComponent<EnemyAction2017>();
+        enemyAction.maxHP = 20;
+        EngineLoop.SetField(EnemyBody<EnemyCollisionBase>(bug), "baseEnemy", enemyAction);
+        GameObject bomb = Prefab("BlastBugBomb");
+        bomb.AddComponent<UbhBullet>();
+        BulletBlastBugControll control = bomb.AddComponent<BulletBlastBugControll>();
+        control.initialVelocity = 2f;
+        control.acceleration = 2f;
+        control.speedRotation = 6f;
+        control.timeFollow = 1.2f;
+        control.timeExplosive = 0.3f;
+        control.particleExplosive = Effect("BlastBugExplosion");
+        CtrMissibleBlastBug shot = bug.AddComponent<CtrMissibleBlastBug>();
+        shot.m_bulletPrefab = bomb;
+        UbhShotCtrl gun = bug.AddComponent<UbhShotCtrl>();
+        gun.m_shotList.Add(new UbhShotCtrl.ShotInfo { m_shotObj = shot, m_afterDelay = 2f });
+        gun.m_loop = true;
+        EngineLoop.SetEntryAnimation(bug.AddComponent<Animator>(), "Fly", new AnimationEvent { time = 1f, functionName = "StartShotRoutine" });
+        return bug.transform;
+    }
+
+    static Transform CounterBugPrefab()
+    {
+        GameObject bug = Prefab("CounterBug");
+        EnemyAction2017 enemyAction = bug.AddComponent<EnemyAction2017>();
+        enemyAction.maxHP = 30;
+        CounterBugShieldControl counterBug = EnemyBody<CounterBugShieldControl>(bug);
+        EngineLoop.SetField(counterBug, "baseEnemy", enemyAction);
+        counterBug.enemy = enemyAction;
+        counterBug.animEnemy = bug.AddComponent<Animator>();
+        EngineLoop.SetEntryAnimation(counterBug.animEnemy, "Fly", new AnimationEvent { time = 0.5f, functionName = "Shoot" }, new AnimationEvent { time = 1f, functionName = "ActiveShieldLoop" });
+        GameObject shield = Make("Shield", bug);
+        counterBug.shield = shield.AddComponent<ShieldCollision>();
+        counterBug.animShield = Anim(shield, "isDeActive", (0.3f, "DeActiveShield"));
+        shield.SetActive(false);
+        counterBug.timeActiveShield = 1.5f;
+        counterBug.timeShieldLoop = 4f;
+        UbhShotCtrl gun = Gun(bug, "Gun", EnemyBulletPrefab(), 180f);
+        gun.m_shotList[0].m_afterDelay = 1f;
+        gun.m_loop = true;
+        counterBug.listGun = new[] { gun };
+        return bug.transform;
     }
 
     static void FreeTurn(GameObject freeWave, string name, Transform enemy, int number)
@@ -199,6 +350,7 @@ public static partial class Scenes
         EngineLoop.SetField(EnemyBody<EnemyCollisionBase>(butterfly), "baseEnemy", enemyAction);
         ButterflyBombController bomb = butterfly.AddComponent<ButterflyBombController>();
         bomb.animEnemy = butterfly.AddComponent<Animator>();
+        EngineLoop.SetEntryAnimation(bomb.animEnemy, "Fly", new AnimationEvent { time = 0.5f, functionName = "StartFindPlayerAction" });
         bomb.effect = Effect("ButterflyExplosion");
         return butterfly.transform;
     }

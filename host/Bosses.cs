@@ -89,6 +89,7 @@ public static partial class Scenes
     {
         BossBoLanCutClanWarAction brain = Boss<BossBoLanCutClanWarAction, BossBoLanCutCollision>("BossBoLanCut", false);
         GameObject boss = brain.gameObject;
+        boss.GetComponent<BossBoLanCutCollision>().spr = boss.transform.GetChild(0).GetComponent<SpriteRenderer>();
         GameObject bullet = EnemyBulletPrefab();
         GameObject center = Make("WeaponCenter", boss);
         Anim(center, "isAttack2", (1.5f, "ShootMainWeaponStep3"));
@@ -131,10 +132,12 @@ public static partial class Scenes
     {
         GameObject meteor = Prefab("Meteor");
         meteor.AddComponent<UbhBullet>();
-        meteor.AddComponent<EnemyAction2017>().maxHP = 30;
-        UbhShotCtrl burst = Gun(meteor, "Burst", bullet, 0f, 90f, 180f, 270f);
-        burst.m_shotList.ForEach(shotInfo => shotInfo.m_afterDelay = 0f);
-        EnemyBody<BossBoLanCutThienThachCollision>(meteor).gun = burst;
+        EnemyAction2017 enemyAction = meteor.AddComponent<EnemyAction2017>();
+        enemyAction.maxHP = 30;
+        enemyAction.dieExplosion = Effect("MeteorExplosion").transform;
+        BossBoLanCutThienThachCollision collision = EnemyBody<BossBoLanCutThienThachCollision>(meteor);
+        collision.gun = Gun(meteor, "Burst", bullet, 0f, 90f, 180f, 270f);
+        collision.gun.m_shotList.ForEach(shotInfo => shotInfo.m_afterDelay = 0f);
         return meteor;
     }
 

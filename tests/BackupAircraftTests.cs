@@ -1,31 +1,18 @@
-using com.ootii.Messages;
+using System;
 using I2.Loc;
 using UnityEngine;
 using Xunit;
 
 public class BackupAircraftTests : BattleTest
 {
-    static ElementCallingBackup Tile()
+    static ElementCallingBackup[] Tiles()
     {
-        GameObject tile = new GameObject("ElementCallingBackup");
-        ElementCallingBackup element = tile.AddComponent<ElementCallingBackup>();
-        foreach (string label in new[] { "lRemainTimes", "lLevel" })
-        {
-            GameObject child = new GameObject(label);
-            child.transform.SetParent(tile.transform);
-            EngineLoop.SetField(element, label, child.AddComponent<UILabel>());
-        }
-        foreach (string sprite in new[] { "sIcon", "sRank", "sBG" })
-        {
-            EngineLoop.SetField(element, sprite, tile.AddComponent<UISprite>());
-        }
-        foreach (string marker in new[] { "sLock", "sSelected", "sBGMask" })
-        {
-            GameObject child = new GameObject(marker);
-            child.transform.SetParent(tile.transform);
-            EngineLoop.SetField(element, marker, child);
-        }
-        return element;
+        return SceneObjects.Find("PanelCallingBackup").transform.GetComponentsInChildren<ElementCallingBackup>();
+    }
+
+    static ElementCallingBackup Tile(AircraftTypeEnum aircraftType)
+    {
+        return Array.Find(Tiles(), tile => tile.AircraftType == aircraftType);
     }
 
     static GameObject Child(ElementCallingBackup tile, string name)
@@ -41,7 +28,7 @@ public class BackupAircraftTests : BattleTest
         Aircraft old = player.Aircraft;
         old.transform.localPosition = new Vector3(0.5f, -2f, 0f);
 
-        Object.FindObjectOfType<MainButton>().ButtonInitPlayerTest();
+        UnityEngine.Object.FindObjectOfType<MainButton>().ButtonInitPlayerTest();
         EngineLoop.Tick(EngineLoop.FrameTime);
 
         Assert.True(old == null);
@@ -53,43 +40,43 @@ public class BackupAircraftTests : BattleTest
     }
 
     [Fact]
-    public void CallingBackupTileOffersAnUnlockedShipOncePerDayAndToastsOtherwise()
+    public void CallingBackupTileSwapsInItsShipWithOneLifeAndNoPowerUpsOncePerDayAndLockedShipsToast()
     {
-        Open("Level1");
-        object called = null;
-        MessageDispatcher.AddListener("OnCallingBackup", message => called = message.Data);
+        CacheGame.numItemPowerUpUse = 2;
+        CacheGame.numLifeUpUse = 1;
+        PlayerInit player = Open("Level1");
+        Assert.Equal(8, Tiles().Length);
+        Assert.Equal("4", Life());
 
-        ElementCallingBackup unlocked = Tile();
-        unlocked.CreateItem(AircraftTypeEnum.BataFD);
+        ElementCallingBackup unlocked = Tile(AircraftTypeEnum.BataFD);
         Assert.Equal("[FFFFFFFF]1[-]/1", Child(unlocked, "lRemainTimes").GetComponent<UILabel>().text);
-        Assert.False(Child(unlocked, "sLock").activeSelf);
         unlocked.OnClickAircraft();
-        Assert.Equal(AircraftTypeEnum.BataFD, called);
-        Assert.True(Child(unlocked, "sSelected").activeSelf);
+        EngineLoop.Tick(EngineLoop.FrameTime);
 
-        called = null;
-        ElementCallingBackup locked = Tile();
-        locked.CreateItem(AircraftTypeEnum.TwilightX);
+        Assert.True(Child(unlocked, "sSelected").activeSelf);
+        Assert.True(player.usingAircraftBackup);
+        Assert.Equal(AircraftTypeEnum.BataFD, player.Aircraft.AircraftType);
+        Assert.Equal(1, player.Aircraft.mainWeaponPowerLevel);
+        Assert.Equal("1", Life());
+        unlocked.CreateItem(AircraftTypeEnum.BataFD);
+        Assert.Equal("[FF0000FF]0[-]/1", Child(unlocked, "lRemainTimes").GetComponent<UILabel>().text);
+        Child(unlocked, "sSelected").SetActive(false);
+        Aircraft backup = player.Aircraft;
+        unlocked.OnClickAircraft();
+        EngineLoop.Run(0.2f);
+        Assert.Same(backup, player.Aircraft);
+        Assert.Equal(ScriptLocalization.msg_use_another_aircraft, UnityEngine.Object.FindObjectOfType<NotificationText>().lNotifiButton.text);
+
+        ElementCallingBackup locked = Tile(AircraftTypeEnum.TwilightX);
         Assert.True(Child(locked, "sLock").activeSelf);
         Assert.False(Child(locked, "lRemainTimes").activeSelf);
+        EngineLoop.Run(1.6f);
         locked.OnClickAircraft();
         EngineLoop.Run(0.2f);
-        Assert.Null(called);
-        NotificationText toast = Object.FindObjectOfType<NotificationText>();
+        Assert.Same(backup, player.Aircraft);
+        NotificationText toast = UnityEngine.Object.FindObjectOfType<NotificationText>();
         Assert.Equal(ScriptLocalization.notifi_unlock_aircraft_first, toast.lNotifiButton.text);
         Assert.Equal("titler_BG_glow5", toast.sBgNotifiButton.spriteName);
         Assert.Same(PopupManagerDortalor.Instance.transform, toast.transform.parent);
-        Assert.Same(toast.transform, toast.lNotifiButton.transform.parent);
-        EngineLoop.Run(1.5f);
-        Assert.True(toast == null);
-
-        PlayerPrefs.SetInt("AircraftUsedTimePerDay" + (int)AircraftTypeEnum.BataFD, 1);
-        ElementCallingBackup used = Tile();
-        used.CreateItem(AircraftTypeEnum.BataFD);
-        Assert.Equal("[FF0000FF]0[-]/1", Child(used, "lRemainTimes").GetComponent<UILabel>().text);
-        used.OnClickAircraft();
-        EngineLoop.Run(0.2f);
-        Assert.Null(called);
-        Assert.Equal(ScriptLocalization.msg_use_another_aircraft, Object.FindObjectOfType<NotificationText>().lNotifiButton.text);
     }
 }

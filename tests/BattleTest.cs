@@ -26,6 +26,18 @@ public abstract class BattleTest : IDisposable
         return AllPlayerManager.Instance.playerCampaign;
     }
 
+    protected static T Boss<T>(string boss) where T : BossAction
+    {
+        Aside(Open("Level1", boss));
+        return UnityEngine.Object.FindObjectOfType<T>();
+    }
+
+    protected static PlayerInit Aside(PlayerInit player)
+    {
+        player.Aircraft.transform.position = new Vector3(-3f, -4f, 0f);
+        return player;
+    }
+
     protected static BulletPlayerValue PlayerBullet(Vector3 position, int power)
     {
         GameObject bullet = new GameObject("PlayerBullet");

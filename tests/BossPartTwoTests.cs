@@ -6,12 +6,6 @@ using ZenveZa.Demo;
 
 public class BossPartTwoTests : BattleTest
 {
-    static T Boss<T>(string boss) where T : BossAction
-    {
-        Open("Level1", boss);
-        return UnityEngine.Object.FindObjectOfType<T>();
-    }
-
     static List<string> Record(PhaseDataChangeTime[] phaseData)
     {
         List<string> calls = new List<string>();

@@ -15,13 +15,7 @@ public class BossTests : BattleTest
 
     static UbhBullet[] BulletsInFlight()
     {
-        return Array.FindAll(UbhObjectPool.instance.GetComponentsInChildren<UbhBullet>(), bullet => bullet.m_shooting);
-    }
-
-    static T Boss<T>(string boss) where T : BossAction
-    {
-        Open("Level1", boss);
-        return UnityEngine.Object.FindObjectOfType<T>();
+        return Array.FindAll(UbhObjectPool.instance.GetComponentsInChildren<UbhBullet>(), bullet => bullet.m_shooting && !bullet.CompareTag("PlayerBullet"));
     }
 
     [Fact]
@@ -115,6 +109,10 @@ public class BossTests : BattleTest
         EngineLoop.Tick(EngineLoop.FrameTime);
         Assert.Equal(400, boss.currentHP);
         Assert.Equal(0.8f, healbarFill.localScale.x);
+        SpriteRenderer sprite = boss.GetComponent<BossBoLanCutCollision>().spr;
+        Assert.Equal(0.45f, sprite.color.g);
+        EngineLoop.Run(0.2f);
+        Assert.Equal(1f, sprite.color.g);
 
         PlayerBullet(boss.transform.position, 400);
         EngineLoop.Tick(EngineLoop.FrameTime);
@@ -144,6 +142,7 @@ public class BossTests : BattleTest
         EngineLoop.Tick(EngineLoop.FrameTime);
         Vector3 burstAt = meteor.transform.position;
         Assert.Equal(4, Array.FindAll(BulletsInFlight(), bullet => bullet != meteor && (bullet.transform.position - burstAt).magnitude < 0.2f).Length);
+        Assert.True(SceneObjects.Find("MeteorExplosion(Clone)").GetComponent<ParticleSystem>().isPlaying);
         EngineLoop.Run(0.2f);
         Assert.False(meteor.gameObject.activeSelf);
     }

@@ -1,3 +1,4 @@
+using System;
 using com.ootii.Messages;
 using Mp.Pvp;
 using UnityEngine;
@@ -123,6 +124,10 @@ public class PlayerInitTests : BattleTest
         Assert.Equal(WingmanTypeEnum.AutoGatlingGun, teammate.RightWingman.WingmanType);
         Assert.Equal(WingTypeEnum.WingOfRedemption, teammate.Wing.WingType);
         Assert.Equal(11, teammate.Wing.powerLevel);
+        EngineLoop.Run(0.3f);
+        BulletPlayerValue ghost = Array.Find(UbhObjectPool.instance.GetComponentsInChildren<BulletPlayerValue>(), bullet => bullet.PlayerInitIns == teammate);
+        Assert.Equal(0, ghost.power);
+        Assert.Equal(0.5f, ghost.spriteBulletIns.color.a);
 
         MessageDispatcher.SendMessage(null, EventName.UDP.AddPowerUp.ToString(), 5, 0f);
 

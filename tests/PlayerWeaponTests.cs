@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using DigitalRuby.ThunderAndLightning;
 using UnityEngine;
@@ -7,109 +8,101 @@ using ZenveZa.Demo;
 
 public class PlayerWeaponTests : BattleTest
 {
-    static List<BaseEnemy> SpawnFreeTurn(string name, float x, float y)
+    static List<BaseEnemy> SpawnFreeTurn(string name, Vector3 at)
     {
         GameObject target = new GameObject("Target" + name);
-        target.transform.position = new Vector3(x, y, 0f);
+        target.transform.position = at;
         FreeWaveGarlato.Instance.StartTurn(name, target.transform);
         EngineLoop.Run(0.5f);
         return SceneObjects.Find(name).GetComponent<FreeTurnGarlato>().enemyList;
     }
 
-    static T[] Bolts<T>(GameObject parent, int count) where T : Component
+    static BulletPlayerValue[] BulletsOf(PlayerInit player)
     {
-        T[] bolts = new T[count];
-        for (int i = 0; i < count; i++)
-        {
-            GameObject bolt = new GameObject("Bolt" + i);
-            bolt.transform.SetParent(parent.transform);
-            bolt.SetActive(false);
-            bolts[i] = bolt.AddComponent<T>();
-        }
-        return bolts;
+        return Array.FindAll(UbhObjectPool.instance.GetComponentsInChildren<BulletPlayerValue>(), bullet => bullet.PlayerInitIns == player);
     }
 
     [Fact]
-    public void PlayerBulletOverlappingAnEnemyTakesItsPowerEachStepUntilItDies()
+    public void ShipAndWingmanFireThePowerPlayerInitGaveThemAndTheirBulletsKillTheFirstWaveSoTheSecondComes()
     {
-        Open("Level1");
-        List<BaseEnemy> enemies = SpawnFreeTurn("SpawnBuffterFly", 0f, 2f);
-        GameObject bullet = new GameObject("Bullet");
-        bullet.transform.position = new Vector3(0.3f, 2f, 0f);
-        bullet.AddComponent<UbhBullet>();
-        bullet.AddComponent<CircleCollider2D>().isTrigger = true;
-        bullet.AddComponent<BulletPlayerValue>().power = 7;
+        CacheGame.SetSpaceShipLevel(AircraftTypeEnum.BataFD, 10);
+        CacheGame.SetWingManLeftUserSelected((int)WingmanTypeEnum.GatlingGun);
+        CacheGame.SetWingmanLevel(WingmanTypeEnum.GatlingGun, 4);
+        PlayerInit player = Open("Level1");
+        EngineLoop.Run(0.5f);
 
-        List<int> hp = new List<int>();
-        for (int frame = 0; frame < 5; frame++)
+        BulletPlayerValue[] bullets = BulletsOf(player);
+        Assert.All(bullets, bullet => Assert.Equal("PlayerBullet", bullet.tag));
+        Assert.Contains(bullets, bullet => bullet.power == 10 && bullet.TypeGunPlayerShotBulletHellInBullet == TypePlaneShot.Aircraft);
+        Assert.Contains(bullets, bullet => bullet.power == 4 && bullet.TypeGunPlayerShotBulletHellInBullet == TypePlaneShot.LeftWingman);
+        for (int frame = 0; frame < 600 && LevelManagerCore.Instance.currentWave == 0; frame++)
         {
             EngineLoop.Tick(EngineLoop.FrameTime);
-            hp.Add(enemies[0].currentHP);
         }
 
-        Assert.Equal(new[] { 20, 13, 6, -1, -1 }, hp);
-        Assert.True(enemies[0].isRemoved && !enemies[0].gameObject.activeSelf);
-        Assert.False(SceneObjects.Find("SpawnBuffterFly").GetComponent<FreeTurnGarlato>().IsRunning);
-        Assert.True(SceneObjects.Find("EnemyDie(Clone)").activeSelf);
+        Assert.Equal(1, LevelManagerCore.Instance.currentWave);
+        Assert.NotNull(SceneObjects.Find("EnemyDie(Clone)"));
+        EngineLoop.Run(0.5f);
+        Assert.NotEmpty(SceneObjects.Find("TurnDesignGarlato1").GetComponent<TurnDesignGarlato1>().enemyList);
+        Assert.All(UbhObjectPool.instance.GetComponentsInChildren<UbhBullet>(), bullet => Assert.True(bullet.transform.position.y < 12f));
     }
 
     [Fact]
     public void LightningSkillStrikesTheNearestEnemiesOnTheEnemyLayerForAThirdOfItsDamage()
     {
-        Open("Level1");
-        List<BaseEnemy> near = SpawnFreeTurn("BabySpiderBoss4", 0f, -2f);
-        BaseEnemy far = SpawnFreeTurn("SpawnBuffterFly", 0f, 3f)[0];
-        GameObject skill = new GameObject("LightningSkill");
-        skill.SetActive(false);
-        GameObject startPoint = new GameObject("StartPoint");
-        startPoint.transform.position = new Vector3(0f, -1f, 0f);
-        ZaltebexLightningBolt lightning = skill.AddComponent<ZaltebexLightningBolt>();
-        LightningBoltPrefabScript[] bolts = Bolts<LightningBoltPrefabScript>(skill, 3);
-        EngineLoop.SetField(lightning, "shootingTime", 0.2f);
-        EngineLoop.SetField(lightning, "waitingTime", 0.3f);
-        EngineLoop.SetField(lightning, "numberOfEnemies", 3);
-        EngineLoop.SetField(lightning, "lightningBoltPrefab", bolts);
-        EngineLoop.SetField(lightning, "tracker", Bolts<LightningBoltTransformTrackerScript>(skill, 3));
-        EngineLoop.SetField(lightning, "startPoint", startPoint.transform);
-        skill.SetActive(true);
+        Aside(Open("Level1"));
+        List<BaseEnemy> near = SpawnFreeTurn("BabySpiderBoss4", new Vector3(0f, -1f, 0f));
+        ZaltebexLightningBolt lightning = UnityEngine.Object.FindObjectOfType<ZaltebexLightningBolt>();
 
         lightning.ActiveLightning(30, 0.5f);
 
+        LightningBoltPrefabScript[] bolts = lightning.GetComponentsInChildren<LightningBoltPrefabScript>();
+        BaseEnemy third = bolts[2].Destination.GetComponent<BaseEnemy>();
         Assert.Equal(new[] { 30, 30 }, new[] { near[0].currentHP, near[1].currentHP });
-        Assert.Equal(9, far.currentHP);
-        Assert.Same(far.gameObject, bolts[2].Destination);
-        Assert.True(bolts[0].gameObject.activeSelf);
+        Assert.Contains(third, SceneObjects.Find("TurnDesign").GetComponent<TurnDesign>().enemyList);
+        Assert.Equal(19, third.currentHP);
+        Assert.True(SceneObjects.Find("FxBeforeShoot").activeSelf);
         Assert.Same(MainScene.Instance.cameraTk2d, bolts[0].Camera);
         EngineLoop.Run(1f);
-        Assert.Equal(9, far.currentHP);
-        Assert.False(bolts[0].gameObject.activeSelf);
+        Assert.Empty(lightning.GetComponentsInChildren<LightningBoltPrefabScript>());
     }
 
     [Fact]
-    public void LightningWeaponLinksItsBoltsToTheCollidersInItsBoxAfterFiveSeconds()
+    public void LightningBladeLinksItsBoltsToUpToThreeEnemiesAheadOfItAfterFiveSeconds()
     {
-        Open("Level1");
-        List<BaseEnemy> enemies = SpawnFreeTurn("BabySpiderBoss4", 2f, 2f);
-        GameObject weapon = new GameObject("LightningWeapon");
-        weapon.SetActive(false);
-        LightningWeapon lightningWeapon = weapon.AddComponent<LightningWeapon>();
-        LightningBoltPrefabScript[] bolts = Bolts<LightningBoltPrefabScript>(weapon, 3);
-        LightningBoltTransformTrackerScript[] trackers = Bolts<LightningBoltTransformTrackerScript>(weapon, 3);
-        EngineLoop.SetField(lightningWeapon, "lightningBoltPrefab", bolts);
-        EngineLoop.SetField(lightningWeapon, "tracker", trackers);
-        lightningWeapon.topLeft = new GameObject("TopLeft");
-        lightningWeapon.topLeft.transform.position = new Vector3(1f, 3f, 0f);
-        lightningWeapon.bottomRight = new GameObject("BottomRight");
-        lightningWeapon.bottomRight.transform.position = new Vector3(3f, 1f, 0f);
-        weapon.SetActive(true);
+        CacheGame.SetWingManRightUserSelected((int)WingmanTypeEnum.LightningBlade);
+        PlayerInit player = Aside(Open("Level1"));
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        List<BaseEnemy> enemies = SpawnFreeTurn("BabySpiderBoss4", player.RightWingman.transform.position + new Vector3(0f, 2f, 0f));
 
-        EngineLoop.Run(4.5f);
-        Assert.False(bolts[0].gameObject.activeSelf);
+        EngineLoop.Run(4f);
+        Assert.Empty(player.RightWingman.GetComponentsInChildren<LightningBoltPrefabScript>());
         EngineLoop.Run(0.6f);
 
-        Assert.True(bolts[0].gameObject.activeSelf && bolts[1].gameObject.activeSelf);
-        Assert.False(bolts[2].gameObject.activeSelf);
-        Assert.Equal(new[] { enemies[0].gameObject, enemies[1].gameObject }, new[] { bolts[0].Destination, bolts[1].Destination });
-        Assert.Same(enemies[1].transform, trackers[1].EndTarget);
+        LightningBoltPrefabScript[] bolts = player.RightWingman.GetComponentsInChildren<LightningBoltPrefabScript>();
+        Assert.Equal(new[] { enemies[0].gameObject, enemies[1].gameObject }, Array.ConvertAll(bolts, bolt => bolt.Destination));
+        Assert.Equal(new[] { enemies[0].transform, enemies[1].transform }, Array.ConvertAll(bolts, bolt => bolt.GetComponent<LightningBoltTransformTrackerScript>().EndTarget));
+        Assert.DoesNotContain(BulletsOf(player), bullet => bullet.TypeGunPlayerShotBulletHellInBullet == TypePlaneShot.RightWingman);
+    }
+
+    [Fact]
+    public void LasersHurtABabySpiderOnlyOnScreenAndTheDeadZoneKillsItOffScreen()
+    {
+        Aside(Open("Level1"));
+        List<BaseEnemy> spiders = SpawnFreeTurn("BabySpiderBoss4", new Vector3(2f, 0f, 0f));
+        BaseEnemy spider = spiders[0];
+
+        spider.GetComponent<EnemyCollisionBase>().LaserOnOnLaserHitTriggeredEnemy();
+        Assert.Equal(30, spider.currentHP);
+        spider.transform.position = new Vector3(4.5f, 0f, 0f);
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        spider.GetComponent<EnemyCollisionBase>().LaserOnOnLaserHitTriggeredEnemy();
+        Assert.Equal(30, spider.currentHP);
+        Assert.False(spider.isRemoved);
+
+        spider.transform.position = new Vector3(7.5f, 0f, 0f);
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        Assert.True(spider.isRemoved);
+        Assert.Equal(30, spider.currentHP);
     }
 }

@@ -9,7 +9,7 @@ public class WaveTests : BattleTest
     [Fact]
     public void FirstWaveSpawnsAtItsOffsetsWithTheFirstPropertyAndTheNextWaveStartsWhenItHasGone()
     {
-        Open("Level1");
+        Aside(Open("Level1"));
         TurnDesign turn = Object.FindObjectOfType<TurnDesign>();
         TurnDesignGarlato1 nextTurn = Object.FindObjectOfType<TurnDesignGarlato1>();
         List<Vector3> spawnedAt = new List<Vector3>();

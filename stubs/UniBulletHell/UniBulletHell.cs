@@ -63,7 +63,7 @@ public class UbhBullet : MonoBehaviour
 
     Vector3 velocity;
 
-    internal void Shot(float speed, Quaternion rotation)
+    public void Shot(float speed, Quaternion rotation)
     {
         transform.rotation = rotation;
         velocity = transform.up * speed;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Animator: no clips play; SetTrigger and Play start the state of that name that the host gave the controller, and its animation events call functions by name on the object's components at their times.
+// Stand-in for UnityEngine.Animator: no clips play; enabling it starts the entry state, if the host gave one, and SetTrigger and Play start the state of that name that the host gave the controller, and its animation events call functions by name on the object's components at their times.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +14,14 @@ namespace UnityEngine
         int nextEvent;
 
         public string lastPlayed { get; private set; }
+
+        void OnEnable()
+        {
+            if (controller != null && controller.entryState != null)
+            {
+                Play(controller.entryState);
+            }
+        }
 
         public void SetTrigger(string name)
         {
@@ -55,6 +63,7 @@ namespace UnityEngine
     public class RuntimeAnimatorController : Object
     {
         internal readonly Dictionary<string, AnimationEvent[]> states = new Dictionary<string, AnimationEvent[]>();
+        internal string entryState;
     }
 
     public sealed class AnimationEvent

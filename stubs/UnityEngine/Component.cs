@@ -32,6 +32,19 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
+        public T GetComponentInParent<T>() where T : class
+        {
+            for (Transform parent = transform; parent != null; parent = parent.parent)
+            {
+                T found = parent.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
         public void SendMessage(string methodName)
         {
             EngineLoop.SendMessage(gameObject, methodName, null);

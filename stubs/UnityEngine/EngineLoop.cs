@@ -156,6 +156,12 @@ namespace UnityEngine
             animator.controller.states[state] = events;
         }
 
+        public static void SetEntryAnimation(Animator animator, string state, params AnimationEvent[] events)
+        {
+            SetAnimation(animator, state, events);
+            animator.controller.entryState = state;
+        }
+
         public static void SetLayerName(int layer, string name)
         {
             LayerMask.names[layer] = name;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's 2D physics: circle, box and edge colliders placed by their transform's position and scale, the trigger messages of overlapping pairs, OverlapAreaAll, the colliders a line crosses, and the layer names.
+// Stand-in for Unity's 2D physics: circle, box and edge colliders placed by their transform's position and scale, the trigger messages of overlapping pairs, OverlapAreaAll and the colliders a line crosses (both, as Unity's default layer mask, leave out the Ignore Raycast layer), and the layer names.
 using System;
 using System.Collections.Generic;
 
@@ -139,19 +139,21 @@ namespace UnityEngine
 
     public static class Physics2D
     {
+        const int IgnoreRaycastLayer = 2;
+
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
         public static Collider2D[] OverlapAreaAll(Vector2 pointA, Vector2 pointB)
         {
             Vector3 min = new Vector3(Math.Min(pointA.x, pointB.x), Math.Min(pointA.y, pointB.y));
             Vector3 max = new Vector3(Math.Max(pointA.x, pointB.x), Math.Max(pointA.y, pointB.y));
-            return Colliders().FindAll(collider => collider.OverlapsBox(min, max)).ToArray();
+            return Queried().FindAll(collider => collider.OverlapsBox(min, max)).ToArray();
         }
 
         internal static List<RaycastHit2D> LinecastAll(Vector3 start, Vector3 end)
         {
             List<RaycastHit2D> hits = new List<RaycastHit2D>();
-            foreach (Collider2D collider in Colliders())
+            foreach (Collider2D collider in Queried())
             {
                 Vector3 c = collider.center;
                 Vector3 segment = end - start;
@@ -209,6 +211,11 @@ namespace UnityEngine
         static List<Collider2D> Colliders()
         {
             return EngineLoop.FindAll<Collider2D>().FindAll(collider => collider.enabled);
+        }
+
+        static List<Collider2D> Queried()
+        {
+            return Colliders().FindAll(collider => collider.gameObject.layer != IgnoreRaycastLayer);
         }
     }
 

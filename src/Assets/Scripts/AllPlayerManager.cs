@@ -1,3 +1,4 @@
+using com.ootii.Messages;
 using UnityEngine;
 
 public class AllPlayerManager : MonoBehaviour
@@ -12,5 +13,23 @@ public class AllPlayerManager : MonoBehaviour
     void Awake()
     {
         instance = this;
+    }
+
+    void OnEnable()
+    {
+        MessageDispatcher.AddListener("OnCallingBackup", OnCallingBackup, true);
+    }
+
+    void OnDisable()
+    {
+        MessageDispatcher.RemoveListener("OnCallingBackup", OnCallingBackup, true);
+    }
+
+    void OnCallingBackup(IMessage rMessage)
+    {
+        AircraftTypeEnum aircraftType = (AircraftTypeEnum)rMessage.Data;
+        ZaltebexCacheGame.SetAircraftUsedTimePerDay(aircraftType, ZaltebexCacheGame.GetAircraftUsedTimePerDay(aircraftType) + 1);
+        playerCampaign.usingAircraftBackup = true;
+        playerCampaign.InitAircraftBackup(aircraftType);
     }
 }

@@ -75,7 +75,7 @@ public class ButterflyBombController : MonoBehaviour
 
 	private void FollowTarget(Vector3 target, float distance, float normalSpeed)
 	{
-		if (!enemyActionIns.enemyIsInScene)
+		if (enemyActionIns.enemyIsInScene)
 		{
 			speedAdd += 1.2f * Time.deltaTime;
 			base.transform.position = Vector3.MoveTowards(base.transform.position, target, Time.deltaTime * normalSpeed * 1f * speedAdd);
