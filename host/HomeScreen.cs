@@ -34,7 +34,13 @@ public static partial class Scenes
         EffectOpenPopup effect = dortalorPopups.Find("ExitGamePopup").AddComponent<EffectOpenPopup>();
         EngineLoop.SetField(effect, "curve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f)));
         Make("LanguageButton", dortalorPopups.Find("SettingPopup")).AddComponent<SetLanguage_M>()._Language = "English";
-        Make("BtnRestorePurchase", dortalorPopups.Find("SettingPopup")).AddComponent<IOSRestorePurchase>();
+        GameObject settings = dortalorPopups.Find("SettingPopup");
+        GameObject restore = Make("BtnRestorePurchase", settings);
+        restore.AddComponent<IOSRestorePurchase>();
+        IOSRestorePurchaseManager restoreManager = settings.AddComponent<IOSRestorePurchaseManager>();
+        EngineLoop.SetField(restoreManager, "btnRestorePurchase", restore);
+        EngineLoop.SetField(restoreManager, "chinaBackground", Make("ChinaBackground", settings));
+        EngineLoop.SetField(restoreManager, "normalBackground", Make("NormalBackground", settings));
         foreach (string popup in new[] { "QuestOpenIAPPopup", "PopupSaleAircraft", "PopupSaleGoldGem", "CardPackPopup", "SelectAircraftPopup", "SelectWingmanPopup", "SelectWingPopup" })
         {
             dortalorPopups.Find(popup).AddComponent<UILabel>();

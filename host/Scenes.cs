@@ -70,6 +70,7 @@ public static partial class Scenes
         GameObject popups = Make("PopupManager", null);
         PopupManager popupManager = popups.AddComponent<PopupManager>();
         EngineLoop.SetField(popupManager, "chatWorldPopup", Hidden("ChatWorldPopup", popups));
+        EngineLoop.SetField(popupManager, "chatWorld", Hidden("ChatWorld", popups));
         Popup(popupManager, "syncPopup", "SyncPopup", "SyncPlayerCode");
         Popup(popupManager, "invitePopup", "InvitePopup", "InvitePlayerCode", "InviteBet");
         Popup(popupManager, "claimPopup", "ClaimPopup", "ClaimItems");

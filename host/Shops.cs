@@ -79,7 +79,7 @@ public static partial class Scenes
         EngineLoop.SetField(popupLuckyBox, "btnLuckyBox", Make("BtnLuckyBox", home));
         Fields(popupLuckyBox, invi, "lCountDown", "lCountDownBtn");
         EngineLoop.SetField(popupLuckyBox, "goldItemsValuable", new[] { ItemTile(Make("GoldValuable1", invi)), ItemTile(Make("GoldValuable2", invi)) });
-        EngineLoop.SetField(popupLuckyBox, "gemItemsValuable", new[] { ItemTile(Make("GemValuable1", invi)), ItemTile(Make("GemValuable2", invi)) });
+        EngineLoop.SetField(popupLuckyBox, "gemItemsValuable", new[] { ItemTile(Make("GemValuable1", invi)), ItemTile(Make("GemValuable2", invi)), ItemTile(Make("GemValuable3", invi)) });
 
         GameObject royaltyFree = Make("RoyaltyLuckyBoxFree", luckyBox);
         RoyaltyLuckyBoxFree royaltyLuckyBoxFree = royaltyFree.AddComponent<RoyaltyLuckyBoxFree>();
@@ -90,7 +90,10 @@ public static partial class Scenes
         PanelReward panelReward = rewardPanel.AddComponent<PanelReward>();
         EngineLoop.SetField(popupLuckyBox, "panelReward", panelReward);
         EngineLoop.SetField(panelReward, "sFade", rewardPanel.AddComponent<UISprite>());
-        EngineLoop.SetField(panelReward, "tweenAlpha", rewardPanel.AddComponent<TweenAlpha>());
+        TweenAlpha fade = rewardPanel.AddComponent<TweenAlpha>();
+        fade.from = 0f;
+        fade.onFinished.Add(new EventDelegate(panelReward, "OnFadeInSuccessed"));
+        EngineLoop.SetField(panelReward, "tweenAlpha", fade);
         GameObject inside = Make("Inside", rewardPanel);
         EngineLoop.SetField(panelReward, "insideObjects", inside);
         GameObject one = Make("Item", inside);

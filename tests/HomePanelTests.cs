@@ -58,15 +58,55 @@ public class HomePanelTests : ServerTest
     }
 
     [Fact]
+    public void LoadoutOfLevelSixShipsShowsTheUpgradeArrowsThatGoldAffords()
+    {
+        PlayerPrefs.SetInt("MaxLevelNormal", 40);
+        CacheGame.SetTotalCoin(3500);
+        CacheGame.SetSpaceShipLevel(AircraftTypeEnum.BataFD, 6);
+        CacheGame.SetWingManLeftUserSelected((int)WingmanTypeEnum.Lazer);
+        CacheGame.SetWingManRightUserSelected((int)WingmanTypeEnum.AutoGatlingGun);
+        CacheGame.SetWingmanLevel(WingmanTypeEnum.Lazer, 6);
+        CacheGame.SetWingmanLevel(WingmanTypeEnum.AutoGatlingGun, 8);
+        CacheGame.SetWingUserSelected((int)WingTypeEnum.WingOfJustice);
+        CacheGame.SetWingLevel(WingTypeEnum.WingOfJustice, 6);
+        OpenHome();
+
+        Assert.True(SceneObjects.Find("aircraftArrow").activeSelf);
+        Assert.True(SceneObjects.Find("leftWingmanArrow").activeSelf);
+        Assert.False(SceneObjects.Find("rightWingmanArrow").activeSelf);
+        Assert.False(SceneObjects.Find("wingArrow").activeSelf);
+    }
+
+    [Fact]
+    public void OpenedChestShowsItsRewardCellsAfterTheFadeAndTheBoxShowsItsValuableItems()
+    {
+        PlayerPrefs.SetInt("MaxLevelNormal", 3);
+        CacheGame.SetTotalCoin(10000);
+        OpenHome();
+        Transform box = SceneObjects.Find("PopupLuckyBoxInvi").transform;
+        Assert.Equal("card_TwilightX", box.Find("GoldValuable2/Icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("card_ThunderBolt", box.Find("GemValuable3/Icon").GetComponent<UISprite>().spriteName);
+
+        PopupLuckyBox luckyBox = SceneObjects.Find("PopupLuckyBox").GetComponent<PopupLuckyBox>();
+        luckyBox.ShowPopup();
+        luckyBox.OnClickBtnSmallGold();
+        Wait(1.1f);
+        Assert.True(box.Find("PanelReward/GoldChest").gameObject.activeSelf);
+        Assert.False(box.Find("PanelReward/Inside").gameObject.activeSelf);
+        Wait(2.2f);
+        Assert.True(box.Find("PanelReward/Inside/Item").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void SkillPanelMasksTheRanksNotReachedAndTellsTheTappedSkill()
     {
-        CacheGame.SetSpaceShipRank(AircraftTypeEnum.BataFD, Rank.S);
+        CacheGame.SetSpaceShipRank(AircraftTypeEnum.TwilightX, Rank.S);
         OpenHome();
         GameObject panel = SceneObjects.Find("PanelSkill");
         panel.SetActive(true);
         PanelSkillUIManager skills = panel.GetComponent<PanelSkillUIManager>();
 
-        skills.LoadSkills(AircraftTypeEnum.BataFD);
+        skills.LoadSkills(AircraftTypeEnum.TwilightX);
         string[] ranks = { "C", "B", "A", "S", "SS", "SSS" };
         Assert.Equal(new[] { false, false, false, false, true, true }, ranks.Select(rank => panel.transform.Find("Skill" + rank + "/Mask").gameObject.activeSelf));
         Assert.Equal("Skill3", panel.transform.Find("SkillA").GetComponent<UISprite>().spriteName);

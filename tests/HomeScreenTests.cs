@@ -31,6 +31,7 @@ public class HomeScreenTests : ServerTest
         PlayerPrefs.SetInt("TotalShowX3Coin", 3);
         PlayerPrefs.SetInt("TotalPlayEndless", 0);
         ZaltebexCacheGame.SetAircraftUsedTimePerDay(AircraftTypeEnum.TwilightX, 2);
+        ZaltebexCacheGame.SetAircraftUsedTimePerDay(AircraftTypeEnum.ThunderBolt, 1);
         OpenHome();
         Wait(1.2f);
 
@@ -41,6 +42,7 @@ public class HomeScreenTests : ServerTest
         Assert.Equal(10, PlayerPrefs.GetInt("TotalPlayEndless"));
         Assert.Equal(5, PlayerPrefs.GetInt("RemainWatchAdsToGetPackToday"));
         Assert.Equal(0, ZaltebexCacheGame.GetAircraftUsedTimePerDay(AircraftTypeEnum.TwilightX));
+        Assert.Equal(0, ZaltebexCacheGame.GetAircraftUsedTimePerDay(AircraftTypeEnum.ThunderBolt));
         Assert.Equal(DateTime.Now.Day, CacheGame.GetLastDayOpenGame());
 
         SceneManager.LoadScene("Home");
@@ -79,6 +81,24 @@ public class HomeScreenTests : ServerTest
         EngineLoop.Tick(EngineLoop.FrameTime);
         Assert.False(Dortalor("ShopPopup").activeSelf);
         Assert.False(Dortalor("ExitGamePopup").activeSelf);
+
+        Wait(0.4f);
+        EngineLoop.PressKey(KeyCode.Escape);
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        Assert.True(Dortalor("ExitGamePopup").activeSelf);
+    }
+
+    [Fact]
+    public void BackKeyShowsTheExitPopupAfterTheLuckyBoxWentBack()
+    {
+        OpenHome();
+        Wait(1.1f);
+        SceneObjects.Find("PopupLuckyBox").GetComponent<PopupLuckyBox>().ShowPopup();
+
+        EngineLoop.PressKey(KeyCode.Escape);
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        Assert.False(SceneObjects.Find("PopupLuckyBoxInvi").activeSelf);
+        Assert.True(Popup("ChatWorldPopup").activeSelf);
 
         Wait(0.4f);
         EngineLoop.PressKey(KeyCode.Escape);

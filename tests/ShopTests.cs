@@ -109,14 +109,12 @@ public class ShopTests : ServerTest
     }
 
     [Fact]
-    public void RestoreFindsNothingAndTheStoreStartsOnce()
+    public void SettingsHideTheRestoreButtonAndTheStoreStartsOnce()
     {
-        IOSRestorePurchase restore = Dortalor("SettingPopup/BtnRestorePurchase").GetComponent<IOSRestorePurchase>();
         Dortalor("SettingPopup").SetActive(true);
-        restore.OnClickBtnRestorePurchase();
-        Wait(0.2f);
-        Assert.Contains("No purchases could be restored.", Toasts());
-        Assert.Equal(0, PlayerPrefs.GetInt("AlreadyRestorePurchase"));
+        Assert.False(Dortalor("SettingPopup/BtnRestorePurchase").activeSelf);
+        Assert.False(Dortalor("SettingPopup/ChinaBackground").activeSelf);
+        Assert.True(Dortalor("SettingPopup/NormalBackground").activeSelf);
 
         List<string> log = new List<string>();
         Application.logMessageReceived += (condition, stackTrace, type) => log.Add(condition);

@@ -16,6 +16,9 @@ public class PopupManager : PersistentSingleton<PopupManager>
     GameObject chatWorldPopup;
 
     [SerializeField]
+    GameObject chatWorld;
+
+    [SerializeField]
     GameObject syncPopup;
 
     [SerializeField]
@@ -66,7 +69,7 @@ public class PopupManager : PersistentSingleton<PopupManager>
 
     public bool IsChatWorldPopupActive()
     {
-        return chatWorldPopup.activeSelf;
+        return chatWorld.activeSelf;
     }
 
     public void ShowChatWorldPopup()
