@@ -54,18 +54,7 @@ public static partial class Scenes
 
     static void BuildHome()
     {
-        GameObject screen = Make("LoadingScreen", null);
-        GameObject homeUI = Make("HomeUI", screen);
-        GameObject mainUI = Make("MainUI", screen);
-        homeUI.SetActive(false);
-        mainUI.SetActive(false);
-        UILabel percent = Make("Percent", screen).AddComponent<UILabel>();
-        GameObject tooltip = Make("Tooltip", screen);
-        EngineLoop.SetField(tooltip.AddComponent<LoadingSceneTooltip>(), "lToolTip", tooltip.AddComponent<UILabel>());
-        LoadingSceneManager loading = screen.AddComponent<LoadingSceneManager>();
-        EngineLoop.SetField(loading, "percentText", percent);
-        EngineLoop.SetField(loading, "homeUI", homeUI);
-        EngineLoop.SetField(loading, "mainUI", mainUI);
+        GameObject screen = LoadingScreen();
 
         GameObject popups = Make("PopupManager", null);
         PopupManager popupManager = popups.AddComponent<PopupManager>();
@@ -94,9 +83,28 @@ public static partial class Scenes
 
     static void BuildPvPMain()
     {
+        GameObject screen = LoadingScreen();
         GameObject ui = Make("PvPUIManager", null);
         ui.AddComponent<PvPUIManager>().popupFindPvP = Make("PopupFindPvP", ui).AddComponent<PopupFindPvP>();
+        screen.SetActive(true);
         ui.SetActive(true);
+    }
+
+    static GameObject LoadingScreen()
+    {
+        GameObject screen = Make("LoadingScreen", null);
+        GameObject homeUI = Make("HomeUI", screen);
+        GameObject mainUI = Make("MainUI", screen);
+        homeUI.SetActive(false);
+        mainUI.SetActive(false);
+        UILabel percent = Make("Percent", screen).AddComponent<UILabel>();
+        GameObject tooltip = Make("Tooltip", screen);
+        EngineLoop.SetField(tooltip.AddComponent<LoadingSceneTooltip>(), "lToolTip", tooltip.AddComponent<UILabel>());
+        LoadingSceneManager loading = screen.AddComponent<LoadingSceneManager>();
+        EngineLoop.SetField(loading, "percentText", percent);
+        EngineLoop.SetField(loading, "homeUI", homeUI);
+        EngineLoop.SetField(loading, "mainUI", mainUI);
+        return screen;
     }
 
     static void Popup(PopupManager popupManager, string field, string name, params string[] labels)

@@ -51,22 +51,21 @@ public class ServerMessageTests : ServerTest
     }
 
     [Fact]
-    public void MatchTakesTheBetAndShowsTheServerClockAndOpponentScoreUntilTheRoomCloses()
+    public void MatchTakesTheBetLeadsIntoThePvpBattleAndShowsTheServerClockAndOpponentScoreUntilTheRoomCloses()
     {
         CachePvp.SetGold(1000, "test", string.Empty);
         ZaltebexCacheGame.SetBettingAmountPvP(300);
         OpenHome();
-        List<object> started = Heard(EventName.PVP.StartGamePVP.ToString());
+        SceneManager.LoadScene("PVPMain");
+        EngineLoop.Tick(EngineLoop.FrameTime);
 
         server.Send("start_game", new { roomId = "room-1", playTime = 180, info = new { roomId = "room-1" } });
-        Until(() => started.Count == 1);
+        Until(() => SceneManager.GetActiveScene().name == "LevelPvP");
+        Assert.Equal(GameContext.ModeGamePlay.pvp, GameContext.modeGamePlay);
         Assert.Equal(700, CachePvp.GetGold());
         Assert.Equal(180, CachePvp.PlayTime);
         Assert.Equal("room-1", CachePvp.RoomInfo.roomId);
 
-        GameContext.modeGamePlay = GameContext.ModeGamePlay.pvp;
-        SceneManager.LoadScene("Level1");
-        EngineLoop.Tick(EngineLoop.FrameTime);
         server.Send("pvp_time_remaining", new { amount = 95 });
         server.Send("score", new { code = "202", score = 1200, scoreBonus = 300, datas = "4" });
         Until(() => SceneObjects.Find("OpponentScore").GetComponent<UILabel>().text == "1500");
@@ -78,7 +77,7 @@ public class ServerMessageTests : ServerTest
     }
 
     [Fact]
-    public void RoomDestroyedBeforeTheMatchStopsMatchmakingOrIsKeptForLater()
+    public void RoomDestroyedBeforeTheBattleLoadsStopsItOrIsKeptForLater()
     {
         CachePvp.isRoomDestroyed = false;
         OpenHome();
@@ -89,8 +88,11 @@ public class ServerMessageTests : ServerTest
         CachePvp.isRoomDestroyed = false;
         SceneManager.LoadScene("PVPMain");
         EngineLoop.Tick(EngineLoop.FrameTime);
+        server.Send("start_game", new { roomId = "room-2", playTime = 180, info = new { roomId = "room-2" } });
         server.Send("room_destroy", new { roomId = "room-2" });
         Until(() => !PvPUIManager.Instance.popupFindPvP.gameObject.activeSelf);
+        Wait(1f);
+        Assert.Equal("PVPMain", SceneManager.GetActiveScene().name);
         Assert.False(CachePvp.isRoomDestroyed);
     }
 

@@ -187,7 +187,6 @@ public class CoopSyncTests : ServerTest
         CachePvp.MyTeamate = new Player { data = "{\"listRankPlane\":[1],\"listLevelPlane\":[5],\"listRankWingman\":[],\"listLevelWingmanNew\":[],\"listRankWing\":[],\"listLevelWing\":[]}" };
         CachePvp.Code = "101";
         CachePvp.MyTeammateCode = 202;
-        ConnectManager.dictionaryEnemy.Clear();
         Scenes.Open("Home");
         GameContext.modeGamePlay = GameContext.ModeGamePlay.PVP2vs2;
         SceneManager.LoadScene("Level1");
@@ -214,18 +213,18 @@ public class CoopSyncTests : ServerTest
     {
         Aircraft ship = AllPlayerManager.Instance.playerCoop.Aircraft;
         int powerLevel = ship.mainWeaponPowerLevel;
-        Until(() => UnityEngine.Object.FindObjectOfType<BaseEnemyAI>() != null);
-        BaseEnemyAI enemy = UnityEngine.Object.FindObjectOfType<BaseEnemyAI>();
-        ConnectManager.dictionaryEnemy[7] = enemy;
+        List<BaseEnemy> spawned = UnityEngine.Object.FindObjectOfType<TurnDesign>().enemyList;
+        Until(() => spawned.Count == 3);
 
         SendAsTeammate(1, new Vector3(1.5f, -2f, 0f));
-        SendAsTeammate(2, Vector3.zero, 7, 100);
+        SendAsTeammate(2, Vector3.zero, 1, 100);
         SendAsTeammate(7, Vector3.zero, 2);
 
         Until(() => ship.mainWeaponPowerLevel == powerLevel + 2);
         Assert.Equal(new Vector3(1.5f, -2f, 0f), ship.transform.position);
-        Assert.True(enemy.isRemoved);
-        Assert.True(ConnectManager.hashSetIdDieEnemey.ContainsKey(7));
+        Assert.True(spawned[1].isRemoved);
+        Assert.False(spawned[0].isRemoved);
+        Assert.True(ConnectManager.hashSetIdDieEnemey.ContainsKey(1));
     }
 
     [Fact]

@@ -51,6 +51,7 @@ namespace ZenveZa
             enemy.isRemoved = false;
             enemy.currentHP = enemy.maxHP;
             enemyList.Add(enemy);
+            ConnectManager.dictionaryEnemy.Add(ConnectManager.dictionaryEnemy.Count, enemy);
             if (path != null && enemy.M_SplineMove != null)
             {
                 enemy.M_SplineMove.pathContainer = path;

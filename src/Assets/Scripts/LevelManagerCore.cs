@@ -18,6 +18,7 @@ public class LevelManagerCore : SgkSingleton<LevelManagerCore>
 
     IEnumerator Start()
     {
+        ConnectManager.dictionaryEnemy.Clear();
         GameState = GAMESTATE.GAMEPLAY;
         yield return null;
         NextWaveTime();
