@@ -568,7 +568,11 @@ public static partial class Scenes
 
     static Animator Anim(GameObject gameObject, string state, params (float time, string function)[] events)
     {
-        Animator animator = gameObject.GetComponent<Animator>() ?? gameObject.AddComponent<Animator>();
+        Animator animator = gameObject.GetComponent<Animator>();
+        if (animator == null)
+        {
+            animator = gameObject.AddComponent<Animator>();
+        }
         EngineLoop.SetAnimation(animator, state, Array.ConvertAll(events, e => new AnimationEvent { time = e.time, functionName = e.function }));
         return animator;
     }

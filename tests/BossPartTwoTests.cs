@@ -79,6 +79,25 @@ public class BossPartTwoTests : BattleTest
     }
 
     [Fact]
+    public void FireflyLaserDrawsAllItsPointsBeforeItsSecondStage()
+    {
+        Boss<BossDomDomClanWarAction>("BossDomDom");
+        BossDomDomLaserBullet laser = null;
+        for (int frame = 0; frame < 22 * 60 && laser == null; frame++)
+        {
+            EngineLoop.Tick(EngineLoop.FrameTime);
+            laser = UnityEngine.Object.FindObjectOfType<BossDomDomLaserBullet>();
+        }
+
+        int steps = 0;
+        for (; steps < 30 && !laser.effect.gameObject.activeSelf; steps++)
+        {
+            EngineLoop.Tick(0.05f);
+        }
+        Assert.Equal(14, steps);
+    }
+
+    [Fact]
     public void QueenButterflyLaserKillsAnUnshieldedPlayerSparesAShieldedOneAndSummonsButterflies()
     {
         BossBuomChuaClanWarAction boss = Boss<BossBuomChuaClanWarAction>("BossBuomChua");
@@ -139,5 +158,20 @@ public class BossPartTwoTests : BattleTest
         PlayerBullet(boss.transform.position, 50);
         EngineLoop.Tick(EngineLoop.FrameTime);
         Assert.Equal(450, boss.currentHP);
+    }
+
+    [Fact]
+    public void BirdBrainKeepsLoopingItsLastSkillAfterTheLastCountdown()
+    {
+        BossBirdBrainPhaseTime boss = Boss<BossBirdBrainPhaseTime>("BossBirdBrain");
+        boss.phaseData[2].listActionInPhase[0].isLoop = true;
+        boss.phaseData[2].listActionInPhase[0].timeLoop = 1f;
+        List<string> calls = Record(boss.phaseData);
+        EngineLoop.Run(20f);
+        int looped = calls.Count;
+
+        EngineLoop.Run(3f);
+        Assert.Equal(2, boss.phase);
+        Assert.Equal(new[] { "ShootSkill2Phase2", "ShootSkill2Phase2", "ShootSkill2Phase2" }, calls.GetRange(looped, calls.Count - looped));
     }
 }

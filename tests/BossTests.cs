@@ -139,6 +139,7 @@ public class BossTests : BattleTest
         Assert.Equal(30, meteor.GetComponent<EnemyAction2017>().currentHP);
 
         PlayerBullet(meteor.transform.position, 30);
+        PlayerBullet(meteor.transform.position, 30);
         EngineLoop.Tick(EngineLoop.FrameTime);
         Vector3 burstAt = meteor.transform.position;
         Assert.Equal(4, Array.FindAll(BulletsInFlight(), bullet => bullet != meteor && (bullet.transform.position - burstAt).magnitude < 0.2f).Length);
@@ -177,6 +178,20 @@ public class BossTests : BattleTest
         PlayerBullet(baby.transform.position, 1);
         EngineLoop.Tick(EngineLoop.FrameTime);
         Assert.Equal(30, baby.currentHP);
+    }
+
+    [Fact]
+    public void SpiderCrabMissileFliesOnWhenThePlayerIsGone()
+    {
+        Boss<BossNhenCuaClanWarAction>("BossNhenCua");
+        SceneObjects.Find("GunMissile").GetComponent<UbhShotCtrl>().StartShotRoutine();
+        EngineLoop.Run(0.5f);
+        BossNhenCuaBulletMissileControll missile = UbhObjectPool.instance.GetComponentsInChildren<BossNhenCuaBulletMissileControll>()[0];
+        AllPlayerManager.Instance.playerCampaign.Aircraft.gameObject.SetActive(false);
+        Vector3 at = missile.transform.position;
+
+        EngineLoop.Run(0.5f);
+        Assert.True((missile.transform.position - at).magnitude > 1f);
     }
 
     [Fact]

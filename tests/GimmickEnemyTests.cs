@@ -42,6 +42,29 @@ public class GimmickEnemyTests : BattleTest
     }
 
     [Fact]
+    public void CounterBugTakesASmallBirdsPowerOnceItsShieldIsDown()
+    {
+        Aside(Open("Level1"));
+        EngineLoop.Run(1f);
+        foreach (BaseEnemy enemy in SceneObjects.Find("TurnDesign").GetComponent<TurnDesign>().enemyList)
+        {
+            enemy.Die();
+        }
+        EngineLoop.Run(3.8f);
+        CounterBugShieldControl counterBug = UnityEngine.Object.FindObjectOfType<CounterBugShieldControl>();
+        Assert.False(counterBug.isShield);
+        int hp = counterBug.enemy.currentHP;
+
+        GameObject bird = new GameObject("SmallBird");
+        bird.tag = "Wing2SmallBird";
+        bird.transform.position = counterBug.transform.position;
+        bird.AddComponent<CircleCollider2D>().isTrigger = true;
+        bird.AddComponent<Wing2SmallBird>().power = 7;
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        Assert.Equal(hp - 7, counterBug.enemy.currentHP);
+    }
+
+    [Fact]
     public void ButterflyBomberSummonedByTheQueenStopsAimsThenDashesAtThePlayerAndExplodes()
     {
         PlayerInit player = Open("Level1");

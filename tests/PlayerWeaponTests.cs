@@ -73,6 +73,9 @@ public class PlayerWeaponTests : BattleTest
         CacheGame.SetWingManRightUserSelected((int)WingmanTypeEnum.LightningBlade);
         PlayerInit player = Aside(Open("Level1"));
         EngineLoop.Tick(EngineLoop.FrameTime);
+        GameObject rock = new GameObject("Rock");
+        rock.transform.position = player.RightWingman.transform.position + new Vector3(0f, 3f, 0f);
+        rock.AddComponent<BoxCollider2D>();
         List<BaseEnemy> enemies = SpawnFreeTurn("BabySpiderBoss4", player.RightWingman.transform.position + new Vector3(0f, 2f, 0f));
 
         EngineLoop.Run(4f);

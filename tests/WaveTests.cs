@@ -44,6 +44,23 @@ public class WaveTests : BattleTest
     }
 
     [Fact]
+    public void GarlatoTurnSpawnsEachMiniTurnByItsOwnStartMode()
+    {
+        Aside(Open("Level1"));
+        TurnDesignGarlato1 wave = Object.FindObjectOfType<TurnDesignGarlato1>();
+        TurnDesignGarlato1 turn = Object.Instantiate(wave, wave.transform.parent);
+        MiniTurnLevelInGame byNumber = turn.listMiniTurn[0];
+        MiniTurnLevelInGame byPosition = new MiniTurnLevelInGame { enemyPrefab = byNumber.enemyPrefab, enemyStartByNumber = false, enemyStartByPosition = true, startPosition = new List<Vector2> { new Vector2(1f, 0f), new Vector2(-1f, 0f) } };
+        turn.listMiniTurn = new[] { byNumber, byPosition };
+        EngineLoop.Tick(EngineLoop.FrameTime);
+        turn.StartCountDelayTurn();
+        EngineLoop.Run(3f);
+
+        Assert.Equal(4, turn.enemyList.Count);
+        Assert.Empty(byPosition.startPosition);
+    }
+
+    [Fact]
     public void FreeTurnSpawnsAtItsTargetAndRefusesToStartWhileRunning()
     {
         Open("Level1");

@@ -53,7 +53,7 @@ public class BossNhenCuaBulletMissileControll : MonoBehaviour
         Observable.EveryUpdate().Subscribe(_ =>
         {
             time += Time.deltaTime;
-            if (m_target == null)
+            if (m_target == null || !m_target.gameObject.activeInHierarchy)
             {
                 CurrentVelocity += acceleration * Time.deltaTime;
                 transform.Translate(direction * CurrentVelocity * Time.deltaTime);

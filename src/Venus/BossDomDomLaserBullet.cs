@@ -140,7 +140,7 @@ public class BossDomDomLaserBullet : MonoBehaviour
     public IEnumerator HideLine()
     {
         List<Vector3> arr = new List<Vector3>();
-        arr = arrPoint;
+        arr.AddRange(arrPoint);
         while (arr.Count > 0)
         {
             yield return new WaitForSeconds(0.04f);
@@ -161,7 +161,7 @@ public class BossDomDomLaserBullet : MonoBehaviour
     public IEnumerator HideLineStep2()
     {
         List<Vector3> arr = new List<Vector3>();
-        arr = arrPointStep2;
+        arr.AddRange(arrPointStep2);
         while (arr.Count > 0)
         {
             yield return new WaitForSeconds(0.04f);

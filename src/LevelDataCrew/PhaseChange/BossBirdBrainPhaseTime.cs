@@ -112,6 +112,7 @@ public class BossBirdBrainPhaseTime : BossAction
         phase++;
         if (phase > phaseData.Length - 1)
         {
+            phase = phaseData.Length - 1;
             return;
         }
         currentTime = 0;

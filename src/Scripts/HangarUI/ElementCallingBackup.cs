@@ -45,7 +45,7 @@ public class ElementCallingBackup : MonoBehaviour
         }
 
         sIcon.spriteName = HangarValue.AircraftIconSpriteName(aircraftType, rank);
-        Vector2 temp = sIcon.transform.localScale;
+        Vector3 temp = sIcon.transform.localScale;
         sIcon.MakePixelPerfect();
         sIcon.transform.localScale = temp;
 

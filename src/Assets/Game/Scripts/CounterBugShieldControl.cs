@@ -27,8 +27,7 @@ public class CounterBugShieldControl : EnemyCollisionBase
 	{
 		isShield = false;
 		isLoopActiveShiled = false;
-		StopCoroutine(ActiveShield(0f));
-		StopCoroutine(ShieldStep2());
+		StopAllCoroutines();
 	}
 
 	public void ActiveShieldLoop()
@@ -130,7 +129,7 @@ public class CounterBugShieldControl : EnemyCollisionBase
 			{
 				Wing2SmallBird component2 = col.GetComponent<Wing2SmallBird>();
 				Pool_EffectTriggerBullet(col.transform);
-				Debug.LogError("enemy Trigger Wing2SmallBird: " + component.power);
+				Debug.LogError("enemy Trigger Wing2SmallBird: " + component2.power);
 				if (!isShield)
 				{
 					TakeDamage(component2.power);

@@ -34,6 +34,7 @@ public class LightningWeapon : MonoBehaviour
         for (int i = 0; i < colliderArray.Length; i++)
         {
             if (listEnemy.Count > 2) return;
+            if (LayerMask.LayerToName(colliderArray[i].gameObject.layer) != "Enemy") continue;
             listEnemy.Add(colliderArray[i].gameObject);
         }
     }

@@ -43,6 +43,7 @@ public class BossNhenCuaClanWarMissileLeftRight : MonoBehaviour
     public void ShootMainWeaponStep3()
     {
         anim.SetTrigger("isAttack3");
+        StopAllCoroutines();
         foreach (var item in bulletData)
         {
             item.bulletInfo.StopShotRoutine();

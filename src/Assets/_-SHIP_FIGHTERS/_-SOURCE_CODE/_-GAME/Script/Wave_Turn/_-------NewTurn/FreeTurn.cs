@@ -127,7 +127,7 @@ namespace ZenveZa.Demo
             this.DoActionEveryTime(timeToNextEnemy, totalEnemy, () =>
             {
                 Transform enemy;
-                if (spawnInTarget)
+                if (spawnInTarget && target != null)
                 {
                     enemy = PoolManager.Pools["EnemyPool"].Spawn(listMiniTurn[countTemp].enemyPrefab, target.position,
                         target.rotation, this.transform);

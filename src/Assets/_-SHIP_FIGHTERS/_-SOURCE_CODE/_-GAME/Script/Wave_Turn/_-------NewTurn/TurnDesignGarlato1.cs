@@ -60,9 +60,9 @@ public class TurnDesignGarlato1 : ZenveZa.TurnManager
     protected override void BeginTurn()
     {
         int countTemp = 0;
-        if (listMiniTurn[countTemp].enemyStartByNumber)
+        this.DoActionEveryTime(timeToNextEnemy, totalEnemy, () =>
         {
-            this.DoActionEveryTime(timeToNextEnemy, totalEnemy, () =>
+            if (listMiniTurn[countTemp].enemyStartByNumber)
             {
                 Transform enemy = PoolManager.Pools["EnemyPool"].Spawn(listMiniTurn[countTemp].enemyPrefab, this.transform.position,
                      this.transform.rotation, this.transform);
@@ -73,11 +73,8 @@ public class TurnDesignGarlato1 : ZenveZa.TurnManager
 
                 listMiniTurn[countTemp].number--;
                 if (listMiniTurn[countTemp].number <= 0) countTemp++;
-            }, true, false);
-        }
-        else if (listMiniTurn[countTemp].enemyStartByPosition)
-        {
-            this.DoActionEveryTime(timeToNextEnemy, totalEnemy, () =>
+            }
+            else if (listMiniTurn[countTemp].enemyStartByPosition)
             {
                 Transform enemy = PoolManager.Pools["EnemyPool"].Spawn(listMiniTurn[countTemp].enemyPrefab,
                   this.transform.position + (Vector3)listMiniTurn[countTemp].startPosition[0],
@@ -88,12 +85,12 @@ public class TurnDesignGarlato1 : ZenveZa.TurnManager
                 InitEnemy(baseAI, listMiniTurn[countTemp]);
                 listMiniTurn[countTemp].startPosition.RemoveAt(0);
                 if (listMiniTurn[countTemp].startPosition.Count <= 0) countTemp++;
-            }, true, false);
-        }
-        else
-        {
-            Debug.LogError("Da chon start by Number hay Position chua em ei");
-        }
+            }
+            else
+            {
+                Debug.LogError("Da chon start by Number hay Position chua em ei");
+            }
+        }, true, false);
         base.BeginTurn();
 
         ChangeDurationBackGround();

@@ -40,6 +40,7 @@ public class BossBuomChuaMainWeaponMiniGun : MonoBehaviour
     public void ShootMainWeaponStep3()
     {
         anim.SetTrigger("isAttack3");
+        StopAllCoroutines();
         if (gameObject.activeInHierarchy)
         {
             foreach (var item in bulletData)
@@ -61,6 +62,7 @@ public class BossBuomChuaMainWeaponMiniGun : MonoBehaviour
 
     private void StopShootMainWeapon()
     {
+        StopAllCoroutines();
         if (gameObject.activeInHierarchy)
         {
             foreach (var item in bulletData)

@@ -58,6 +58,7 @@ public class BossDomDomChuaLaserGunLeftRight : MonoBehaviour
         {
             item.SetTrigger("isAttack3");
         }
+        StopAllCoroutines();
 
         foreach (var item1 in bulletdata)
         {

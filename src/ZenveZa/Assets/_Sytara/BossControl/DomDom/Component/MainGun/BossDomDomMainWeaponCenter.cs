@@ -47,6 +47,7 @@ public class BossDomDomChuaMainWeaponCenter : MonoBehaviour
     public void ShootMainWeaponStep3()
     {
         anim.SetTrigger("isAttack3");
+        StopAllCoroutines();
 
         if (bulletData != null)
         {
@@ -71,6 +72,7 @@ public class BossDomDomChuaMainWeaponCenter : MonoBehaviour
 
     private void StopShootMainWeapon()
     {
+        StopAllCoroutines();
         if (bulletData != null)
         {
             foreach (var shooting in bulletData)

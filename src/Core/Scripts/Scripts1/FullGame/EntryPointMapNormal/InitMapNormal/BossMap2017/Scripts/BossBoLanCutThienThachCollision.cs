@@ -48,6 +48,10 @@ public class BossBoLanCutThienThachCollision : EnemyCollisionBase
 		{
 			enemyObj = GetComponent<EnemyAction2017>();
 		}
+		if (enemyObj.currentHP <= 0)
+		{
+			return;
+		}
 		enemyObj.currentHP -= damage;
 
 		if (enemyObj.enemyHpBarIns != null)
