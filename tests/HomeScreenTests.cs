@@ -43,7 +43,7 @@ public class HomeScreenTests : ServerTest
         Assert.Equal(5, PlayerPrefs.GetInt("RemainWatchAdsToGetPackToday"));
         Assert.Equal(0, ZaltebexCacheGame.GetAircraftUsedTimePerDay(AircraftTypeEnum.TwilightX));
         Assert.Equal(0, ZaltebexCacheGame.GetAircraftUsedTimePerDay(AircraftTypeEnum.ThunderBolt));
-        Assert.Equal(DateTime.Now.Day, CacheGame.GetLastDayOpenGame());
+        Assert.Equal(DateTime.Now.Year * 1000 + DateTime.Now.DayOfYear, CacheGame.GetLastDayOpenGame());
 
         SceneManager.LoadScene("Home");
         Wait(1.2f);
@@ -214,6 +214,16 @@ public class HomeScreenTests : ServerTest
         GameContext.eventType = GameContext.EventType.Accumulated;
         PopupManagerDortalor.Instance.ShowBuyEventItemPopup();
         Assert.Equal("40", Dortalor("BuyEventItemPopup/TotalItem").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void UnreadableEventEndDateShowsNoFinishNoticeAndHomeStillStarts()
+    {
+        PlayerPrefs.SetString("DayFinishEvent", "");
+        CachePvp.isConnectServer = true;
+        OpenHome();
+        Sent("scene_loaded");
+        Assert.False(Dortalor("NotifiFinishEventPopup").activeSelf);
     }
 
     [Fact]

@@ -77,6 +77,7 @@ public class PopupInviteFriends2v2 : MonoBehaviour
         }
         else
         {
+            fxloading.SetActive(false);
             ZenveZa.Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast(_data.message, false, 1.5f, 0.1f);
         }
     }

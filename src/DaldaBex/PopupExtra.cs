@@ -299,6 +299,7 @@ public class PopupExtra : MonoBehaviour
                     lEndIn.text = ScriptLocalization.open_in.Replace("%{time}", days + " " + ScriptLocalization.day);
                 }
             }
+            RefreshPositionMenu();
         }
     }
     public void OnClickBtnTournament()

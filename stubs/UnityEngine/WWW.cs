@@ -1,7 +1,9 @@
-// Stand-in for Unity's legacy WWW: there is no network here, so a download ends at once with no texture.
+// Stand-in for Unity's legacy WWW: there is no network here, so a download ends at once with an error and no texture.
+using System;
+
 namespace UnityEngine
 {
-    public class WWW : YieldInstruction
+    public class WWW : YieldInstruction, IDisposable
     {
         public WWW(string url)
         {
@@ -10,6 +12,15 @@ namespace UnityEngine
         public Texture2D texture
         {
             get { return null; }
+        }
+
+        public string error
+        {
+            get { return "Cannot resolve destination host"; }
+        }
+
+        public void Dispose()
+        {
         }
 
         internal override void Begin()

@@ -515,7 +515,10 @@ public class HomeScene : MonoBehaviour
                     popupThirtyDaysLogin.CheckToAutoShowPopup();
                 }
                 System.DateTime dayFinish = CachePvp.dateTime;
-                System.DateTime.TryParse(CacheFireBase.GetDayFinishEvent, out dayFinish);
+                if (!System.DateTime.TryParse(CacheFireBase.GetDayFinishEvent, out dayFinish))
+                {
+                    dayFinish = CachePvp.dateTime;
+                }
                 if (GameContext.showPopupNotifiFinishEvent)
                 {
                     if (CachePvp.dateTime > dayFinish.AddDays(-3) && CachePvp.dateTime < dayFinish)
@@ -530,7 +533,7 @@ public class HomeScene : MonoBehaviour
 
     void ChangeDataByDate()
     {
-        if (CacheGame.GetLastDayOpenGame() != CachePvp.dateTime.Day)
+        if (CacheGame.GetLastDayOpenGame() != CachePvp.dateTime.Year * 1000 + CachePvp.dateTime.DayOfYear)
         {
             CacheGame.SetTotalShowX3Coin(0);
             CacheGame.SetNumUseHourlyRewardOneDay(0);
@@ -588,7 +591,7 @@ public class HomeScene : MonoBehaviour
                 ZaltebexCacheGame.ResetEventMissionProgress(i);
             }
 
-            CacheGame.SetLastDayOpenGame(CachePvp.dateTime.Day);
+            CacheGame.SetLastDayOpenGame(CachePvp.dateTime.Year * 1000 + CachePvp.dateTime.DayOfYear);
         }
     }
 }

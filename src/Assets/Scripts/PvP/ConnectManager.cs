@@ -61,6 +61,7 @@ public class ConnectManager : MonoBehaviour
         else if (this != _instance)
         {
             Destroy(gameObject);
+            return;
         }
 
         destroy = false;
@@ -70,6 +71,7 @@ public class ConnectManager : MonoBehaviour
 
     public void AddListen()
     {
+        Application.logMessageReceived -= HandleException;
         Application.logMessageReceived += HandleException;
     }
 
@@ -94,6 +96,10 @@ public class ConnectManager : MonoBehaviour
             destroy = true;
             thread.Abort();
         }
+        if (client != null)
+        {
+            client.Close();
+        }
     }
 
     public void ConnectedToServer()
@@ -103,6 +109,10 @@ public class ConnectManager : MonoBehaviour
             serverIp = IPAddress.Parse(hostIp);
 
             hostEndPoint = new IPEndPoint(serverIp, hostPort);
+            if (client != null)
+            {
+                client.Close();
+            }
             client = new UdpClient();
             client.Connect(hostEndPoint);
             client.Client.Blocking = false;

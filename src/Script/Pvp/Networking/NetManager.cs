@@ -75,7 +75,7 @@ namespace OSNet
                 Type type;
                 if (MessageTypes().TryGetValue((string)received["event"], out type))
                 {
-                    ((SCMessage)JsonReader.Deserialize(received["data"].ToString(), type)).OnData();
+                    ((SCMessage)JsonReader.Deserialize(JsonWriter.Serialize(received["data"]), type)).OnData();
                 }
                 else
                 {

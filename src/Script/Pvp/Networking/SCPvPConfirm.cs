@@ -31,7 +31,9 @@ namespace Mp.Pvp
                 PopupManager.Instance.GoToPVP();
             }
 			else{
-				PopupManager.Instance.ShowToast(ScriptLocalization.msg_invite_user_busy);
+				PopupManager.Instance.ShowToast(status == OFFLINE ? ScriptLocalization.msg_invite_user_offline
+					: status == PVP_MAINTAIN ? ScriptLocalization.msg_invite_server_maintain
+					: status == TIMEOUT ? ScriptLocalization.msg_invite_timeout : ScriptLocalization.msg_invite_user_busy);
 				PopupManager.Instance.HideInvitePopup(false);
 			}
 		}

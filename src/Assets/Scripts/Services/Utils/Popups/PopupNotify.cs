@@ -52,7 +52,7 @@ public class PopupNotify : MonoBehaviour
                         {
                             PopupNotify.actionSale();
                         }
-                        if (PopupShop.Instance != null)
+                        if (PanelCoinGem.Instance != null)
                             PanelCoinGem.Instance.ShowGlowButtonIapGold();
                         PopupManagerDortalor.Instance.ShowShopPopup();
                         if (PopupShop.Instance != null)
@@ -177,7 +177,7 @@ public class PopupNotify : MonoBehaviour
                             string[] a = url.Split(new char[] { ',' });
                             int g = int.Parse(a[1]);
                         }
-                        else if (url.Length == 4)
+                        else if (url.Length >= 4 && url.Length <= 6 && url.Split(',').Length == 2)
                         {
                             string[] a = url.Split(new char[] { ',' });
                             int g = int.Parse(a[1]);
@@ -498,7 +498,7 @@ public class PopupNotify : MonoBehaviour
         PopupManager.Instance.HideNotifyPopup();
         if (url.Equals("1"))
         {
-            if (PopupShop.Instance != null)
+            if (PanelCoinGem.Instance != null)
                 PanelCoinGem.Instance.ShowGlowButtonIapGold();
         }
         else if (url.Equals("23"))
@@ -557,11 +557,12 @@ public class PopupNotify : MonoBehaviour
         yield return www;
 
         Texture2D texture2d = www.texture;
-        if (texture2d != null)
+        if (string.IsNullOrEmpty(www.error) && texture2d != null)
         {
             Sprite sprite = Sprite.Create(texture2d, new Rect(0, 0, texture2d.width, texture2d.height), new Vector2(0.5f, 0.5f));
             sImage.sprite2D = sprite;
         }
+        www.Dispose();
 
     }
 

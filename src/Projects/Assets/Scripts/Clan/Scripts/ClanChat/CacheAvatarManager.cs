@@ -19,10 +19,11 @@ public class CacheAvatarManager : PersistentSingleton<CacheAvatarManager>
         WWW www = new WWW(url);
         yield return www;
         Texture2D texture = www.texture;
-        if (texture != null)
+        if (string.IsNullOrEmpty(www.error) && texture != null)
         {
             dictImageDownloaded[facebookId] = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
             MessageDispatcher.SendMessage(EventName.LoadProfile.RefreshAvatar.ToString());
         }
+        www.Dispose();
     }
 }

@@ -246,13 +246,15 @@ public class InfiniteItemChatClan : MonoBehaviour
 							break;
 						}
 
-						if (haveValue <= 0 || m_Chat.isDeleted || data.donaters.Contains (CachePvp.Code) || data.received == data.maxCanReceive) {
+						if (!m_Chat.code.Equals (CachePvp.Code) && (haveValue <= 0 || m_Chat.isDeleted || data.donaters.Contains (CachePvp.Code) || data.received == data.maxCanReceive)) {
 							if (haveValue <= 0) {
 								typeDonateDeactive = 1;
 							} else if (data.donaters.Contains (CachePvp.Code)) {
 								typeDonateDeactive = 2;
 							} else if (data.received == data.maxCanReceive) {
 								typeDonateDeactive = 3;
+							} else {
+								typeDonateDeactive = 4;
 							}
 							gButtonDonate.SetActive (false);
 							gButtonDonateDeactive.SetActive (true);
@@ -323,6 +325,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 		lText.text = mc.content;
 
 		sAvatar.sprite2D = CacheAvatarManager.Instance.defaultAvatar;
+		facebookID = string.Empty;
 		bool isValidFacebookID = true;
 
 		if (isValidFacebookID && !string.IsNullOrEmpty(mc.facebookId)) {
@@ -450,6 +453,8 @@ public class InfiniteItemChatClan : MonoBehaviour
 						typeDonateDeactive = 2;
 					} else if (data.received == data.maxCanReceive) {
 						typeDonateDeactive = 3;
+					} else {
+						typeDonateDeactive = 4;
 					}
 					gButtonDonate.SetActive (false);
 					gButtonDonateDeactive.SetActive (true);
@@ -494,7 +499,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 								DateTime startDate = DateTime.ParseExact("1970-01-01", "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 								double milliseconds = m_Chat.time;
 								var date = startDate.AddMilliseconds(milliseconds + CachePvp.LocalGMT());
-								lName.text = date.ToString("hh:mm dd-MM");
+								lName.text = date.ToString("HH:mm dd-MM");
 								typeChat = 1;
 							}
 						} else {
@@ -502,7 +507,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 							DateTime startDate = DateTime.ParseExact("1970-01-01", "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 							double milliseconds = m_Chat.time;
 							var date = startDate.AddMilliseconds(milliseconds + CachePvp.LocalGMT());
-							lName.text = date.ToString("hh:mm dd-MM");
+							lName.text = date.ToString("HH:mm dd-MM");
 							typeChat = 2;
 						}
 					} else {
@@ -510,7 +515,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 						DateTime startDate = DateTime.ParseExact("1970-01-01", "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 						double milliseconds = m_Chat.time;
 						var date = startDate.AddMilliseconds(milliseconds + CachePvp.LocalGMT());
-						lName.text = date.ToString("hh:mm dd-MM");
+						lName.text = date.ToString("HH:mm dd-MM");
 						typeChat = 1;
 					}
 				} else {
@@ -518,7 +523,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 					DateTime startDate = DateTime.ParseExact("1970-01-01", "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 					double milliseconds = m_Chat.time;
 					var date = startDate.AddMilliseconds(milliseconds + CachePvp.LocalGMT());
-					lName.text = date.ToString("hh:mm dd-MM");
+					lName.text = date.ToString("HH:mm dd-MM");
 				}
 
 
@@ -548,7 +553,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 				double milliseconds = m_Chat.time;
 				var date = startDate.AddMilliseconds(milliseconds + CachePvp.LocalGMT());
 				lName.text = "[5a82a8][b]" + (string.IsNullOrEmpty (m_Chat.name) ? m_Chat.code : m_Chat.name) + "[/b][-]";
-				lName.text += ", " + date.ToString ("hh:mm dd-MM");
+				lName.text += ", " + date.ToString ("HH:mm dd-MM");
 
 				if (itemDataIndex > 0) {
 					Chat oldChat = listPopulator.itemsPoolChatClanChat [itemDataIndex - 1];
@@ -610,7 +615,7 @@ public class InfiniteItemChatClan : MonoBehaviour
 			DateTime startDate = DateTime.ParseExact("1970-01-01", "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 			double milliseconds = m_Chat.time;
 			var date = startDate.AddMilliseconds(milliseconds + CachePvp.LocalGMT());
-			lDateSystem.text = date.ToString("dd-MM-yyyy hh:mm");
+			lDateSystem.text = date.ToString("dd-MM-yyyy HH:mm");
 			lTextSystem.text = m_Chat.content;
 			typeChat = 2;
 			lDateSystem.height = 20;
@@ -733,6 +738,9 @@ public class InfiniteItemChatClan : MonoBehaviour
 			break;
 		case 3:
 			PopupManagerDortalor.Instance.ShowTextNotifiToast(ScriptLocalization.msg_request_fully,false,1.5f,0.1f);
+			break;
+		case 4:
+			PopupManagerDortalor.Instance.ShowTextNotifiToast(ScriptLocalization.msg_request_no_longer_available,false,1.5f,0.1f);
 			break;
 		default:
 			break;
